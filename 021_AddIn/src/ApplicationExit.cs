@@ -1,5 +1,4 @@
 using System;
-using System.Customization;
 using System.Windows.Forms;
 
 namespace AddIn

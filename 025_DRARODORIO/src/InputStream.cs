@@ -3,7 +3,7 @@ namespace DRARODOR.IO
 	/// <summary>
 	/// InputStream에 대한 요약 설명입니다.
 	/// </summary>
-	public abstract class InputStream:IInput,ILoad
+	public abstract class InputStream:ILoad
 	{
   #region " IInput 멤버 "
 		#region " IInput 메서드 "

@@ -3,7 +3,7 @@ namespace DRARODOR.IO
 	/// <summary>
 	/// OutputStream에 대한 요약 설명입니다.
 	/// </summary>
-	public abstract class OutputStream:IOutput, ISave
+	public abstract class OutputStream:ISave
 	{
   #region " IOutput 멤버 "
 		#region " IOutput 메서드 "

@@ -61,7 +61,10 @@ namespace Draw.Core
     public enum StateType
     {
         None,
-        SelectedItem
+        SelectedItem,
+        Select = SelectedItem,
+        PROGRESS,
+        STATUS
     }
 
     /// <summary>
@@ -82,7 +85,10 @@ namespace Draw.Core
         TextAlignChange,
         FontChange,
         NameChange,
-        TextChange
+        TextChange,
+        CREATE_OBJECT = Create,
+        MOVE = Move,
+        OBJECT_CHANGE
     }
 
     public enum Direction
@@ -91,6 +97,8 @@ namespace Draw.Core
         Up,
         Left,
         Right,
+        Bottom = Down,
+        Top = Up,
     }
     #endregion
 

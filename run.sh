@@ -1,0 +1,53 @@
+#!/usr/bin/env bash
+# Installs what the project needs, builds it and runs its tests or one of its programs.
+#   ./run.sh test           install, build everything, run the tests
+#   ./run.sh uninstaller    start UnInstaller (reads guid.ini in the current folder)
+set -euo pipefail
+here=$(cd "$(dirname "$0")" && pwd)
+packages="mono-devel xvfb xauth imagemagick fonts-nanum"
+
+install() {
+    if ! dpkg -s $packages >/dev/null 2>&1; then
+        apt-get update -q
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -q $packages
+    fi
+}
+
+build() {
+    dotnet build "$here/COSFIM.sln" -nologo -v quiet
+}
+
+# Runs a command under Xvfb where there is no display.
+display() {
+    if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 1280x1024x24" "$@"; fi
+}
+
+export PATH="$here/stubs/bin:$PATH"
+
+case "${1:-test}" in
+    test)
+        install
+        build
+        runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+        set +e
+        display mono "$runner" "$here/bin/tests/COSFIM.Tests.dll" -noshadow | tee /tmp/cosfim-tests.log
+        status=${PIPESTATUS[0]}
+        set -e
+        summary=$(grep -E "Total: [0-9]+" /tmp/cosfim-tests.log | tail -n 1)
+        total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+        failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
+        errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
+        skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+        echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+        exit "$status"
+        ;;
+    uninstaller)
+        install
+        build
+        display mono "$here/bin/UnInstaller.exe"
+        ;;
+    *)
+        echo "usage: $0 [test|uninstaller]" >&2
+        exit 2
+        ;;
+esac
