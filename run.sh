@@ -15,6 +15,9 @@ install() {
 
 build() {
     dotnet build "$here/COSFIM.sln" -nologo -v quiet
+    # The user32 stand-in, found by Mono beside the assemblies that call it.
+    cc -shared -fPIC -o "$here/bin/libuser32.so" "$here/stubs/user32/user32.c"
+    cp "$here/bin/libuser32.so" "$here/bin/tests/"
 }
 
 # Runs a command under Xvfb where there is no display.

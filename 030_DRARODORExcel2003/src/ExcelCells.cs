@@ -70,7 +70,7 @@ namespace DRARODOR.Excel2003
 		public void Dispose()
 		{
 			// Releasing twice would throw, since the field is never cleared after release.
-			if (this.range != null)
+			if (this.range != null && Marshal.IsComObject(this.range))
 				Marshal.ReleaseComObject(this.range);
 
 			// 不再需要終結。

@@ -7,6 +7,8 @@ using System.Runtime.InteropServices;
 
 namespace DRARODOR.Excel2003
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// 此文件是讀取一個 Excel 文件的類。
 	/// </summary>
@@ -51,7 +53,7 @@ namespace DRARODOR.Excel2003
 			}
 			finally
 			{
-				if (wbs != null) Marshal.ReleaseComObject(wbs);
+				if (wbs != null && Marshal.IsComObject(wbs)) Marshal.ReleaseComObject(wbs);
 			}
 		}
 
@@ -224,7 +226,7 @@ namespace DRARODOR.Excel2003
 			// Marks the workbook as saved so closing does not prompt to save changes.
 			Wb.Saved = true;
 
-			Marshal.ReleaseComObject(Wb);
+			if (Marshal.IsComObject(Wb)) Marshal.ReleaseComObject(Wb);
 		}
 
 		#region Method Summary
@@ -314,13 +316,13 @@ namespace DRARODOR.Excel2003
 			}
 			finally
 			{
-				if (book != null)
+				if (book != null && Marshal.IsComObject(book))
 				{
 					Marshal.ReleaseComObject(book);
 				}
 				book   = null;
 
-				if (app != null)
+				if (app != null && Marshal.IsComObject(app))
 				{
 					// The application reference must be released, or the spreadsheet process can
 					// stay running after Quit.
@@ -329,7 +331,7 @@ namespace DRARODOR.Excel2003
 
 				// Released after app, but sheets is never set to null, so a second Dispose
 				// releases it again.
-				if (sheets != null)
+				if (sheets != null && Marshal.IsComObject(sheets))
 				{
 					Marshal.ReleaseComObject(sheets);   // 非常重要,否則 EXCEL 進程仍會有殘留。
 				}

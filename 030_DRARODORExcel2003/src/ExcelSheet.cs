@@ -10,6 +10,8 @@ using DRARODOR.Drawing;
 
 namespace DRARODOR.Excel2003
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// 對 Excel singal sheet 操作的類。
 	/// </summary>
@@ -42,15 +44,22 @@ namespace DRARODOR.Excel2003
 
 			try
 			{
-				// 放置到系統剪貼簿裡。
-				Clipboard.SetDataObject(img);
 				// 獲取要載入的範圍。
 				range0 = this.sheet.get_Range(range, Missing.Value);
-				// 選取指定的範圍。
-				range0.Select();
-				// 貼上系統剪貼簿的內容。
-				this.sheet.Paste(Missing.Value, Missing.Value);
-				Marshal.ReleaseComObject(range0);
+				// Mono's clipboard cannot carry images, so the image goes through a temporary PNG file,
+				// placed at the range's top-left at its 96 DPI size (1 pixel = 0.75 point).
+				string file = System.IO.Path.GetTempFileName();
+				img.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+				try
+				{
+					this.sheet.Shapes.AddPicture(file, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue,
+						Convert.ToSingle(range0.Left), Convert.ToSingle(range0.Top), img.Width * 0.75f, img.Height * 0.75f);
+				}
+				finally
+				{
+					System.IO.File.Delete(file);
+				}
+				if (Marshal.IsComObject(range0)) Marshal.ReleaseComObject(range0);
 				return true;
 			}
 			catch (Exception ex)
@@ -61,7 +70,7 @@ namespace DRARODOR.Excel2003
 			}
 			finally
 			{
-				if (range0 != null) Marshal.ReleaseComObject(range0);
+				if (range0 != null && Marshal.IsComObject(range0)) Marshal.ReleaseComObject(range0);
 			}
 		}
 
@@ -119,7 +128,7 @@ namespace DRARODOR.Excel2003
 			}
 			finally
 			{
-				if (range0 != null) Marshal.ReleaseComObject(range0);
+				if (range0 != null && Marshal.IsComObject(range0)) Marshal.ReleaseComObject(range0);
 			}
 		}
 
@@ -196,7 +205,7 @@ namespace DRARODOR.Excel2003
 				}
 				finally
 				{
-					if (range0 != null) Marshal.ReleaseComObject(range0);
+					if (range0 != null && Marshal.IsComObject(range0)) Marshal.ReleaseComObject(range0);
 				}
 			}
 			set
@@ -216,7 +225,7 @@ namespace DRARODOR.Excel2003
 		public void Dispose()
 		{
 			// 這裡的 COM 釋放至關重要。如果不釋放，則會出現數據的重疊。—— 200412/12。
-			if (this.sheet != null)
+			if (this.sheet != null && Marshal.IsComObject(this.sheet))
 				System.Runtime.InteropServices.Marshal.ReleaseComObject(this.sheet);
 
 			// 不再需要終結。
