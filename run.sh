@@ -2,6 +2,7 @@
 # Installs what the project needs, builds it and runs its tests or one of its programs.
 #   ./run.sh test           install, build everything, run the tests
 #   ./run.sh uninstaller    start UnInstaller (reads guid.ini in the current folder)
+#   ./run.sh visualcore     start the VisualCore example (the radar-cloud rainfall editor)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 packages="mono-devel xvfb xauth imagemagick fonts-nanum"
@@ -49,8 +50,14 @@ case "${1:-test}" in
         build
         display mono "$here/bin/UnInstaller.exe"
         ;;
+    visualcore)
+        install
+        build
+        cd "$here/bin"
+        display mono VisualCoreExample.exe
+        ;;
     *)
-        echo "usage: $0 [test|uninstaller]" >&2
+        echo "usage: $0 [test|uninstaller|visualcore]" >&2
         exit 2
         ;;
 esac

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Visual.Core.Data;
 using EvmeNia.Core;
+using PathData = EvmeNia.Core.PathData;
 using Visual.Core.Properties;
 
 namespace Visual.Core.Controls

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using EvmeNia.Core;
+using PathData = EvmeNia.Core.PathData;
 using DRARODOR.ImageProcess;
 using DRARODOR.ImageProcess.Filters;
 using DRARODOR.ImageProcess.Base;

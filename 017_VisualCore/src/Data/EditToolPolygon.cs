@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Visual.Core.Controls;
 using EvmeNia.Core;
+using PathData = EvmeNia.Core.PathData;
 using Visual.Core.Properties;
 using System.Drawing.Drawing2D;
 using System.IO;
