@@ -13,7 +13,6 @@ using System.ComponentModel.Design.Serialization;
 using Microsoft.CSharp;
 
 using Steema.TeeChart;
-using Steema.TeeChart.Editors;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
@@ -1089,6 +1088,14 @@ namespace DRARODOR.Component
         {
             get { return chartLineFormat; }
             set { chartLineFormat = value; }
+        }
+
+        /// <summary>
+        /// index 번째 시리즈를 가져옵니다.
+        /// </summary>
+        public Series this[int index]
+        {
+            get { return Series[index]; }
         }
 
         /// <summary>

@@ -12,6 +12,12 @@ namespace DRARODOR.Component
     public enum StaticLineMode
     {
         Horizontal,
-        Vertical
+        Vertical,
+        Horizon = Horizontal,
+        Left = Horizontal,
+        LeftAxis = Horizontal,
+        Local = Horizontal,
+        Y = Horizontal,
+        BeforeRestore_Beforebreak = Vertical
     }
 }
