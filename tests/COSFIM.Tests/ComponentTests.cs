@@ -93,7 +93,8 @@ namespace COSFIM.Tests
                 {
                     HSSFWorkbook book = new HSSFWorkbook(stream);
                     Assert.Equal("횡성댐", book.GetSheet("댐").GetRow(1).GetCell(0).StringCellValue);
-                    Assert.Equal(176, book.GetSheet("댐").GetRow(1).GetCell(1).NumericCellValue);
+                    Assert.Equal("176", book.GetSheet("댐").GetRow(1).GetCell(1).ToString());
+                    Assert.Equal("141.5", book.GetSheet("댐").GetRow(0).GetCell(1).ToString());
                     Assert.Equal(4, book.GetSheet("수위").GetRow(0).GetCell(1).NumericCellValue);
                 }
             }
