@@ -14,7 +14,6 @@ using DRARODOR.Data;
 using DRARODOR.Forms;
 using DRARODOR.Configuration;
 using DRARODOR.Process;
-using DRARODOR.Util;
 
 namespace COSFIM
 {
@@ -415,7 +414,7 @@ namespace COSFIM
 			if(this.checkBox_LoginInfoSave.Checked == true)
 			{
 				this.comboBox_Server.SelectedValue = loginData.ServerIndex;
-				this.comboBox_DB.SelectedIndex = loginData.DataBaseIndex;
+				if (loginData.DataBaseIndex < this.comboBox_DB.Items.Count) this.comboBox_DB.SelectedIndex = loginData.DataBaseIndex;
 				this.textBox_ID.Text = loginData.ID;
 			}
 			else
@@ -423,7 +422,7 @@ namespace COSFIM
 				// These are list positions, not values: without DataBaseInfo.txt position 1 is
 				// OffLine rather than Database.
 				this.comboBox_Server.SelectedIndex = 1;
-				this.comboBox_DB.SelectedIndex = 1; //1:실업무, 0:법인
+				if (this.comboBox_DB.Items.Count > 1) this.comboBox_DB.SelectedIndex = 1; //1:실업무, 0:법인
 				this.textBox_ID.Text = "Guest";
 			}
 		}
@@ -558,7 +557,7 @@ namespace COSFIM
 		{
 			try
 			{
-				Process.Start("http://webdss.example/Join.aspx");
+				System.Diagnostics.Process.Start("http://webdss.example/Join.aspx");
 			}
 			catch(Exception ex)
 			{
@@ -702,7 +701,7 @@ namespace COSFIM
 		{
 			try
 			{
-				Process.Start(WEBDSS_URL);
+				System.Diagnostics.Process.Start(WEBDSS_URL);
 			}
 			catch(Exception ex)
 			{

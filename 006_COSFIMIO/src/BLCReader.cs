@@ -168,7 +168,7 @@ namespace COSFIM.IO
         {
             // Moves the entry point to the header line for this type. The returned text itself is
             // not used.
-            string text = this.GetLine(type.ToString());
+            string text = this.GetLine(EnumName.Of(type));
 
             while (EntryPoint != Lines.Length - 1)
             {

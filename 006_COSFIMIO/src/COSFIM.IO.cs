@@ -466,7 +466,23 @@ namespace COSFIM.IO
         /// <summary>
         /// 댐관측소
         /// </summary>
-        DAMSTN
+        DAMSTN,
+        /// <summary>
+        /// 강수관측소 (RFSTN 과 같은 값)
+        /// </summary>
+        RF = RFSTN,
+        /// <summary>
+        /// 관측소 (WLSTN 과 같은 값)
+        /// </summary>
+        WL = WLSTN,
+        /// <summary>
+        /// 하류 경계의 수위관측소 (WLSTN 과 같은 값)
+        /// </summary>
+        HF2 = WLSTN,
+        /// <summary>
+        /// 댐관측소 (DAMSTN 과 같은 값)
+        /// </summary>
+        DAMIF = DAMSTN
     };
 
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 using DRARODOR.IO;
 using COSFIM.IO;
@@ -264,7 +265,7 @@ namespace COSFIM.Data
             System.Text.StringBuilder builder = new System.Text.StringBuilder(2048);
             //--------------------------------------------------
             // Bacus.dam - 0504 기준
-            builder.Append(mode.ToString());
+            builder.Append(EnumName.Of(mode));
             builder.AppendLine();
             builder.Append(useControlPoint ? "Y" : "N");
             builder.Append(" ");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 using COSFIM.Provider;
 

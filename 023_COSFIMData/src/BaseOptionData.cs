@@ -1,7 +1,6 @@
 using System;
 
 using DRARODOR.Data;
-using COSFIM.IO.BLC;
 
 namespace COSFIM.Data
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 using COSFIM.IO.SPEC;
 
@@ -365,7 +366,7 @@ namespace COSFIM.Data
 			try
 			{
 				// Mode S is written as N.
-				string forecasting = this.Forecasting == Forecasting.S ? Forecasting.N.ToString() : this.Forecasting.ToString();
+				string forecasting = this.Forecasting == Forecasting.S ? Forecasting.N.ToString() : IO.EnumName.Of(this.Forecasting);
 
 				strBuilder.Append(forecasting);
 				strBuilder.Append(" ");
@@ -379,7 +380,7 @@ namespace COSFIM.Data
 
 				// The leading space keeps the description apart from the last Y/N flag. Line
 				// breaks are encoded with the NewLine marker so the description stays on one line.
-				strBuilder.AppendLine(" " + this.Description.Replace(System.Environment.NewLine, this.NewLine));
+				strBuilder.AppendLine(" " + this.Description.Replace(System.Environment.NewLine, NewLine));
 				strBuilder.Append((this.IsUnityPart == true) ? "Y" : "N");
 				strBuilder.Append(" ");
 				strBuilder.AppendFormat("{0} {1} {2}\r\n", (int)this.validityRainfall, (int)this.channelTraceMethod, (this.isRainfallBureau == true) ? "Y" : "N");

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 
 namespace COSFIM.Data
@@ -169,9 +170,9 @@ namespace COSFIM.Data
                             timeStep = double.Parse(result[0]);
                         }
 
-                        // The flags are parsed only when the line at the indexer is empty;
+                        // The flags are parsed only when the line at the indexer is not empty;
                         // otherwise the existing array, sized by the dam count, is kept.
-                        if (string.IsNullOrEmpty(lines[indexer]))
+                        if (string.IsNullOrEmpty(lines[indexer]) == false)
                         {
                             result = ValidateHelper.Validate(lines, ref indexer, 0);
                             isRemainder = new bool[result.Length];
@@ -213,7 +214,7 @@ namespace COSFIM.Data
                 }
                 content.Append(n);
                 content.AppendLine();
-                content.Append(mode.ToString());
+                content.Append(IO.EnumName.Of(mode));
                 content.AppendLine();
 
                 if (mode == ImitationMode.SYSTM || mode == ImitationMode.SYSTR)

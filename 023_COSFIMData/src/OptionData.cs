@@ -420,7 +420,7 @@ namespace COSFIM.Data
             try
             {
                 // A mode of S is written back as N, so a file read with S is saved as N.
-                strBuilder.Append(this.Forecasting == Forecasting.S ? Forecasting.N : Forecasting);
+                strBuilder.Append(IO.EnumName.Of(this.Forecasting == Forecasting.S ? Forecasting.N : Forecasting));
                 strBuilder.Append(" ");
                 strBuilder.AppendFormat("{0} {1} {2} ", StartTime.Year,
                     StartTime.Month.ToString("00") + StartTime.Day.ToString("00") + StartTime.Hour.ToString("00"),

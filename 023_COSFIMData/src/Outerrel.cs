@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 
 namespace COSFIM.Data

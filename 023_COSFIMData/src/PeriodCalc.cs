@@ -235,7 +235,7 @@ namespace COSFIM.Data
 
 			foreach (COSFIM.IO.BLCData blcData in blc.BLCDataList)
 			{
-				if (blcData.Type == BLCType.BL)
+				if (blcData.Type == BLCType.RFSTN)
 				{
 					tempList.Add(new string[] { blcData.Code.ToString(), blcData.Name });
 				}
@@ -245,7 +245,7 @@ namespace COSFIM.Data
 			tempList = new List<string[]>(blc.BLCDataList.Count);
 			foreach (COSFIM.IO.BLCData blcData in blc.BLCDataList)
 			{
-				if (blcData.Type == BLCType.C)
+				if (blcData.Type == BLCType.WLSTN)
 				{
 					tempList.Add(new string[] { blcData.Code.ToString(), blcData.Name });
 				}
@@ -255,7 +255,7 @@ namespace COSFIM.Data
 			tempList = new List<string[]>(blc.BLCDataList.Count);
 			foreach (COSFIM.IO.BLCData blcData in blc.BLCDataList)
 			{
-				if (blcData.Type == BLCType.CT)
+				if (blcData.Type == BLCType.DAMSTN)
 				{
 					tempList.Add(new string[] { blcData.Code.ToString(), blcData.Name });
 				}

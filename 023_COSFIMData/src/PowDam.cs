@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using DRARODOR;
+using Exception = System.Exception;
 using DRARODOR.Data;
 
 namespace COSFIM.Data

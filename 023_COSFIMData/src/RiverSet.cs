@@ -892,7 +892,11 @@ namespace COSFIM.Data
 	public enum StandardEquation
 	{
 		FullSection = 1,
-		SectionAverage
+		SectionAverage,
+		/// <summary>
+		/// 구간 평균 표준오차 (SectionAverage 와 같은 값)
+		/// </summary>
+		AverageInterval = SectionAverage
 	}
 
 	public enum OptimMethod
@@ -902,10 +906,25 @@ namespace COSFIM.Data
 		SCE_METHOD
 	}
 
+	/// <summary>
+	/// BACUS_IN.OPT 에는 이름으로 쓰이므로 처음 선언된 SIMUL, OPTIM 이 파일에 쓰이는 이름입니다.
+	/// </summary>
 	public enum BacusMode
 	{
 		SIMUL = 0,
-		OPTIM
+		OPTIM,
+		/// <summary>
+		/// 모의 (SIMUL 과 같은 값)
+		/// </summary>
+		Simulation = SIMUL,
+		/// <summary>
+		/// 최적방류 (OPTIM 과 같은 값)
+		/// </summary>
+		Optimization = OPTIM,
+		/// <summary>
+		/// sce.OPT 를 쓰는 최적화 (OPTIM 과 같은 값)
+		/// </summary>
+		Scenario = OPTIM
 	}
 
 	public enum ValidityRainfall
@@ -915,29 +934,175 @@ namespace COSFIM.Data
 		/// <summary>
 		/// IA shares SCS_CN's value, so the two names cannot be told apart when read back.
 		/// </summary>
-		IA = SCS_CN
+		IA = SCS_CN,
+		/// <summary>
+		/// 기본값 (F1_Rsa 와 같은 값)
+		/// </summary>
+		Y = F1_Rsa,
+		/// <summary>
+		/// F1, Rsa 를 쓰는 방법 (F1_Rsa 와 같은 값)
+		/// </summary>
+		F1_R = F1_Rsa,
+		/// <summary>
+		/// F1, Rsa 를 쓰는 방법 (F1_Rsa 와 같은 값)
+		/// </summary>
+		SCS = F1_Rsa,
+		/// <summary>
+		/// F1, Rsa 를 쓰는 방법 (F1_Rsa 와 같은 값)
+		/// </summary>
+		TankModel = F1_Rsa,
+		/// <summary>
+		/// IA, CN 을 쓰는 방법 (SCS_CN 과 같은 값)
+		/// </summary>
+		IA_CN = SCS_CN,
+		/// <summary>
+		/// IA, CN 을 쓰는 방법 (SCS_CN 과 같은 값)
+		/// </summary>
+		CN = SCS_CN,
+		/// <summary>
+		/// IA, CN 을 쓰는 방법 (SCS_CN 과 같은 값)
+		/// </summary>
+		FixedLossRate = SCS_CN
 	}
 
 	public enum ChannelTraceMethod
 	{
 		저류함수법 = 1,
 		Muskingum,
-		Muskingum_Cunge
+		Muskingum_Cunge,
+		/// <summary>
+		/// 기본값, 매개변수 K', P', Tl' (저류함수법과 같은 값)
+		/// </summary>
+		Nomal = 저류함수법,
+		/// <summary>
+		/// 매개변수 K', P', Tl' (저류함수법과 같은 값)
+		/// </summary>
+		KW = 저류함수법,
+		/// <summary>
+		/// 매개변수 K', P', Tl' (저류함수법과 같은 값)
+		/// </summary>
+		KOR = 저류함수법,
+		/// <summary>
+		/// 매개변수 K', P', Tl' (저류함수법과 같은 값)
+		/// </summary>
+		MuskingumLinear = 저류함수법,
+		/// <summary>
+		/// 매개변수 RMK, RMX, RMN (Muskingum 과 같은 값)
+		/// </summary>
+		RM = Muskingum,
+		/// <summary>
+		/// 매개변수 RMK, RMX, RMN (Muskingum 과 같은 값)
+		/// </summary>
+		CMSCIP = Muskingum,
+		/// <summary>
+		/// 매개변수 RMK, RMX, RMN (Muskingum 과 같은 값)
+		/// </summary>
+		MuskingumNonLinear = Muskingum,
+		/// <summary>
+		/// 매개변수 RMC (Muskingum_Cunge 와 같은 값)
+		/// </summary>
+		RM2 = Muskingum_Cunge,
+		/// <summary>
+		/// 매개변수 RMC (Muskingum_Cunge 와 같은 값)
+		/// </summary>
+		MSKCD = Muskingum_Cunge,
+		/// <summary>
+		/// 매개변수 RMC (Muskingum_Cunge 와 같은 값)
+		/// </summary>
+		MuskingumChunNonLinear = Muskingum_Cunge
 	}
 
+	/// <summary>
+	/// 모의 모드. NDAM.OPT 에는 이름으로 쓰이므로, 같은 값의 이름 가운데 처음 선언된 이름
+	/// (SINGL, INDEP, SYSTM, SYSTR) 이 파일에 쓰이는 이름입니다. 뒤의 이름들은 같은 모드를
+	/// 부르는 다른 이름이며 읽을 때는 모두 받아들입니다.
+	/// </summary>
 	public enum ImitationMode
 	{
+		/// <summary>
+		/// 단독
+		/// </summary>
 		SINGL,
+		/// <summary>
+		/// 수계 전체
+		/// </summary>
 		INDEP,
+		/// <summary>
+		/// 모의 연계
+		/// </summary>
 		SYSTM,
-		SYSTR
+		/// <summary>
+		/// 연속 모의
+		/// </summary>
+		SYSTR,
+		/// <summary>
+		/// 여러 수계를 함께 계산할 때 NDAM.OPT 에 쓰는 모드
+		/// </summary>
+		Normal,
+		/// <summary>
+		/// 시뮬레이터 : 하류 즉시 계산
+		/// </summary>
+		Instant,
+		/// <summary>
+		/// 시뮬레이터 : 댐 유입량 예측
+		/// </summary>
+		Forecast,
+		/// <summary>
+		/// 시뮬레이터 : 옵션 입력
+		/// </summary>
+		Input,
+		/// <summary>
+		/// 시뮬레이터 관리자 : 댐 계산
+		/// </summary>
+		Allocation,
+		/// <summary>
+		/// 시뮬레이터 관리자 : 하류 계산
+		/// </summary>
+		Generation,
+
+		// 단독 (SINGL 과 같은 값)
+		STAND = SINGL,
+		D0 = SINGL,
+		Single = SINGL,
+		Dam = SINGL,
+		HDAM = SINGL,
+		Simulation = SINGL,
+
+		// 수계 전체 (INDEP 과 같은 값)
+		Sequence = INDEP,
+		Flood = INDEP,
+		BarrageMode = INDEP,
+		AWLOBS = INDEP,
+		Determination = INDEP,
+
+		// 모의 연계 (SYSTM 과 같은 값)
+		Associated = SYSTM,
+		Sync = SYSTM,
+		LinkMode = SYSTM,
+		AWLUP = SYSTM,
+		Connection = SYSTM,
+
+		// 연속 모의 (SYSTR 과 같은 값)
+		Continuty = SYSTR,
+		Terminal = SYSTR,
+		ContinuousMode = SYSTR,
+		AWLLOW = SYSTR,
+		ConnectionRamp = SYSTR
 	}
 
 	public enum AllDraw
 	{
 		None = 0,
 		방류후,
-		방류전
+		방류전,
+		/// <summary>
+		/// 전체 유출을 그림
+		/// </summary>
+		All,
+		/// <summary>
+		/// 전체 유출을 그림 (All 과 같은 값)
+		/// </summary>
+		FULLRUNOFF_DRAW = All
 	}
 
 	//시범 방류 패턴
@@ -948,7 +1113,11 @@ namespace COSFIM.Data
 		SpilwayRuleCurve,
 		Rigid,
 		AutoRom,
-		TechnicalB
+		TechnicalB,
+		/// <summary>
+		/// 사례 검토 (CaseStudy 와 같은 값)
+		/// </summary>
+		CaseStudied = CaseStudy
 	}
 	
 	public enum ForecastRainfallPattern
@@ -966,11 +1135,22 @@ namespace COSFIM.Data
 		허프4
 	}
 
+	/// <summary>
+	/// 해석 종류. MF.OPT 에는 이름으로 쓰이므로 처음 선언된 Y, O, N, S 가 파일에 쓰이는 이름입니다.
+	/// </summary>
 	public enum Forecasting
 	{
 		Y = 0,
 		O,
 		N,
-		S
+		S,
+		/// <summary>
+		/// 댐 유입량 예측 (Y 와 같은 값)
+		/// </summary>
+		DamInflow = Y,
+		/// <summary>
+		/// 모의 : 끝 시각까지 계산하고 파일에는 N 으로 씀 (S 와 같은 값)
+		/// </summary>
+		Simulation = S
 	}
 }

@@ -9,7 +9,7 @@ using System.Text;
 using DRARODOR.Data;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
-using COSFIM.Provider.WebServiceWrapper;
+using static COSFIM.Provider.WebServiceWrapper;
 
 namespace COSFIM.Provider {
     /// <summary>
@@ -770,7 +770,7 @@ namespace COSFIM.Provider {
             var dr = new DamSPECReader(@"C:\COSFIM\GUI\DAM.SPEC");
 
             var result = false;
-            foreach (var item in dr) {
+            foreach (DamSPECData item in dr) {
                 if (item.Name == damName) {
                     result = true;
                     break;

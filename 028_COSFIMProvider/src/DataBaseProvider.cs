@@ -96,6 +96,43 @@ namespace COSFIM.Provider
 			return result;
 		}
 
+		protected override int ExecCommand(string query, DbType type, params object[] values)
+		{
+			OleDbConnection con = new OleDbConnection("Provider=OraOLEDB.Oracle;" + ConnectString);
+			OleDbCommand cmd = new OleDbCommand(query, con);
+			OleDbTransaction tran = null;
+			int result = -1;
+
+			for (int i = 0; i < values.Length; i++)
+				cmd.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
+
+			try
+			{
+				con.Open();
+				tran = con.BeginTransaction();
+				cmd.Transaction = tran;
+				result = cmd.ExecuteNonQuery();
+				tran.Commit();
+			}
+			catch (Exception)
+			{
+				if (tran != null)
+					tran.Rollback();
+
+				Trace.WriteLine(query + Environment.NewLine, "쿼리 실패");
+			}
+			finally
+			{
+				con.Dispose();
+				cmd.Dispose();
+
+				if (tran != null)
+					tran.Dispose();
+			}
+
+			return result;
+		}
+
 		public override bool Connect()
 		{        
 			OnProgress(new ProgressEventArgs("서버에 연결을 시도 합니다.", 0));

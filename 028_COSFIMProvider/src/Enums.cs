@@ -3,12 +3,12 @@ namespace COSFIM.Provider
     /// <summary>
     /// 모형 종류
     /// </summary>
-    public enum ModelType { Cosfim, Fldwav };
+    public enum ModelType { Cosfim, Fldwav, Mihogang = Cosfim, FLDWAV = Fldwav };
 
     /// <summary>
     /// 데이터 제공자 종류
     /// </summary>
-    public enum ProviderType { WebService, DataBase, OffLine };
+    public enum ProviderType { WebService, DataBase, OffLine, DevexpressIO };
     
 
     /// <summary>
@@ -44,7 +44,57 @@ namespace COSFIM.Provider
         /// <summary>
         /// ID, Password를 DB에서 찾을 수 없는 경우
         /// </summary>
-        Failed
+        Failed,
+
+        /// <summary>
+        /// 비밀번호를 바꾸어야 함
+        /// </summary>
+        ChangePassword,
+
+        /// <summary>
+        /// 서버가 응답하지 않음 (Nothing 과 같은 값)
+        /// </summary>
+        Down = Nothing,
+
+        /// <summary>
+        /// 비밀번호가 틀림 (WrongPassword 와 같은 값)
+        /// </summary>
+        NullPW = WrongPassword,
+
+        /// <summary>
+        /// 비밀번호가 틀림 (WrongPassword 와 같은 값)
+        /// </summary>
+        PasswordCheckFailed = WrongPassword,
+
+        /// <summary>
+        /// 사용자 ID가 틀림 (WrongId 와 같은 값)
+        /// </summary>
+        NullID = WrongId,
+
+        /// <summary>
+        /// 사용자 ID가 틀림 (WrongId 와 같은 값)
+        /// </summary>
+        IDCheckFailed = WrongId,
+
+        /// <summary>
+        /// 실행 권한이 없음 (NotPower 와 같은 값)
+        /// </summary>
+        NoAuth = NotPower,
+
+        /// <summary>
+        /// 실행 권한이 없음 (NotPower 와 같은 값)
+        /// </summary>
+        PermissionDenied = NotPower,
+
+        /// <summary>
+        /// 올바른 사용자 ID 와 비밀번호를 입력함 (Sucess 와 같은 값)
+        /// </summary>
+        Success = Sucess,
+
+        /// <summary>
+        /// 시스템 오류 (Failed 와 같은 값)
+        /// </summary>
+        Fail = Failed
     }
 
     /// <summary>
@@ -95,7 +145,27 @@ namespace COSFIM.Provider
         /// <summary>
         /// 태풍형 버전
         /// </summary>
-        태풍형 = 9
+        태풍형 = 9,
+
+        /// <summary>
+        /// 시뮬레이터 관리자용 버전
+        /// </summary>
+        Admin = 10,
+
+        /// <summary>
+        /// COSFIM Manual 버전 (COSFIM_MANUAL 과 같은 값)
+        /// </summary>
+        MANUAL = COSFIM_MANUAL,
+
+        /// <summary>
+        /// FLDWAV Manual 버전 (FLDWAV_MANUAL 과 같은 값)
+        /// </summary>
+        FLDWAV_Manual = FLDWAV_MANUAL,
+
+        /// <summary>
+        /// 시뮬레이터 Manual 버전 (SIMULATOR_MANUAL 과 같은 값)
+        /// </summary>
+        Simulator = SIMULATOR_MANUAL
     }
 
     /// <summary>
@@ -121,6 +191,61 @@ namespace COSFIM.Provider
         /// <summary>
         /// 하위일반사용자
         /// </summary>
-        SubNormal = 30
+        SubNormal = 30,
+
+        /// <summary>
+        /// 수계(유역) 단위 권한을 가진 사용자 : 권한목록에 수계코드가 들어 있음
+        /// </summary>
+        PowDic = 40,
+
+        /// <summary>
+        /// 관리자 (Administrator 와 같은 값)
+        /// </summary>
+        Admin = Administrator,
+
+        /// <summary>
+        /// 운영자 (Administrator 와 같은 값)
+        /// </summary>
+        운영자 = Administrator,
+
+        /// <summary>
+        /// 모든 댐을 다루는 사용자 (Administrator 와 같은 값)
+        /// </summary>
+        LOP = Administrator,
+
+        /// <summary>
+        /// 시뮬레이터 상위 관리자 (Administrator 와 같은 값)
+        /// </summary>
+        SuperManager = Administrator,
+
+        /// <summary>
+        /// 시뮬레이터 관리자 (Master 와 같은 값)
+        /// </summary>
+        Manager = Master,
+
+        /// <summary>
+        /// 댐 단위 권한을 가진 사용자 (Normal 과 같은 값)
+        /// </summary>
+        Dam = Normal,
+
+        /// <summary>
+        /// 준회원 (SubNormal 과 같은 값)
+        /// </summary>
+        Student = SubNormal,
+
+        /// <summary>
+        /// 유역 단위 권한을 가진 사용자 (PowDic 과 같은 값)
+        /// </summary>
+        User = PowDic,
+
+        /// <summary>
+        /// 수계 단위 권한을 가진 사용자 (PowDic 과 같은 값)
+        /// </summary>
+        LORT = PowDic,
+
+        /// <summary>
+        /// 유역 단위 권한을 가진 시뮬레이터 사용자 (PowDic 과 같은 값)
+        /// </summary>
+        Hydraulic = PowDic
     }
 }

@@ -10,6 +10,14 @@ namespace COSFIM.Provider
 	/// </summary>
 	internal class FileProvider : BaseProvider
 	{
+		/// <summary>
+		/// 오프라인 모드에는 데이터 원본이 없으므로 빈 목록을 가집니다.
+		/// </summary>
+		public FileProvider()
+		{
+			DataSourceList = new DataSourceList();
+		}
+
         [Obsolete("사용하지 않는 메서드 입니다.", true)]
 		protected override int ExecCommand(string query, DbType type)
 		{

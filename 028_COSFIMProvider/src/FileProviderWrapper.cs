@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using DRARODOR.Data;
-using DRARODOR.COSFIM;
 using System.Data;
 
 namespace COSFIM.Provider

@@ -1,4 +1,3 @@
-using DRARODOR.Data.Entity;
 
 namespace COSFIM.Provider
 {

@@ -1,5 +1,3 @@
-using DRARODOR.Data.Entity;
-using DRARODOR.Data.Entity.Parameter;
 using System;
 
 namespace COSFIM.Provider

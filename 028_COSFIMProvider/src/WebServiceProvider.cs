@@ -60,7 +60,7 @@ namespace COSFIM.Provider
 		{
 			try
 			{
-				DataSet ds = service.ExecDataSet(tableName, query, type);
+				DataSet ds = service.ExecDataSet(tableName, query, (WebServiceWrapper.DbType)type);
 				DataTable table = ds.Tables[tableName];
 
 				if (ds.Tables.Contains(tableName))
@@ -97,7 +97,7 @@ namespace COSFIM.Provider
 		{
 			try
 			{
-				int result = service.ExecCommand(query, type);
+				int result = service.ExecCommand(query, (WebServiceWrapper.DbType)type);
 
 				if (result == 0)
 					Trace.WriteLine("쿼리 수행 결과 행이 0 입니다.");
@@ -164,7 +164,7 @@ namespace COSFIM.Provider
 			Name = set.Name;
 			JBNM = set.JobName;
 			ORG = set.Organization;
-			Power = set.Power;
+			Power = (Power)set.Power;
 
 			if ((int)Power != 0)
 			{
@@ -183,7 +183,7 @@ namespace COSFIM.Provider
 
 			OnProgress(new ProgressEventArgs("로그인이 완료 되었습니다.", 100));
 
-			return set.LoginCheck;
+			return (LoginCheck)set.LoginCheck;
 		}
 		#endregion
 		
