@@ -277,7 +277,7 @@ namespace COSFIM.Process
         /// </summary>
         private string GetHeadPath(string folderPath, string header)
         {
-            string directory = System.IO.Path.GetDirectoryName(folderPath);
+            string directory = folderPath.Substring(0, Math.Max(0, folderPath.Replace('/', '\\').LastIndexOf('\\')));
             return string.Format("{0}\\{1}", directory, header);
         }
 

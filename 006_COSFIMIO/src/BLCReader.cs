@@ -26,7 +26,7 @@ namespace COSFIM.IO
         {
             this.list = new List<BLCData>();
             this.isDownStream = isDownStream;
-            this.fileName = Path.GetFileName(filePath);
+            this.fileName = Path.GetFileName(filePath.Replace('\\', '/'));
 
             string text = File.ReadAllText(filePath, Encoding.Default);
             // CRLF is folded to LF before splitting so no line keeps a trailing carriage return

@@ -7,6 +7,8 @@ using Xunit;
 
 namespace COSFIM.Tests
 {
+    using Process = System.Diagnostics.Process;
+
     /// <summary>
     /// C: 드라이브 대체본(stubs/drivec/drivec.c)을 검사한다. 라이브러리를 소스에서 빌드하고, 작은 검사
     /// 프로그램을 LD_PRELOAD와 COSFIM_DRIVE_C를 준 자식 mono 프로세스로 실행해 C:\ 경로로 파일을 다룬다.

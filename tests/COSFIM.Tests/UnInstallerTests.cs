@@ -4,6 +4,8 @@ using Xunit;
 
 namespace COSFIM.Tests
 {
+    using Process = System.Diagnostics.Process;
+
     public class UnInstallerTests
     {
         private static string Run(string guidIni)
