@@ -5,7 +5,7 @@
 #   ./run.sh visualcore     start the VisualCore example (the radar-cloud rainfall editor)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-packages="mono-devel xvfb xauth imagemagick fonts-nanum"
+packages="mono-devel xvfb xauth imagemagick fonts-nanum mariadb-server"
 
 install() {
     if ! dpkg -s $packages >/dev/null 2>&1; then
@@ -32,6 +32,8 @@ case "${1:-test}" in
     test)
         install
         build
+        # The server stand-in on MariaDB, with the shipped river's SPEC and BLC files.
+        eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
         runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
         set +e
         display mono "$runner" "$here/bin/tests/COSFIM.Tests.dll" -noshadow | tee /tmp/cosfim-tests.log

@@ -25,15 +25,13 @@ namespace COSFIM.Tests
             string[] files =
             {
                 "GUI/BASIN.SPEC", "GUI/DAM.SPEC", "GUI/RORDAM.SPEC", "GUI/RADAR.SPEC", "GUI/SUBBASIN.SPEC", "GUI/WLOBS.SPEC",
-                "GUI/WLCONST_U.SPEC", "GUI/WLCONST_L.SPEC", "GUI/SYSTEMFILE/Login.txt", "GUI/Manual/Version", "GUI/Manual/Read Me.txt",
+                "GUI/WLCONST_U.SPEC", "GUI/WLCONST_L.SPEC", "GUI/SYSTEMFILE/Login.txt", "GUI/SYSTEMFILE/ServerInfo.txt", "GUI/Manual/Version", "GUI/Manual/Read Me.txt",
                 "GUI/EXCEL/출력양식.xls", "GUI/Diagram/GR.doml", "GUI/Diagram/NR.doml", "GUI/Diagram/SH.doml",
                 "GUI/Map/GR.png", "GUI/Map/NR.png", "GUI/Map/SH.png", "blc/GRMF.BLC", "blc/NRMF.BLC", "blc/SHMF.BLC",
                 "WRKSPACE/GRMF.DAT", "WRKSPACE/NRMF.DAT", "WRKSPACE/SHMF.DAT", "WRKSPACE/SHMF.DAM"
             };
             foreach (string file in files)
                 Assert.True(File.Exists(TreeFile(file.Split('/'))), file);
-            // ServerInfo.txt 는 서버 대체본 쪽에서 둔다.
-            Assert.False(File.Exists(TreeFile("GUI", "SYSTEMFILE", "ServerInfo.txt")));
             long size = Directory.GetFiles(EngineDrive.Tree, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
             Assert.True(size < 100 * 1024, size.ToString());
 
