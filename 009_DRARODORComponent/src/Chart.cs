@@ -806,6 +806,14 @@ namespace DRARODOR.Component
             }
         }
 
+        /// <summary>
+        /// 챠트의 기본 가로 기준선 컬렉션에 기준선을 추가합니다.
+        /// </summary>
+        public void AddStaticLine(string name, double value, Color color)
+        {
+            AddStaticLine(name, value, color, StaticLineMode.Horizontal);
+        }
+
         #region MaxStaticLine
         /// <summary>
         /// 값 적용범위가 있는 가로 기준선을 추가합니다.

@@ -13,11 +13,11 @@ namespace COSFIM.Controls
 
 	using DRARODOR;
 	using DRARODOR.Data;
+	using IDataObject = DRARODOR.Data.IDataObject;
 	using DRARODOR.Controls;
 	using DRARODOR.Component;
 
 	using COSFIM.Data;
-	using COSFIM.Resource;
 	using COSFIM.Provider;
 
 	/// <summary>
@@ -77,7 +77,7 @@ namespace COSFIM.Controls
 				// be redrawn after the row count changes.
 				RowHeaderRender.Render(sheet.ActiveSheet, optionData.StartTime.Date, optionData.TimeUnit);
 			}
-			catch ( Exception ex ) {
+			catch ( System.Exception ex ) {
 				Trace.WriteLine(ex.Message + Environment.NewLine, "Basefl Control - DataBinding");
 			}
 			finally {

@@ -7,7 +7,6 @@ namespace COSFIM.Controls
 	using DRARODOR.Controls.Default;
 
 	using COSFIM.Data;
-	using COSFIM.Resource;
 	using COSFIM.Provider;
 
 	public class BlockNumberEditor : DefaultNumberBox

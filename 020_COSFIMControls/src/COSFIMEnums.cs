@@ -14,6 +14,10 @@ namespace COSFIM.Controls
     {
         Pre,
         Post,
-        All
+        All,
+        /// <summary>All 의 다른 이름 (COSFIMForms 의 GraphFormCollection 이 씁니다).</summary>
+        Show = All,
+        /// <summary>All 의 다른 이름 (COSFIMForms 의 GraphForm 이 씁니다).</summary>
+        Draw = All
     }
 }

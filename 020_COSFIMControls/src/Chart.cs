@@ -4,10 +4,7 @@ using Draw.Core;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using DRARODOR.Util;
 using DRARODOR.Component;
-
-using COSFIM.Model.Core;
 
 namespace COSFIM.Controls
 {
@@ -115,7 +112,7 @@ namespace COSFIM.Controls
                     }
                 }
 
-                COSFIM.ChartArrange.AxisArrange axisArrange = new COSFIM.ChartArrange.AxisArrange();
+                COSFIM.Controls.AxisArrange axisArrange = new COSFIM.Controls.AxisArrange();
                 axisArrange.Arrange(this, this.drawObject);
 
                 this.AutoRepaint = true;

@@ -7,7 +7,6 @@ using FarPoint.Win.Spread.CellType;
 using System.Diagnostics;
 ////////////////////////////////////////
 using DRARODOR.Data;
-using DRARODOR.Util;
 using DRARODOR.Component;
 using COSFIM.Data;
 ////////////////////////////////////////

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DRARODOR.Data;
-using DRARODOR.Util;
 
 using COSFIM.Data;
 using DRARODOR.Component;
@@ -19,7 +18,7 @@ namespace COSFIM.Controls
 	public class LavaControl : DRARODOR.Controls.BaseControl
 	{
 		private System.ComponentModel.IContainer components;
-		DRARODOR.Controls.NumericUpDownEx numericUpDown;
+		COSFIM.Controls.NumericUpDownEx numericUpDown;
 		private DRARODOR.Component.Sheet sheet;
 		private FarPoint.Win.Spread.SheetView sheet_Sheet1;
 		private DRARODOR.Controls.Default.DefaultButton Button_Remove;
@@ -61,7 +60,7 @@ namespace COSFIM.Controls
 			FarPoint.Win.Spread.TipAppearance tipAppearance1 = new FarPoint.Win.Spread.TipAppearance();
 			FarPoint.Win.Spread.CellType.DateTimeCellType dateTimeCellType1 = new FarPoint.Win.Spread.CellType.DateTimeCellType();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LavaControl));
-			this.numericUpDown = new DRARODOR.Controls.NumericUpDownEx();
+			this.numericUpDown = new COSFIM.Controls.NumericUpDownEx();
 			this.sheet = new DRARODOR.Component.Sheet();
 			this.sheet_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.Button_Remove = new DRARODOR.Controls.Default.DefaultButton();
@@ -291,7 +290,7 @@ namespace COSFIM.Controls
 		{
 			if(this.lastSelRow > this.lavaCollection.Count)
 			{
-				MessageUtil.InfoMessage("더이상 제거할 Row 가 존재하지 않습니다.");
+				DRARODOR.Util.InfoMessage("더이상 제거할 Row 가 존재하지 않습니다.");
 				return;
 			}
 

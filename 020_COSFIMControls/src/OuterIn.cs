@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DRARODOR.Controls;
 using DRARODOR.Data;
+using IDataObject = DRARODOR.Data.IDataObject;
 using COSFIM.Data;
 using FarPoint.Win.Spread.CellType;
 

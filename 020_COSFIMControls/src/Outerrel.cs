@@ -7,10 +7,9 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using DRARODOR.Controls;
 using DRARODOR.Data;
-using DRARODOR.Util;
+using IDataObject = DRARODOR.Data.IDataObject;
 using DRARODOR.Component;
 using COSFIM.Data;
-using COSFIM.Provider.Events;
 
 namespace COSFIM.Controls
 {
@@ -151,7 +150,7 @@ namespace COSFIM.Controls
         {
             this.components = new System.ComponentModel.Container();
             FarPoint.Win.Spread.TipAppearance tipAppearance1 = new FarPoint.Win.Spread.TipAppearance();
-            this.numericUpDown = new DRARODOR.Component.NumericUpDownEx();
+            this.numericUpDown = new COSFIM.Controls.NumericUpDownEx();
             this.sheet = new DRARODOR.Component.Sheet();
             this.sheet_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.DefaultLabel3 = new DRARODOR.Controls.Default.DefaultLabel();

@@ -4,7 +4,7 @@ using System;
 using System.Windows.Forms;
 using COSFIM.Data;
 using FarPoint.Win.Spread;
-using DRARODOR.Util;
+using DRARODOR.Controls;
 
 #endregion
 
@@ -193,7 +193,7 @@ namespace COSFIM.Controls
                     DateTime time = DateTime.Parse(row[1].ToString());
                     double value = Convert.ToDouble(row[2]);
 
-                    ForecastRainfall rw = new ForecastRainfall(value, 0, ForecastRainfallPattern.Rectangular, null);
+                    ForecastRainfall rw = new ForecastRainfall(value, 0, ForecastRainfallPattern.균일, null);
                     rw.Time = new DRARODOR.Data.SimpleDateTime(time);
                     if (rainfall.Count == 0)
                     {

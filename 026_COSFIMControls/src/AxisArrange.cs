@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
-using COSFIM.Util;
 using System.Windows.Forms;
 using DRARODOR.Component;
 using Draw.Core;
-using DRARODOR.Core;
 
 namespace COSFIM.Controls
 {

@@ -1,4 +1,3 @@
-using COSFIM.Util;
 using System.Windows.Forms;
 
 namespace COSFIM.Controls

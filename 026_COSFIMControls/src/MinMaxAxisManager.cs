@@ -1,5 +1,4 @@
 using System;
-using COSFIM.Util;
 using System.Windows.Forms;
 using DRARODOR.Component;
 

@@ -543,7 +543,7 @@ namespace FarPoint.Win.Spread
             BaseCellType t = shown.GetCellType(e.RowIndex, e.ColumnIndex);
             if (t is ButtonCellType || t is CheckBoxCellType || t is HyperLinkCellType)
             {
-                if (t is CheckBoxCellType && grid.IsCurrentCellDirty) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                if (t is CheckBoxCellType) { grid.NotifyCurrentCellDirty(true); grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }
                 ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(shown, e.RowIndex, e.ColumnIndex));
             }
         }

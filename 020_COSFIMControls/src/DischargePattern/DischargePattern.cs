@@ -6,12 +6,11 @@ namespace COSFIM.Controls.DischargePattern
 	using System.Windows.Forms;
 
 	using DRARODOR;
-	using DRARODOR.Config;
 	using DRARODOR.Data;
+	using IDataObject = DRARODOR.Data.IDataObject;
 	using DRARODOR.Controls;
 
 	using COSFIM.Data;
-	using COSFIM.Resource;
 	using COSFIM.Provider;
 
 	/// <summary>
