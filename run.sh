@@ -3,6 +3,7 @@
 #   ./run.sh test           install, build everything, run the tests
 #   ./run.sh uninstaller    start UnInstaller (reads guid.ini in the current folder)
 #   ./run.sh visualcore     start the VisualCore example (the radar-cloud rainfall editor)
+#   ./run.sh cosfim         start the main program on the shipped tree, with the server stand-in
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 packages="mono-devel xvfb xauth imagemagick fonts-nanum mariadb-server"
@@ -21,6 +22,24 @@ build() {
     cp "$here/bin/libuser32.so" "$here/bin/tests/"
 }
 
+# Lays a fresh copy of the shipped tree at C:\COSFIM (the folder COSFIM_DRIVE_C, bin/C unless set),
+# with the engine stand-in in BIN, and maps drive C: there for what runs after it.
+drive() {
+    export COSFIM_DRIVE_C="${COSFIM_DRIVE_C:-$here/bin/C}"
+    rm -rf "$COSFIM_DRIVE_C"
+    mkdir -p "$COSFIM_DRIVE_C"
+    cp -r "$here/002_COSFIM/drive/COSFIM" "$COSFIM_DRIVE_C/"
+    mkdir -p "$COSFIM_DRIVE_C/COSFIM/"{BIN,OUT_ZERO,FCO_IN,GUI/TEMP,GUI/ACCESS}
+    install -m 755 "$here/bin/cosfim.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe"
+    cc -shared -fPIC -O2 -o "$here/bin/libdrivec.so" "$here/stubs/drivec/drivec.c" -ldl
+    export LD_PRELOAD="$here/bin/libdrivec.so"
+}
+
+# Starts the server stand-in on MariaDB, with the shipped river's SPEC and BLC files.
+server() {
+    eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
+}
+
 # Runs a command under Xvfb where there is no display.
 display() {
     if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 1280x1024x24" "$@"; fi
@@ -32,8 +51,7 @@ case "${1:-test}" in
     test)
         install
         build
-        # The server stand-in on MariaDB, with the shipped river's SPEC and BLC files.
-        eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
+        server
         runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
         set +e
         display mono "$runner" "$here/bin/tests/COSFIM.Tests.dll" -noshadow | tee /tmp/cosfim-tests.log
@@ -52,6 +70,14 @@ case "${1:-test}" in
         build
         display mono "$here/bin/UnInstaller.exe"
         ;;
+    cosfim)
+        install
+        build
+        server
+        drive
+        cd "$here/bin"
+        display mono COSFIMForms.exe "${@:2}"
+        ;;
     visualcore)
         install
         build
@@ -59,7 +85,7 @@ case "${1:-test}" in
         display mono VisualCoreExample.exe
         ;;
     *)
-        echo "usage: $0 [test|uninstaller|visualcore]" >&2
+        echo "usage: $0 [test|uninstaller|visualcore|cosfim]" >&2
         exit 2
         ;;
 esac

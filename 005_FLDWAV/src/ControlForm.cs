@@ -21,12 +21,14 @@ using COSFIM;
 using COSFIM.Data;
 using COSFIM.Model;
 using COSFIM.Provider;
-using COSFIM.Trace;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using Draw.Core;
 using FLDWAV.Data;
 using FLDWAV.Forms;
+using River = FLDWAV.Data.River;
+using RiverSet = FLDWAV.Data.RiverSet;
+using Exception = System.Exception;
 
 namespace FLDWAV
 {
@@ -138,7 +140,7 @@ namespace FLDWAV
             this.AddEventHandler();
             this.AddQuickMenu();
 
-            AddIn.AddInLoader addInLoader = new FLDWAV.AddIn.AddInLoader(menuStrip);
+            AddIn.AddInLoader addInLoader = new global::AddIn.AddInLoader(menuStrip);
             addInLoader.Add();
 
             this.riverSet = new RiverSet();

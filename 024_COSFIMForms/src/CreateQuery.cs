@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Text;
 
-using DataForm;
+using static COSFIM.Forms.DataForm;
 
 using COSFIM.IO;
 

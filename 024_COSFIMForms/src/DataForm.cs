@@ -11,11 +11,11 @@ using DRARODOR.Data;
 using DRARODOR.Forms;
 using DRARODOR.IO;
 using DRARODOR.Process;
-using DRARODOR.COSFIM.IO;
 
 using COSFIM.Data;
 using COSFIM.IO;
 using COSFIM.Provider;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms
 {
@@ -41,6 +41,16 @@ namespace COSFIM.Forms
 			}
 		}
 		#endregion
+
+        /// <summary>
+        /// 시트 순서: 0 강우, 1 수위, 2부터 댐
+        /// </summary>
+        public enum CatagoryType { RF = 0, WL = 1 }
+
+        /// <summary>
+        /// 인덱서 자리: 0 수계(River), 1 연결(BaseProvider)
+        /// </summary>
+        public enum TabPageIndex { RiverInfo = 0, ConnectionInfo = 1 }
 
         #region 자료변경 체크용 SheetView 클래스
         /// <summary>

@@ -7,11 +7,11 @@ using Steema.TeeChart.Styles;
 
 using Draw.Core;
 
-using DRARODOR.Utils;
 using DRARODOR.Forms;
 using System.Drawing;
 using DRARODOR;
 using DRARODOR.Data;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms
 {

@@ -11,12 +11,12 @@ using FarPoint.Win.Spread;
 
 using DRARODOR;
 using DRARODOR.Data;
-using KoreanInputCommon;
 using COSFIM.Data;
 using COSFIM.Controls;
 using COSFIM.Forms.DrawGraph;
 
 using DRARODOR.Configuration;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms
 {

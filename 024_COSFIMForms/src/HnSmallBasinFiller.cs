@@ -3,9 +3,8 @@ using System.Drawing;
 using System.IO;
 using COSFIM.IO;
 using DRARODOR.Excel2003;
-using DRARODOR.Util;
 
-namespace COSFIM.Forms
+namespace COSFIM.Forms.Sub
 {
     class HnSmallBasinFiller : BaseExcelFiller
     {

@@ -19,6 +19,7 @@ namespace COSFIM.Forms
     using System.Drawing;
     using System.Threading;
     using System.Windows.Forms;
+    using Exception = System.Exception;
 
     #endregion
 

@@ -5,6 +5,7 @@ using DRARODOR.Controls.Default;
 using COSFIM.Data;
 using System;
 using System.Windows.Forms;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms
 {

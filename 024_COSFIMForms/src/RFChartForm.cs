@@ -17,7 +17,7 @@ namespace COSFIM.Forms
         /// 필수 디자이너 변수입니다.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private COSFIM.Controls.DataChart chart;
+        private COSFIM.Forms.DataChart chart;
         public RFChartForm()
         {
             InitializeComponent();
@@ -122,7 +122,7 @@ namespace COSFIM.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RFChartForm));
-            chart = new COSFIM.Controls.DataChart();
+            chart = new COSFIM.Forms.DataChart();
             SuspendLayout();
 
             chart.Aspect.View3D = false;

@@ -9,7 +9,6 @@ using Steema.TeeChart.Styles;
 
 using DRARODOR;
 using DRARODOR.Forms;
-using DRARODOR.Structure;
 
 namespace COSFIM.Forms
 {

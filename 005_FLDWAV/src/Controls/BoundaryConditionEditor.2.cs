@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DRARODOR.Data;
-using DRARODOR.Enums;
 
 namespace FLDWAV.Controls
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using DRARODOR.Component;
 using DRARODOR.Data;
-using DRARODOR.Enums;
 using DRARODOR.IO;
 using Steema.TeeChart;
 using FarPoint.Win.Spread;

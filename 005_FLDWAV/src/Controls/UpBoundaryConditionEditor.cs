@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DRARODOR.Data;
-using DRARODOR.Enums;
 
 namespace FLDWAV.Controls
 {

@@ -3,6 +3,7 @@ using System.Text;
 using DRARODOR.Data;
 namespace FLDWAV.Data
 {
+#if false // 같은 인터페이스의 전체판 (WaterLeveloffset, IDataObject) 이 StreamSet.cs 에 있습니다.
     /// <summary>
     /// 하류 경계조건
     /// </summary>
@@ -34,6 +35,7 @@ namespace FLDWAV.Data
         string LastWLSTNName
         { get; set; }
     }
+#endif
 
     /// <summary>
     /// DMCHW, KRIVER, UKRIVER return type 
@@ -207,6 +209,8 @@ namespace FLDWAV.Data
                 }
             }
         }
+
+        public double WaterLeveloffset { get; set; }
 
         public string LastWLSTNName
         {

@@ -1,5 +1,6 @@
 namespace FLDWAV.Data
 {
+#if false // 쓰이는 열거형은 StreamSet.cs 의 것입니다 (BoundaryConditionEditor 의 +/-, 하도/소유역, 유입량/유출량).
     /// <summary>
     /// 수식 부호
     /// </summary>
@@ -30,6 +31,7 @@ namespace FLDWAV.Data
         Forcast = 1,
         Last = 2
     }
+#endif
 
     /// <summary>
     /// 수식을 표현하는 클래스

@@ -13,6 +13,7 @@ using COSFIM.IO;
 
 namespace FLDWAV.Data
 {
+#if false // 같은 이름의 열거형은 StreamSet.cs, Formular 는 FormularSign.cs 의 것을 씁니다.
 	enum FluxType
 	{
 		Discharge,
@@ -73,6 +74,7 @@ namespace FLDWAV.Data
 			get { return fluxType; }
 		}
 	}
+#endif
 
 	/// <summary>
 	/// Ordered name/value pairs of the DESC block. The shared NewLine marker separates file lines.
@@ -210,6 +212,7 @@ namespace FLDWAV.Data
 		}
 	}
 
+#if false // 같은 인터페이스가 StreamSet.cs 에 있습니다.
 	interface ICondition
 	{
 		[Obsolete("사용하지 마십시오. IConditionExtended.Names로 사용 하시기 바랍니다.")]
@@ -218,6 +221,7 @@ namespace FLDWAV.Data
 		[Obsolete("사용하지 마십시오. IConditionExtended.Items로 사용 하시기 바랍니다.")]
 		object Value { get; set; }
 	}
+#endif
 
 #region 경계 조건
 
@@ -282,7 +286,7 @@ namespace FLDWAV.Data
 			for (int i = 0; i < ResultCache.Count; i++)
 			{
 				double rowData;
-				if ((int)ResultType == (int)FluxType.Discharge)
+				if ((int)ResultType == (int)FluxType.In)
 				{
 					// Results hold two columns per number. For number 1, discharge is column 0 and
 					// level is column 1. For number 3, they are columns 4 and 5.

@@ -54,7 +54,7 @@ namespace FLDWAV.Data
         public override string ToString()
         {
             // A closed entry writes nothing at all.
-            if (this.State == KRCHTState.Closed) return string.Empty;
+            if (this.State == KRCHTState.Close) return string.Empty;
 
             double disCharge = 0;
             if (this.State == KRCHTState.Open)

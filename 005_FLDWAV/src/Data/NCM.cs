@@ -3,6 +3,7 @@ using System.Text;
 
 namespace FLDWAV.Data
 {
+#if false // 같은 인터페이스가 StreamSet.cs 에 있습니다.
     interface INCM
     {
         double[] CM
@@ -11,6 +12,7 @@ namespace FLDWAV.Data
         { get; }
         int Count { get; set; }
     }
+#endif
     /// <summary>
     /// Paired CM and YQCM coefficient arrays of equal length, read from and written to the model
     /// input text.

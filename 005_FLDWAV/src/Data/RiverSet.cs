@@ -6,9 +6,9 @@ using DRARODOR.Data;
 using DRARODOR.Component;
 using FLDWAV.Data;
 using FLDWAV.IO;
-using DRARODOR.Security;
 using DRARODOR;
 using System.Collections;
+using Exception = System.Exception;
 
 namespace FLDWAV.Data
 {

@@ -636,6 +636,7 @@ namespace FLDWAV.Data
     {
         double[] CM { get; }
         double[] YQCM { get; }
+        int Count { get; set; }
     }
 
     public interface INCMSet

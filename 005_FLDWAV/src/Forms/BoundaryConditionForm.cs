@@ -11,6 +11,7 @@ namespace FLDWAV.Forms
     using DRARODOR.Data;
     using DRARODOR.Forms;
     using IDataObject = DRARODOR.Data.IDataObject;
+    using Exception = System.Exception;
     
     /// <summary>
     /// Edits the boundary conditions of one river: upstream, downstream and every tributary stream,

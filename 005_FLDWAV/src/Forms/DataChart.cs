@@ -11,7 +11,7 @@ using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using FLDWAV.Data;
-using DRARODOR.Util;
+using static DRARODOR.Util;
 
 namespace FLDWAV.Forms
 {

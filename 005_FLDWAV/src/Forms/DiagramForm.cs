@@ -11,7 +11,6 @@ namespace FLDWAV.Forms
     using System.IO;
     using System.Globalization;
     using Draw.Core;
-    using Draw.Util;
     using Draw.Other;
     using DrawControl;
 

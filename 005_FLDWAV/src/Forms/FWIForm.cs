@@ -10,6 +10,7 @@ using DRARODOR.Process;
 using COSFIM.Provider;
 
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace FLDWAV.Forms
 {
@@ -164,7 +165,7 @@ namespace FLDWAV.Forms
             base.OnWaterSystemChanged();
 
             // The default upload file is the water system's file code with the FWI extension.
-            this.TextBox_FilePath.Text = PrimitiveFileForm.RiverSet[this.ComboBox_WaterSystem.SelectedIndex].FileCode + ".FWI";
+            this.TextBox_FilePath.Text = this.RiverSet[this.ComboBox_WaterSystem.SelectedIndex].FileCode + ".FWI";
         }
 
         /// <summary>

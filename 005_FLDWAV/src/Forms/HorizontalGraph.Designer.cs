@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms;
 
-using COSFIM.ChartArrange;
 using COSFIM.Controls;
 using COSFIM.Shared;
 
-using DRARODOR.COSFIM.Controls;
 using DRARODOR.Configuration;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
 using DRARODOR.Data;
-using DRARODOR.Win32;
-using DRARODOR.Util;
+using static DRARODOR.Win32;
+using static DRARODOR.Util;
 using DRARODOR.COSFIM;
 
 using COSFIM.Model;
@@ -25,7 +23,6 @@ using FarPoint.Win.Spread.Model;
 
 using FLDWAV.Data;
 
-using QMMDLL;
 using DRARODOR.IO;
 
 

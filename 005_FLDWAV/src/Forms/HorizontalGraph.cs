@@ -4,17 +4,15 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using COSFIM.ChartArrange;
 using COSFIM.Controls;
 using COSFIM.Shared;
 
-using DRARODOR.COSFIM.Controls;
 using DRARODOR.Configuration;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
 using DRARODOR.Data;
-using DRARODOR.Win32;
-using DRARODOR.Util;
+using static DRARODOR.Win32;
+using static DRARODOR.Util;
 using DRARODOR.COSFIM;
 
 using COSFIM.Model;
@@ -28,12 +26,12 @@ using FarPoint.Win.Spread.Model;
 
 using FLDWAV.Data;
 using FLDWAV.Core.Properties;
-using QMMDLL;
 using DRARODOR.IO;
 
 using Steema.TeeChart.Styles;
 using DRARODOR.Component;
 using Steema.TeeChart.Tools;
+using DataRow = System.Data.DataRow;
 
 namespace FLDWAV.Forms {
 	internal partial class HorizontalGraph : BaseGraph {

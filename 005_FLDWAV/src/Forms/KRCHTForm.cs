@@ -6,14 +6,9 @@ using DRARODOR.Component;
 using DRARODOR.Forms;
 using COSFIM.IO;
 using COSFIM.Shared;
-using DRARODOR.Configuration.Forms;
-using DRARODOR.COSFIM.Util;
-using DRARODOR.Component.Util;
-using DRARODOR.Controls.Designers;
 using DRARODOR.Data;
 using DRARODOR.IO;
-using DRARODOR.Util;
-using DRARODOR.Resource;
+using static DRARODOR.Util;
 using DRARODOR.Controls;
 
 using COSFIM.Controls;

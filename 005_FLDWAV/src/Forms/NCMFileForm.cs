@@ -5,12 +5,11 @@ using DRARODOR;
 using DRARODOR.Data;
 using DRARODOR.Process;
 using DRARODOR.Configuration;
-using COSFIM.BLL;
 using COSFIM.Data;
-using COSFIM.Forms;
 using COSFIM.Model;
 using COSFIM.Provider;
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace FLDWAV.Forms
 {

@@ -17,6 +17,8 @@ using DRARODOR.Data;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using FLDWAV.Data;
+using Exception = System.Exception;
+using River = FLDWAV.Data.River;
 
 namespace FLDWAV.Forms
 {

@@ -9,6 +9,8 @@ using DRARODOR.Forms;
 using COSFIM.Data;
 using FarPoint.Win.Spread.CellType;
 using FLDWAV.Data;
+using Exception = System.Exception;
+using River = FLDWAV.Data.River;
 
 
 namespace FLDWAV.Forms

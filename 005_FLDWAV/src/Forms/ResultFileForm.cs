@@ -13,6 +13,7 @@ using COSFIM.Controls;
 using COSFIM.Model;
 using COSFIM.Provider;
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace FLDWAV.Forms
 {
@@ -235,11 +236,11 @@ namespace FLDWAV.Forms
                 {
                     // If no program is associated with .owl, the file is opened in Notepad
                     // instead.
-                    Process.Start(filePath);
+                    System.Diagnostics.Process.Start(filePath);
                 }
                 catch (Exception)
                 {
-                    Process.Start("notepad", filePath);
+                    System.Diagnostics.Process.Start("notepad", filePath);
                 }
             }
         }

@@ -8,6 +8,8 @@ using DRARODOR.Data;
 using DRARODOR.Controls;
 using FLDWAV.Data;
 using DRARODOR.COSFIM;
+using River = FLDWAV.Data.River;
+using Exception = System.Exception;
 
 namespace FLDWAV.Forms
 {

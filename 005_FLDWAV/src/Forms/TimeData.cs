@@ -7,8 +7,7 @@ using System.Data;
 using DRARODOR.Forms;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
-using DRARODOR.Controls.Properties;
-using DRARODOR.Util;
+using static DRARODOR.Util;
 using DRARODOR.Configuration;
 using DRARODOR.Component;
 
@@ -112,7 +111,7 @@ namespace FLDWAV.Forms
 		private void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WLChartForm));
-            this.chart = new COSFIM.Controls.DataChart();
+            this.chart = new FLDWAV.Forms.DataChart();
             this.SuspendLayout();
             // 
             // chart

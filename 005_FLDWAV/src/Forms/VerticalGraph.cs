@@ -10,11 +10,13 @@ using DRARODOR.COSFIM;
 using DRARODOR.Controls;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread;
-using DRARODOR.Util;
+using static DRARODOR.Util;
 using DRARODOR.Forms;
 using COSFIM.Data;
 using FLDWAV.Data;
 using COSFIM.Controls;
+using River = FLDWAV.Data.River;
+using DataRow = System.Data.DataRow;
 
 namespace FLDWAV.Forms
 {

@@ -11,6 +11,7 @@ using FLDWAV.Data;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
+using Chart = DRARODOR.Component.Chart;
 
 namespace FLDWAV.Forms
 {

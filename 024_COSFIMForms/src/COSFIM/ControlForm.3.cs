@@ -10,7 +10,6 @@ using DRARODOR.Data;
 using DRARODOR.Forms;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
-using DRARODOR.Forms.Default;
 using DRARODOR.Component;
 using DRARODOR.Configuration;
 
@@ -27,6 +26,7 @@ using Draw.Core;
 
 using FarPoint.Win.Spread;
 using FarPoint.Excel;
+using Exception = System.Exception;
 
 namespace COSFIM
 {
@@ -160,7 +160,7 @@ namespace COSFIM
             {
                 UpDateProgressBar(data.Name + " 모식도를 조회하고 있습니다.", 10);
 
-                System.Data.DataTable searchTable = connector.GetDiagramTable(acceptDate, data.DBCode.ToString().PadRight(7, '0'));
+                System.Data.DataTable searchTable = connector.GetDiagramTable(acceptDate, data.DBCode.ToString().PadRight(7, '0'), ModelType.Cosfim);
 
                 if (searchTable == null)
                 {
@@ -200,7 +200,7 @@ namespace COSFIM
 
                     string tempFullName = System.IO.Path.Combine(@"C:\COSFIM\GUI\TEMP\", "dia.zip");
 
-                    string version = connector.DiagramFileDownLoad(acceptFileName, tempFullName);
+                    string version = connector.DiagramFileDownLoad(acceptFileName, tempFullName, ModelType.Cosfim);
 
                     DRARODOR.Compress.ZipWrapper.Extract(tempFullName, @"C:\COSFIM\GUI\TEMP\");
 
@@ -734,7 +734,7 @@ namespace COSFIM
         {
             foreach (River r in riverSet)
             {
-                if (r.Code == (comboBox_waterSystem.SelectedItem as DRARODOR.Component.ComboBoxItem).Value)
+                if (r.Code == (comboBox_waterSystem.SelectedItem as DRARODOR.Controls.Default.DefaultComboBoxItem).Value)
                 {
                     riverSet.CurrentRiver = r;
                     break;

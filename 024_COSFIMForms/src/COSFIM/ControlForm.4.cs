@@ -12,8 +12,7 @@ using Microsoft.International.Windows.Forms;
 using AddIn;
 
 using DRARODOR;
-using DRARODOR.Win32;
-using DRARODOR.Util;
+using static DRARODOR.Win32;
 using DRARODOR.IO;
 using DRARODOR.Data;
 using DRARODOR.Forms;
@@ -24,13 +23,15 @@ using DRARODOR.Configuration;
 
 using COSFIM.Data;
 using COSFIM.Provider;
-using COSFIM.Trace;
 using COSFIM.Process;
 using COSFIM.Forms.Sub;
 using COSFIM.Forms;
 using COSFIM.Controls;
 
 using StreamReader = DRARODOR.IO.StreamReader;
+using Baobs = COSFIM.Data.Baobs;
+using Basefl = COSFIM.Data.Basefl;
+using Exception = System.Exception;
 
 namespace COSFIM
 {
@@ -1082,7 +1083,7 @@ namespace COSFIM
             // Login sets the connector. When offline, the account, block-file, diagram and update
             // menus are hidden.
             this.Login();
-            if (!connector.IsConnect)
+            if (connector != null && !connector.IsConnect)
             {
                 this.비밀번호변경PToolStripMenuItem.Visible = false;
                 this.사용자관리UToolStripMenuItem.Visible = false;

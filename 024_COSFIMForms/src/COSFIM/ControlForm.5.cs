@@ -1,35 +1,25 @@
 // System
 
 // DRARODOR
-using DRARODOR.COSFIM.Config;
 using DRARODOR.Forms;
 using DRARODOR.Process;
 // Draw
 using Draw.Core;
-using DrawObject;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using COSFIM.ChartArrange;
 using COSFIM.Config;
 using COSFIM.Controls;
 using COSFIM.Data;
 using COSFIM.Forms;
 using COSFIM.Forms.Sub;
-using COSFIM.IO.ExcelReport;
-using COSFIM.IO.S007;
-using COSFIM.IO.SLCT;
 using COSFIM.IO.SPEC;
-using COSFIM.IO.TemptR;
 using COSFIM.Model;
 using COSFIM.Provider;
-using COSFIM.Trace;
 using Microsoft.International.Windows.Forms;
 using COSFIM.IO;
-using COSFIM.Data.Set;
-using DRARODOR.Data.Oracle;
 using DRARODOR.IO;
 using System.Data;
 

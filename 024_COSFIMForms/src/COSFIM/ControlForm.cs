@@ -13,8 +13,7 @@ using DRARODOR.Forms;
 using DRARODOR;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
-using DRARODOR.Util;
-using DRARODOR.Win32;
+using static DRARODOR.Win32;
 using DRARODOR.IO;
 using DRARODOR.COSFIM;
 
@@ -24,11 +23,9 @@ using COSFIM.Forms;
 using COSFIM.Model;
 using COSFIM.Provider;
 using COSFIM.Shared;
-using COSFIM.Trace;
 
 using Microsoft.International.Windows.Forms;
 
-using ZenlevanKhSchedule;
 
 #endregion
 

@@ -9,6 +9,7 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart;
 using System.Drawing;
 using DRARODOR.COSFIM;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {

@@ -9,6 +9,7 @@ using COSFIM.Forms.DrawGraph;
 using COSFIM.IO;
 using Steema.TeeChart.Styles;
 using DRARODOR.COSFIM;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {

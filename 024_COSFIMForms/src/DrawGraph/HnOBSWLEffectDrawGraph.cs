@@ -8,6 +8,8 @@ using System.IO;
 using COSFIM.Model;
 using DRARODOR.Component;
 using DRARODOR.COSFIM;
+using Chart = DRARODOR.Component.Chart;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {

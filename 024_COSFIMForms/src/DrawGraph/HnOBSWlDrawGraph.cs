@@ -9,6 +9,7 @@ using COSFIM.Forms;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using COSFIM.Model;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {
@@ -332,18 +333,18 @@ namespace COSFIM.Forms.DrawGraph
 				BLCData d = bl.GetWLSTNData(name);
 				if(d != null)
 				{
-					chart.ClearStaticLines();
+					chart.ClearStaticLines(DRARODOR.Component.StaticLineMode.LeftAxis);
 					if(d.Warning != -999)
 					{
-						chart.AddStaticLine("주위보수위(m)", d.Warning, Color.Orange);
+						chart.AddStaticLine("주위보수위(m)", d.Warning, Color.Orange, DRARODOR.Component.StaticLineMode.LeftAxis);
 					}
 					if(d.Signal != -999)
 					{
-						chart.AddStaticLine("경보수위(m)", d.Signal, Color.Fuchsia);
+						chart.AddStaticLine("경보수위(m)", d.Signal, Color.Fuchsia, DRARODOR.Component.StaticLineMode.LeftAxis);
 					}
 					if(d.Flood != -999)
 					{
-						chart.AddStaticLine("계획홍수위(m)", d.Flood, Color.Red);
+						chart.AddStaticLine("계획홍수위(m)", d.Flood, Color.Red, DRARODOR.Component.StaticLineMode.LeftAxis);
 					}
 				}
 			}

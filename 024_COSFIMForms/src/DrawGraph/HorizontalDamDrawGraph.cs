@@ -8,6 +8,7 @@ using COSFIM.Forms;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using COSFIM.Model;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {
@@ -70,7 +71,7 @@ namespace COSFIM.Forms.DrawGraph
 			DataRow row = null;
 			string path = null;
 			string file_code = River.GetFileCode(name);
-			string buf = River.GetData(name);
+			var buf = River.GetData(name);
 			path = string.Format(@"{0}{1}MF.OUT", 
 				@"C:\COSFIM\WRKSPACE\", 
 				file_code);
@@ -102,11 +103,11 @@ namespace COSFIM.Forms.DrawGraph
 			try
 			{
 				DamSPECData d = r[name];
-				chart.ClearStaticLines();
-				chart.AddStaticLine("계획홍수위(EL.m)", d.PlanFlood, Color.Red);
-				chart.AddStaticLine("상시만수위(EL.m)", d.AlwaysMax, Color.Violet);
-				chart.AddStaticLine("홍수기제한수위(EL.m)", d.FloodLimit, Color.Fuchsia);
-				chart.AddStaticLine("저수위(EL.m)", d.LowWaterLevel, Color.BlueViolet);
+				chart.ClearStaticLines(DRARODOR.Component.StaticLineMode.LeftAxis);
+				chart.AddStaticLine("계획홍수위(EL.m)", d.PlanFlood, Color.Red, DRARODOR.Component.StaticLineMode.LeftAxis);
+				chart.AddStaticLine("상시만수위(EL.m)", d.AlwaysMax, Color.Violet, DRARODOR.Component.StaticLineMode.LeftAxis);
+				chart.AddStaticLine("홍수기제한수위(EL.m)", d.FloodLimit, Color.Fuchsia, DRARODOR.Component.StaticLineMode.LeftAxis);
+				chart.AddStaticLine("저수위(EL.m)", d.LowWaterLevel, Color.BlueViolet, DRARODOR.Component.StaticLineMode.LeftAxis);
 			}
 			catch(ArgumentException)
 			{

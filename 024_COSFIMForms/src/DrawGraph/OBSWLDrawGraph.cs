@@ -10,6 +10,7 @@ using COSFIM.Data;
 using DRARODOR.Data;
 using System.IO;
 using DRARODOR.COSFIM;
+using DataRow = System.Data.DataRow;
 
 namespace COSFIM.Forms.DrawGraph
 {

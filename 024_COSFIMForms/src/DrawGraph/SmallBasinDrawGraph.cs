@@ -10,6 +10,7 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using System.Data;
 using System.IO;
+using DataRow = System.Data.DataRow;
 
 
 namespace COSFIM.Forms.DrawGraph

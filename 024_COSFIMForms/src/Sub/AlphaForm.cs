@@ -6,7 +6,6 @@ using DRARODOR.Component;
 using COSFIM.Data;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using DRARODOR.Util;
 
 namespace COSFIM.Forms.Sub
 {

@@ -12,6 +12,7 @@ using DRARODOR.Controls.Default;
 
 using COSFIM.IO.SPEC;
 using COSFIM.Provider;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {
@@ -521,7 +522,7 @@ namespace COSFIM.Forms.Sub
         }
 		#endregion
 
-        public override IDataObject this[int index]
+        public override DRARODOR.Data.IDataObject this[int index]
         {
             get
             {

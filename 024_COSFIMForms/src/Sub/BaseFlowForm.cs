@@ -1,9 +1,6 @@
-using DRARODOR.COSFIM.FLDWAV.Basic;
-using DRARODOR.Component.Configuration;
 using DRARODOR.Configuration;
 using DRARODOR.Data;
 using DRARODOR.Forms;
-using DRARODOR.Util;
 // Riverview.Data.River을 선언하지 않으면 DRARODOR.Riverview.Data.River로부터의 사용이 애매합니다 오류가 발생
 using River = COSFIM.Data.River;
 using System;

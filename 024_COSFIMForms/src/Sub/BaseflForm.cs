@@ -7,6 +7,7 @@ using DRARODOR.Forms;
 using DRARODOR.Controls;
 using DRARODOR.Component;
 using COSFIM.Model;
+using Basefl = COSFIM.Controls.Basefl;
 
 namespace COSFIM.Forms.Sub
 {
@@ -17,7 +18,7 @@ namespace COSFIM.Forms.Sub
             InitializeComponent();
         }
 
-        public override IDataObject this[int index]
+        public override DRARODOR.Data.IDataObject this[int index]
         {
             get { return base[index]; }
             set
@@ -65,7 +66,7 @@ namespace COSFIM.Forms.Sub
                         tabControl.TabPages[tabControl.TabPages.Count - 1].Text = "하류";
                         Basefl lastBasefl = new Basefl();
                         lastBasefl.Dock = DockStyle.Fill;
-                        HData hData = river.HData;
+                        HOptionData hData = river.HData;
                         lastBasefl[0] = hData;
                         tabControl.TabPages[tabControl.TabPages.Count - 1].Controls.Add(lastBasefl);
                     }        

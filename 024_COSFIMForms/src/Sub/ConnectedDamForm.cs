@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DRARODOR.Forms;
-using COSFIM.Trace;
 using FarPoint.Win.Spread;
 using COSFIM.Data;
 using DRARODOR.Data;

@@ -8,14 +8,13 @@ using DRARODOR;
 using DRARODOR.Component;
 using DRARODOR.Controls;
 using DRARODOR.Data;
-using DRARODOR.Data.Table;
 using DRARODOR.Forms;
 using DRARODOR.IO;
 
 using COSFIM.Data;
 using COSFIM.Forms.Properties;
 using COSFIM.IO;
-using COSFIM.Trace;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {

@@ -14,6 +14,7 @@ using COSFIM.Data;
 using COSFIM.IO;
 
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {
@@ -74,19 +75,19 @@ namespace COSFIM.Forms.Sub
             // The cell shows forecast rainfall over total rainfall; observed 10 and forecast 5
             // shows "5" then "15".
             sheet[30, 5] = string.Format("{0}\n{1}", data.RainFall.Forecast, data.RainFall.Obs + data.RainFall.Forecast);
-            sheet[31, 5] = BaseExcelFiller.ValidateDate(data.RainFall.StartTime);
+            sheet[31, 5] = ValidateDate(data.RainFall.StartTime);
             sheet[32, 5] = data.RainFall.ContinuanceTime.ToString();
             sheet[33, 5] = ((ForecastRainfallPattern)data.RainFall.Pattern).ToString();
 
             sheet[29, 7] = data.WaterLevel.Current.ToString();
             sheet[30, 7] = data.WaterLevel.Max.ToString(@"0.00");
-            sheet[31, 7] = BaseExcelFiller.ValidateDate(data.WaterLevel.Generate);
+            sheet[31, 7] = ValidateDate(data.WaterLevel.Generate);
 
             sheet[35, 2] = data.Inflow.Current.ToString("0.0");
             sheet[35, 5] = data.Inflow.Forecast.ToString("0.0");
             sheet[36, 2] = data.Inflow.Max.ToString("0.0");
             sheet[36, 5] = data.Inflow.Obs.ToString("0.0");
-            sheet[37, 2] = BaseExcelFiller.ValidateDate(data.Inflow.Generate);
+            sheet[37, 2] = ValidateDate(data.Inflow.Generate);
 
             sheet[35, 7] = data.Output.Max.ToString(@"0.0");
             sheet[36, 7] = data.Output.Real.ToString(@"0.0");
@@ -99,7 +100,7 @@ namespace COSFIM.Forms.Sub
             // The schedule table is written only for the case-study discharge pattern.
             if (raw.DischargePattern == DischargePattern.CaseStudied)
             {
-                CaseStudy pattern = raw[COSFIM.Data.DischargePattern.CaseStudied] as CaseStudy;
+                CaseStudy pattern = raw[(int)COSFIM.Data.DischargePattern.CaseStudied] as CaseStudy;
 
                 DataTable temp = pattern.CreateDataTable(river.GetData(sheet.Name).CurrentTime.Date);
 

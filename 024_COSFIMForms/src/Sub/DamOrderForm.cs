@@ -9,7 +9,6 @@ using FarPoint.Win.Spread.CellType;
 
 using DRARODOR.Forms;
 using DRARODOR.IO;
-using DRARODOR.Util;
 
 using COSFIM.Data;
 using COSFIM.IO.SPEC;

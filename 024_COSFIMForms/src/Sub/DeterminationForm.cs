@@ -25,7 +25,7 @@ namespace COSFIM.Forms.Sub
         COSFIM.Data.HOptionData hdata;
         COSFIM.Forms.Sub.DeterminationFormData data;
         System.ComponentModel.IContainer components = null;
-        private COSFIM.Controls.DataChart chart;
+        private COSFIM.Forms.DataChart chart;
         public DeterminationForm()
             : base(2)
         {
@@ -337,7 +337,7 @@ namespace COSFIM.Forms.Sub
         /// </summary>
         private void InitializeComponent()
         {
-            chart = new COSFIM.Controls.DataChart();
+            chart = new COSFIM.Forms.DataChart();
             SuspendLayout();
             // 
             // chart

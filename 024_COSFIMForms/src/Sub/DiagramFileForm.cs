@@ -9,10 +9,10 @@ using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
 using DRARODOR.Forms;
 using DRARODOR.Process;
-using DRARODOR.COSFIM.Data;
 using COSFIM.Provider;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using Exception = System.Exception;
 
 
 namespace COSFIM.Forms.Sub
@@ -231,7 +231,7 @@ namespace COSFIM.Forms.Sub
 
                         string filepath2 = string.Format(@"{0}{1}.doml", @"C:\COSFIM\GUI\Diagram\", this.TextBox_FilePath.Text);
 
-                        if (ZipWrapper.Compress(new[] { filepath, filepath2 }, this.ZipFIleName))
+                        if (ZipWrapper.Compress(new[] { filepath, filepath2 }, ZipFIleName))
                         {
                             string fileformat = this.Connector.DiagramFileUpLoad(CreateFileData());
 
@@ -269,7 +269,7 @@ namespace COSFIM.Forms.Sub
         private DiagramFileData CreateFileData()
         {
             DiagramFileData data = new DiagramFileData();
-            data.FilePath = this.ZipFIleName;
+            data.FilePath = ZipFIleName;
 
             int code = this.ComboBox_WaterSystem.Items[this.ComboBox_WaterSystem.SelectedIndex].Value;
             data.HYDCD = code.ToString().PadRight(7, '0');

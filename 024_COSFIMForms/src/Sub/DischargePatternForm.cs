@@ -6,8 +6,7 @@ using System.Windows.Forms;
 
 using DRARODOR.Data;
 using DRARODOR.Forms;
-using DRARODOR.Forms.Default;
-using DRARODOR.Win32;
+using static DRARODOR.Win32;
 
 using COSFIM.Controls.DischargePattern;
 using COSFIM.Data;

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using COSFIM.Controls;
 using COSFIM.Data;
+using ESP = COSFIM.Controls.ESP;
 
 namespace COSFIM.Forms.Sub
 {

@@ -18,6 +18,7 @@ using COSFIM.Forms;
 using COSFIM.IO;
 using COSFIM.Process;
 using COSFIM.IO.SPEC;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {

@@ -5,6 +5,7 @@ using COSFIM.Controls;
 
 using DRARODOR.Forms;
 using DRARODOR.Data;
+using FluxCorrection = COSFIM.Controls.FluxCorrection;
 
 namespace COSFIM.Forms.Sub
 {

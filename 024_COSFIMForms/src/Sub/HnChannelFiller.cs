@@ -8,23 +8,19 @@ using DRARODOR.COSFIM;
 using DRARODOR.Data;
 using DRARODOR.Excel2003;
 using DRARODOR.Forms;
-using DRARODOR.Forms.Grid;
 using static DRARODOR.Util;
 
 using COSFIM.Controls;
 using COSFIM.Data;
-using COSFIM.FLDWAV.Core;
-using COSFIM.FLDWAV.Data;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
-using COSFIM.Process.Communication;
-using COSFIM.Process.FLDWAVLink;
 using COSFIM.Shared;
-using COSFIM.Trace;
 
 using Draw.Core;
 
 using DRARODOR;
+using Chart = DRARODOR.Component.Chart;
+using Exception = System.Exception;
 
 
 namespace COSFIM.Forms.Sub

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DRARODOR;
-using DRARODOR.Util;
 using COSFIM.Data;
 using COSFIM.Model;
 using COSFIM.Shared;
 using DRARODOR.Configuration;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using COSFIM.Data;
 using COSFIM.Provider;
-using COSFIM.Trace;
 
 using DRARODOR.Data;
 using DRARODOR.Component;

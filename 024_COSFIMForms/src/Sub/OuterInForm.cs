@@ -2,6 +2,7 @@ using DRARODOR.Controls;
 
 using COSFIM.Controls;
 using COSFIM.Data;
+using OuterIn = COSFIM.Controls.OuterIn;
 
 namespace COSFIM.Forms.Sub
 {

@@ -8,7 +8,6 @@ using DRARODOR.COSFIM;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using DRARODOR.Extension;
 
 namespace COSFIM.Forms.Sub
 {

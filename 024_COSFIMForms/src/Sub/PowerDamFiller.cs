@@ -9,10 +9,10 @@ using DRARODOR.IO;
 using DRARODOR.Data;
 
 using COSFIM.Data;
-using DRARODOR.Util;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using COSFIM.Model;
+using Exception = System.Exception;
 
 namespace COSFIM.Forms.Sub
 {

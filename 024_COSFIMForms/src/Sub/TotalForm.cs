@@ -10,11 +10,7 @@ using DRARODOR.Component;
 using DRARODOR.Process;
 using DRARODOR.Forms;
 using COSFIM.Data;
-using COSFIM.Trace;
 using COSFIM.Shared;
-using COSFIM.Process.Communication;
-using COSFIM.Process.FLDWAVLink;
-using COSFIM.FLDWAV.Core;
 
 using Steema.TeeChart;
 using COSFIM.Forms.DrawGraph;
@@ -352,7 +348,7 @@ namespace COSFIM.Forms.Sub
             }
         }
         
-        public override IDataObject this[int index]
+        public override DRARODOR.Data.IDataObject this[int index]
         {
             get
             {

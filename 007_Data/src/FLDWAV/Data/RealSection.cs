@@ -7,7 +7,7 @@ namespace FLDWAV.Data
     /// <summary>
     /// 측정 단면 세트입니다.
     /// </summary>
-    class RealSection
+    partial class RealSection
     {
         #region 자료
         string _name;
