@@ -78,13 +78,7 @@ namespace COSFIM.Tests
                 "data GR 가람댐 ws=1001 sub=2 ch=1 rf=가람,나래 wl=가람교 dam=가람댐",
                 "data NR 나래댐 ws=1002 sub=1 ch=0 rf=나래 wl= dam=나래댐",
             }, lines.Take(3).ToArray());
-            // 하류의 발전보(RORDAM.SPEC)는 BLCReader 가 파일 이름의 앞 두 글자로 수계를 찾아 붙이는데, Mono 에서는
-            // Path.GetFileName 이 역슬래시를 나누지 않아 빠진다 (README 주의 참고).
-            Assert.Contains(lines[3], new[]
-            {
-                "data SH 하류 ws=1000 sub=2 ch=2 rf=시범 wl=시범교 dam=",
-                "data SH 하류 ws=1000 sub=2 ch=2 rf=시범 wl=시범교 dam=다솜보,라온보",
-            });
+            Assert.Equal("data SH 하류 ws=1000 sub=2 ch=2 rf=시범 wl=시범교 dam=다솜보,라온보", lines[3]);
             Assert.Equal(4, lines.Length);
         }
 

@@ -20,19 +20,20 @@ namespace COSFIM.Tests
     internal static class EngineDrive
     {
         /// <summary>
-        /// 자식 프로세스의 진입점: 인자로 받은 어셈블리의 EngineChild.Main 을 부른다.
+        /// 자식 프로세스의 진입점: 환경 변수로 받은 어셈블리에서 환경 변수로 받은 형식의 Main 을 명령들로 부른다.
+        /// 명령줄 인자는 비워 두어, 검사하는 프로그램의 코드가 인자 없이 시작한 것처럼 돈다.
         /// </summary>
         private const string LauncherSource = @"
 using System;
 using System.Reflection;
 static class Launcher
 {
-    static int Main(string[] args)
+    static int Main()
     {
-        Assembly assembly = Assembly.LoadFrom(args[0]);
-        string[] rest = new string[args.Length - 1];
-        Array.Copy(args, 1, rest, 0, rest.Length);
-        return (int)assembly.GetType(""COSFIM.Tests.EngineChild"").GetMethod(""Main"").Invoke(null, new object[] { rest });
+        Assembly assembly = Assembly.LoadFrom(Environment.GetEnvironmentVariable(""COSFIM_TEST_ASSEMBLY""));
+        string commands = Environment.GetEnvironmentVariable(""COSFIM_TEST_COMMANDS"");
+        object[] args = { commands.Length == 0 ? new string[0] : commands.Split('\n') };
+        return (int)assembly.GetType(Environment.GetEnvironmentVariable(""COSFIM_TEST_TYPE"")).GetMethod(""Main"").Invoke(null, args);
     }
 }
 ";
@@ -117,15 +118,25 @@ static class Launcher
         /// </summary>
         public static string[] Run(string drive, params string[] commands)
         {
-            string arguments = Quote(Path.Combine(Tools.Value, "Launcher.exe")) + " " + Quote(typeof(EngineChild).Assembly.Location);
-            foreach (string command in commands) arguments += " " + Quote(command);
-            string output = Exec("mono", arguments, info =>
+            return Run(typeof(EngineChild), drive, commands);
+        }
+
+        /// <summary>
+        /// 드라이브 옆의 cwd 폴더에서 child 의 Main 을 대체본과 함께 실행하고 출력 줄을 돌려준다.
+        /// </summary>
+        public static string[] Run(Type child, string drive, params string[] commands)
+        {
+            string output = Exec("mono", Quote(Path.Combine(Tools.Value, "Launcher.exe")), info =>
             {
                 info.WorkingDirectory = Path.Combine(Path.GetDirectoryName(drive), "cwd");
                 info.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(Tools.Value, "libdrivec.so");
                 info.EnvironmentVariables["COSFIM_DRIVE_C"] = drive;
+                info.EnvironmentVariables["COSFIM_TEST_ASSEMBLY"] = child.Assembly.Location;
+                info.EnvironmentVariables["COSFIM_TEST_TYPE"] = child.FullName;
+                info.EnvironmentVariables["COSFIM_TEST_COMMANDS"] = string.Join("\n", commands);
+                info.StandardOutputEncoding = System.Text.Encoding.UTF8;
             }, 0);
-            return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            return output.Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>

@@ -182,7 +182,7 @@ namespace COSFIM.Tests
         public void RiverSystemIsReadWrittenAndReadAgainEqual()
         {
             string drive = Drive();
-            string[] lines = FldwavDrive.Run(drive, "read", "save", "reread");
+            string[] lines = EngineDrive.Run(typeof(FldwavChild), drive, "read", "save", "reread");
 
             // 손으로 쓴 파일을 읽은 값
             Assert.Equal(Expected, Block(lines, "== read").Select(l => l.Replace("\\n", "\n")).ToArray());
@@ -222,7 +222,7 @@ namespace COSFIM.Tests
             File.WriteAllText(Path.Combine(work, "GRFW.OVT"), head +
                 "0 0 0 0\n1 0 0 0\n2 1.1 1.2 1.3\n3 1.4 1.5 1.6\n4 1.7 1.8 1.9\n");
 
-            string[] lines = FldwavDrive.Run(drive, "read", "result", "area");
+            string[] lines = EngineDrive.Run(typeof(FldwavChild), drive, "read", "result", "area");
 
             Assert.Equal("OWL 12.5,11.25,10.5|13,12,11|13.5,12.5,11.75", EngineDrive.Line(lines, "OWL "));
             Assert.Equal("OQT 100,110,120|150,160,170|200,210,220", EngineDrive.Line(lines, "OQT "));
@@ -350,52 +350,6 @@ namespace COSFIM.Tests
             Assert.Equal(5, river.SecondTime);
             Assert.Equal(6, river.ThirdTime);
             Assert.Equal(15, river.PreTime);
-        }
-    }
-
-    /// <summary>
-    /// <see cref="FldwavChild"/> 를 드라이브 대체본(<see cref="EngineDrive.NewDrive"/>) 아래의 자식 mono 프로세스로 실행한다.
-    /// EngineDrive.Run 은 EngineChild 만 부르므로 진입 형식만 다른 실행기를 만든다.
-    /// </summary>
-    internal static class FldwavDrive
-    {
-        private const string LauncherSource = @"
-using System;
-using System.Reflection;
-static class Launcher
-{
-    static int Main(string[] args)
-    {
-        Assembly assembly = Assembly.LoadFrom(args[0]);
-        string[] rest = new string[args.Length - 1];
-        Array.Copy(args, 1, rest, 0, rest.Length);
-        return (int)assembly.GetType(""COSFIM.Tests.FldwavChild"").GetMethod(""Main"").Invoke(null, new object[] { rest });
-    }
-}
-";
-
-        private static readonly Lazy<string> Tools = new Lazy<string>(() =>
-        {
-            string folder = TestPaths.NewTempFolder();
-            string source = Path.Combine(TestPaths.Root, "stubs", "drivec", "drivec.c");
-            EngineDrive.Exec("cc", "-shared -fPIC -O2 -o " + EngineDrive.Quote(Path.Combine(folder, "libdrivec.so")) + " " + EngineDrive.Quote(source) + " -ldl", null, 0);
-            File.WriteAllText(Path.Combine(folder, "Launcher.cs"), LauncherSource);
-            EngineDrive.Exec("mcs", "-out:" + EngineDrive.Quote(Path.Combine(folder, "Launcher.exe")) + " " + EngineDrive.Quote(Path.Combine(folder, "Launcher.cs")), null, 0);
-            return folder;
-        });
-
-        public static string[] Run(string drive, params string[] commands)
-        {
-            string arguments = EngineDrive.Quote(Path.Combine(Tools.Value, "Launcher.exe")) + " " + EngineDrive.Quote(typeof(FldwavChild).Assembly.Location);
-            foreach (string command in commands) arguments += " " + EngineDrive.Quote(command);
-            string output = EngineDrive.Exec("mono", arguments, info =>
-            {
-                info.WorkingDirectory = Path.Combine(Path.GetDirectoryName(drive), "cwd");
-                info.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(Tools.Value, "libdrivec.so");
-                info.EnvironmentVariables["COSFIM_DRIVE_C"] = drive;
-                info.StandardOutputEncoding = Encoding.UTF8;
-            }, 0);
-            return output.Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 
