@@ -4,6 +4,9 @@
 #   ./run.sh uninstaller    start UnInstaller (reads guid.ini in the current folder)
 #   ./run.sh visualcore     start the VisualCore example (the radar-cloud rainfall editor)
 #   ./run.sh cosfim         start the main program on the shipped tree, with the server stand-in
+#   ./run.sh simulator      start the trainee simulator the same way
+#   ./run.sh admin          start the simulator's admin program the same way
+#   ./run.sh fldwav [id/pw] start the hydraulic model window on its own, after a COSFIM run
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 packages="mono-devel xvfb xauth imagemagick fonts-nanum mariadb-server"
@@ -31,13 +34,17 @@ drive() {
     cp -r "$here/002_COSFIM/drive/COSFIM" "$COSFIM_DRIVE_C/"
     mkdir -p "$COSFIM_DRIVE_C/COSFIM/"{BIN,OUT_ZERO,FCO_IN,GUI/TEMP,GUI/ACCESS}
     install -m 755 "$here/bin/cosfim.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe"
+    install -m 755 "$here/bin/FldwavEngine.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/FLDWAV.EXE"
     cc -shared -fPIC -O2 -o "$here/bin/libdrivec.so" "$here/stubs/drivec/drivec.c" -ldl
     export LD_PRELOAD="$here/bin/libdrivec.so"
 }
 
 # Starts the server stand-in on MariaDB, with the shipped river's SPEC and BLC files.
+# The simulator's users and scenarios are loaded afresh each time: a scenario runs from its load.
 server() {
     eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
+    cat "$here/028_COSFIMProvider/sql/admin.sql" "$here/028_COSFIMProvider/sql/simulator.sql" |
+        mariadb --host=127.0.0.1 --port="${COSFIM_DB_PORT:-13306}" --user=root cosfim
 }
 
 # Runs a command under Xvfb where there is no display.
@@ -78,6 +85,34 @@ case "${1:-test}" in
         cd "$here/bin"
         display mono COSFIMForms.exe "${@:2}"
         ;;
+    simulator)
+        install
+        build
+        server
+        drive
+        # %APPDATA% (Mono: XDG_CONFIG_HOME) on drive C:, where names are found without regard to case.
+        export XDG_CONFIG_HOME='C:\Users\trainee\AppData\Roaming'
+        cd "$here/bin"
+        display mono COSFIMSimulator.exe
+        ;;
+    admin)
+        install
+        build
+        server
+        drive
+        cd "$here/bin"
+        display mono COSFIMSimulatorAdmin.exe "${@:2}"
+        ;;
+    fldwav)
+        install
+        build
+        server
+        drive
+        # FLDWAV takes its boundary data from a COSFIM run.
+        mono "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe" >/dev/null
+        cd "$here/bin"
+        display mono FLDWAVForms.exe "${@:2}"
+        ;;
     visualcore)
         install
         build
@@ -85,7 +120,7 @@ case "${1:-test}" in
         display mono VisualCoreExample.exe
         ;;
     *)
-        echo "usage: $0 [test|uninstaller|visualcore|cosfim]" >&2
+        echo "usage: $0 [test|uninstaller|visualcore|cosfim|simulator|admin|fldwav]" >&2
         exit 2
         ;;
 esac

@@ -11,7 +11,6 @@ using COSFIM.Data;
 using COSFIM.IO;
 using COSFIM.IO.SPEC;
 using COSFIM.Provider;
-using COSFIM.Provider.WebServiceWrapper;
 
 using COSFIMSimulator.Data;
 
@@ -433,9 +432,9 @@ namespace COSFIMSimulator
 		{
 			this.riverSet = riverSet;
 			this.simul = new SimulProcess(Path.Combine(Define.ApplicationData, "WRKSPACE") + @"\", riverSet, connector);
-			// The argument begins with an opening quote but has no closing one. The external model
-			// receives the data folder path in this form.
-			this.simul.StartInfo.Arguments = string.Format("\"{0}\\", Define.ApplicationData);
+			// The external model receives the data folder path, ending in a backslash, as one quoted
+			// argument; the doubled backslash keeps the closing quote from being escaped.
+			this.simul.StartInfo.Arguments = string.Format("\"{0}\\\\\"", Define.ApplicationData);
 			this.simul.StartInfo.CreateNoWindow = true;
 			this.simul.StartInfo.ErrorDialog = false;
 			this.simul.EnableRaisingEvents = false;

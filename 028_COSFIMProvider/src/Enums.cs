@@ -8,7 +8,7 @@ namespace COSFIM.Provider
     /// <summary>
     /// 데이터 제공자 종류
     /// </summary>
-    public enum ProviderType { WebService, DataBase, OffLine, DevexpressIO };
+    public enum ProviderType { WebService, DataBase, OffLine, DevexpressIO = WebService };
     
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace COSFIM.Engine
     {
         public const string Gui = @"C:\COSFIM\GUI\";
         public const string Blc = @"C:\COSFIM\blc\";
-        public const string WorkSpace = @"C:\COSFIM\WRKSPACE\";
+        public static string WorkSpace = @"C:\COSFIM\WRKSPACE\";
         public const string Zero = @"C:\COSFIM\OUT_ZERO\";
 
         /// <summary>

@@ -21,6 +21,9 @@ namespace COSFIM.Engine
         {
             try
             {
+                // The simulator passes its own folder; its inputs and outputs are in WRKSPACE there.
+                if (args.Length > 0 && args[0].Length > 0)
+                    Paths.WorkSpace = args[0].TrimEnd('\\', '/') + @"\WRKSPACE\";
                 Spec spec = Spec.Read();
                 NDamOption option = NDamOption.Read();
                 List<Unit> units = Select(spec, option);
@@ -115,6 +118,9 @@ namespace COSFIM.Engine
                 case "INDEP":
                 case "SYSTM":
                 case "SYSTR":
+                case "Forecast":
+                case "Input":
+                case "Instant":
                     Unit basin = spec.Basins.Find(b => b.Number == option.Number);
                     if (basin == null)
                         throw new InputException(3, string.Format("NDAM.OPT: 수계 번호 {0} 가 BASIN.SPEC 에 없습니다.", option.Number));

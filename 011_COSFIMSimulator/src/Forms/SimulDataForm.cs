@@ -11,7 +11,6 @@ using COSFIM.IO.SPEC;
 using COSFIM.Forms;
 
 using FarPoint.Win.Spread;
-using KoreanAutoCompleteTextBox;
 using FarPoint.Win.Spread.CellType;
 
 namespace COSFIMSimulator.Forms

@@ -14,7 +14,7 @@ using DRARODOR.Compress;
 using DRARODOR.Data;
 using DRARODOR.Forms;
 using DRARODOR.IO;
-using DRARODOR.Win32;
+using static DRARODOR.Win32;
 
 using DRARODOR.Controls;
 
@@ -147,6 +147,8 @@ namespace COSFIMSimulator.Forms
                 if (loginDlg.ShowDialog() == DialogResult.OK)
                 {
                     Connector = loginDlg.Connector;
+                    // Disposing the login form also closes the progress window it owns.
+                    loginDlg.Dispose();
 
                     // Managers and users with more than one permission choose from the list; other
                     // users resume their latest saved result when one exists.

@@ -18,13 +18,11 @@ namespace COSFIMSimulatorAdmin
 
     using COSFIM.Data;
     using COSFIM.Forms.Sub;             // AboutForm
-    using COSFIM.IO.BLC;
     using COSFIM.IO.SPEC;
     using COSFIM.Provider;
 
     using COSFIMSimulator.Forms;        // LoginForm
 
-    using SimulData = COSFIMSimulator.Data.RiverData;
     using ParameterMgrForm = ParameterMgr.ParameterMgrForm;
 
     /// <summary>
@@ -377,6 +375,8 @@ namespace COSFIMSimulatorAdmin
                 }
                 else
                     Dispose();
+                // Disposing the login form also closes the progress window it owns.
+                login.Dispose();
             }
         }
 

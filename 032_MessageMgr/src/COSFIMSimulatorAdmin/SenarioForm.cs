@@ -11,7 +11,6 @@ using DRARODOR;
 using DRARODOR.Data;
 using DRARODOR.Forms;
 using DRARODOR.IO;
-using DRARODOR.IO.Ext;
 using DRARODOR.Compress;
 
 using COSFIM.Data;
@@ -24,6 +23,7 @@ using DRARODOR.Controls.Default;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace COSFIMSimulatorAdmin
 {

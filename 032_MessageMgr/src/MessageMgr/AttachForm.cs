@@ -7,6 +7,7 @@ using DRARODOR.Forms;
 using DRARODOR.IO;
 using DRARODOR.Compress;
 using COSFIM.Provider;
+using Exception = System.Exception;
 
 namespace MessageMgr
 {

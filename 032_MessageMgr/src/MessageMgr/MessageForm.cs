@@ -10,6 +10,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using COSFIM.Data;
+using Exception = System.Exception;
 
 namespace MessageMgr {
 	internal partial class MessageForm : BaseForm {

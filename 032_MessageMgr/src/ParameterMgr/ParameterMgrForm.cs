@@ -10,6 +10,7 @@ using DRARODOR.IO;
 
 using COSFIMSimulator.Data;
 using FarPoint.Win.Spread;
+using Exception = System.Exception;
 
 namespace ParameterMgr
 {

@@ -1,0 +1,182 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using FLDWAV.Data;
+using Xunit;
+
+namespace COSFIM.Tests
+{
+    /// <summary>
+    /// 설치 트리의 수리모형 수계(시범강, SHFW)로 수리모형의 일을 처음부터 해 본다: 수계를 읽고, 수문모형 결과로 경계자료를
+    /// 갱신하고, 엔진 대체본(stubs/fldwav, C:\COSFIM\BIN\FLDWAV.EXE)을 FLDWAV.Process 로 돌려 결과를 읽는다.
+    /// </summary>
+    public class FldwavJobsTests
+    {
+        /// <summary>
+        /// 새 드라이브에 엔진 대체본을 BIN\FLDWAV.EXE 로 둔다 (run.sh 의 drive 처럼).
+        /// </summary>
+        private static string Drive()
+        {
+            string drive = EngineDrive.NewDrive();
+            string engine = Path.Combine(drive, "COSFIM", "BIN", "FLDWAV.EXE");
+            File.Copy(Path.Combine(TestPaths.Root, "bin", "FldwavEngine.exe"), engine);
+            EngineDrive.Exec("chmod", "+x " + EngineDrive.Quote(engine), null, 0);
+            return drive;
+        }
+
+        /// <summary>
+        /// 엔진이 쓴 결과 파일의 값들 (줄선 다음 예비 단계를 건너뛴 행들)
+        /// </summary>
+        private static string FileRows(string path, int skip)
+        {
+            string[] lines = File.ReadAllLines(path);
+            int dash = Array.FindIndex(lines, l => l.Contains("-----------"));
+            return string.Join("|", lines.Skip(dash + 1 + skip).TakeWhile(l => l.Trim().Length > 0).Select(l =>
+                string.Join(",", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1)
+                    .Select(t => double.Parse(t, CultureInfo.InvariantCulture).ToString("R", CultureInfo.InvariantCulture)))));
+        }
+
+        [Fact]
+        public void ShippedRiverRunsTheEngineAndReadsWhatItWrote()
+        {
+            string drive = Drive();
+            string[] lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "start", "cosfim", "refresh", "run");
+
+            Assert.Equal("river 시범강 SHFW pfc=SH sections=5 weirs=1 points=1 pre=6 read=48 start=2024-07-10 00:00",
+                EngineDrive.Line(lines, "river "));
+            // 상류단은 수문모형의 1번 하도 유출량 (+C1O), 하류단은 SHFW.TID 의 식으로 갱신된다.
+            string chann = File.ReadAllText(Path.Combine(drive, "COSFIM", "WRKSPACE", "SHCHANN1.OU"));
+            string row20 = chann.Split('\n').First(l => l.StartsWith(" 07102000", StringComparison.Ordinal));
+            Assert.Equal("refresh up20=" + double.Parse(row20.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[3],
+                CultureInfo.InvariantCulture).ToString("R", CultureInfo.InvariantCulture), EngineDrive.Line(lines, "refresh "));
+            Assert.Equal("run exit=0", EngineDrive.Line(lines, "run "));
+
+            // 그래프가 그리는 값(River.OWLData/OQTData/OVTData)은 엔진이 쓴 파일의 예비 구간 뒤 48 행이다.
+            string work = Path.Combine(drive, "COSFIM", "WRKSPACE");
+            Assert.Equal("OWL " + FileRows(Path.Combine(work, "SHFW.OWL"), 6), EngineDrive.Line(lines, "OWL "));
+            Assert.Equal("OQT " + FileRows(Path.Combine(work, "SHFW.OQT"), 6), EngineDrive.Line(lines, "OQT "));
+            Assert.Equal("OVT " + FileRows(Path.Combine(work, "SHFW.OVT"), 6), EngineDrive.Line(lines, "OVT "));
+            Assert.Equal(48, EngineDrive.Line(lines, "OWL ").Split('|').Length);
+            // 입력 FWI 는 수행 전에 River.ToString 으로 쓰이고, FLDWAV.OPT 의 둘째 줄이 그 이름이다.
+            Assert.Equal("SHFW.FWI", File.ReadAllLines(Path.Combine(work, "FLDWAV.OPT"))[1]);
+            Assert.True(File.Exists(Path.Combine(work, "SHFW.FWO")) && File.Exists(Path.Combine(work, "SHFW.OCP")));
+            // REP 의 최대 유량은 OQT 의 최댓값이다 (AnalysisForm 이 읽는 값).
+            string[] max = EngineDrive.Line(lines, "maxq ").Split(' ');
+            Assert.Equal(max[2], max[3]);
+        }
+
+        [Fact]
+        public void EngineExitsNonZeroWithAMessageOnMalformedInput()
+        {
+            string drive = Drive();
+            string work = Path.Combine(drive, "COSFIM", "WRKSPACE");
+            string[] lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "engine");
+            Assert.StartsWith("engine exit=2 FLDWAV: C:\\COSFIM\\WRKSPACE\\FLDWAV.OPT", EngineDrive.Line(lines, "engine "));
+
+            File.WriteAllText(Path.Combine(work, "FLDWAV.OPT"), "BAD\nBAD.FWI\n");
+            File.WriteAllText(Path.Combine(work, "BAD.FWI"), File.ReadAllText(Path.Combine(drive, "COSFIM", "GUI", "수리모형", "SHFW.FWI"))
+                .Replace("Up Stream Boundary Condition", "Up Stream Boundary Condition\n      12.x0"));
+            lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "engine");
+            Assert.Equal("engine exit=3 FLDWAV: C:\\COSFIM\\WRKSPACE\\BAD.FWI: 상류단 에 수가 아닌 값이 있습니다: 12.x0", EngineDrive.Line(lines, "engine "));
+            Assert.False(File.Exists(Path.Combine(work, "BAD.OWL")));
+        }
+    }
+
+    /// <summary>
+    /// 드라이브 대체본 아래에서 도는 수리모형 일 검사 프로그램. 명령을 차례로 수행하고 결과를 한 줄씩 출력한다.
+    /// </summary>
+    public static class FldwavJobsChild
+    {
+        private static RiverSet set;
+
+        private static string N(double value)
+        {
+            return value.ToString("R", CultureInfo.InvariantCulture);
+        }
+
+        private static string Rows(DRARODOR.COSFIM.Data data)
+        {
+            return string.Join("|", Enumerable.Range(0, data.Count).Select(i => string.Join(",", FldwavChild.Cells(data[i]).Select(N))));
+        }
+
+        /// <summary>
+        /// 실행 파일을 인자 없이 돌려 종료 코드와 표준 오류의 첫 줄을 돌려준다.
+        /// </summary>
+        private static string Start(string path)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(path)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                process.StandardOutput.ReadToEnd();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode + " " + error.Split('\n')[0].TrimEnd('\r');
+            }
+        }
+
+        public static int Main(string[] args)
+        {
+            Console.OutputEncoding = new UTF8Encoding(false);
+            foreach (string command in args)
+            {
+                switch (command)
+                {
+                    case "start":
+                        {
+                            // 수리모형 창이 시작할 때처럼 SPEC 으로 수계를 만들고 FWI/FWT/FWV 와 MF.OPT 를 읽는다.
+                            set = new RiverSet();
+                            River river = set[0];
+                            river.InitRead();
+                            set.CurrentRiver = river;
+                            Console.WriteLine("river {0} {1} pfc={2} sections={3} weirs={4} points={5} pre={6} read={7} start={8:yyyy-MM-dd HH:mm}",
+                                river.Name, river.FileCode, river.ParentFileCode, river.SectionSet.Count, river.KRCHT.Count,
+                                river.PrimaryPointList.Count, river.PreTime, river.ReadDataCount, river.Start);
+                        }
+                        break;
+                    case "cosfim":
+                        Console.WriteLine("cosfim exit=" + Start(@"C:\COSFIM\BIN\cosfim.exe"));
+                        break;
+                    case "refresh":
+                        // 갱신: 수문모형 결과로 경계자료를 다시 계산한다.
+                        set.CurrentRiver.RefreshStreamData();
+                        Console.WriteLine("refresh up20=" + N(set.CurrentRiver.StreamSet.UpStream[20]));
+                        break;
+                    case "run":
+                        {
+                            // 수행: RunModel 처럼 FLDWAV.Process 로 입력을 쓰고 엔진을 돌린 뒤 결과를 읽는다.
+                            FLDWAV.Process process = new FLDWAV.Process(set);
+                            process.Run();
+                            process.WaitForExit();
+                            Console.WriteLine("run exit=" + process.ExitCode);
+                            River river = set.CurrentRiver;
+                            river.ResultCacheClear();
+                            river.ReadResult();
+                            Console.WriteLine("OWL " + Rows(river.OWLData));
+                            Console.WriteLine("OQT " + Rows(river.OQTData));
+                            Console.WriteLine("OVT " + Rows(river.OVTData));
+                            FLDWAV.IO.RepReader rep = new FLDWAV.IO.RepReader(@"C:\COSFIM\WRKSPACE\SHFW.REP");
+                            double max = 0;
+                            for (int i = 0; i < river.OQTData.Count; i++)
+                                max = Math.Max(max, river.OQTData[i][4]);
+                            Console.WriteLine("maxq file {0} {1}", N(rep[5].MAXFLOW), N(Math.Round(max, 1)));
+                        }
+                        break;
+                    case "engine":
+                        Console.WriteLine("engine exit=" + Start(@"C:\COSFIM\BIN\FLDWAV.EXE"));
+                        break;
+                    default:
+                        throw new ArgumentException(command);
+                }
+            }
+            return 0;
+        }
+    }
+}
