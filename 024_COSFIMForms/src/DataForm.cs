@@ -610,6 +610,8 @@ namespace COSFIM.Forms
 			{
                 this.updateDictionary[index] = query.Query;
 			}
+			// 저장할 변경이 생기면 DB저장 단추를 켠다.
+			this.button_Apply.Enabled = true;
 		}
 
 		private void sheet_ActiveSheetChanged(object sender, System.EventArgs e)
@@ -1123,6 +1125,8 @@ namespace COSFIM.Forms
                             // The save button shows only for connectors that report IsPower, the
                             // same condition that enables change tracking.
                             button_Apply.Visible = this.connector.IsPower();
+                            // 단추 둘레의 빈 라벨(lbl_dbcon)이 앞에 놓여 단추를 가리므로 단추를 앞으로 가져온다.
+                            button_Apply.BringToFront();
 
                             OnSearch();
 

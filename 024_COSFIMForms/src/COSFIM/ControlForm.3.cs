@@ -239,7 +239,8 @@ namespace COSFIM
             switch (riverSet.CurrentRiver.Mode)
             {
                 case ImitationMode.HDAM: //on-line
-                    toolBarButton_Search.DropDownMenu = null;
+                    // Mono's ToolBarButton refuses null, so an empty menu clears the drop-down.
+                    toolBarButton_Search.DropDownMenu = new ContextMenu();
                     comboBox_DamName.Enabled = true;
                     break;
 
@@ -950,7 +951,7 @@ namespace COSFIM
                 }
                 catch (Exception)
                 {
-                    System.Diagnostics.Process.Start("notepad.exe", filePath);
+                    System.Diagnostics.Process.Start("notepad.exe", "\"" + filePath + "\"");
                 }
             }
             else
@@ -998,6 +999,10 @@ namespace COSFIM
             catch (Exception exc)
             {
                 TraceWriter((exc));
+                // Run() throws on a non-zero exit code or a failed input write, so the failure is
+                // reported here; the ExitCode branch above only sees successful runs.
+                UpDateProgressBar("모형 수행 실패", 0);
+                base.Invoke(new MethodInvoker(delegate { DRARODOR.Util.InfoMessage("모형수행이 실패 하였습니다.\n" + exc.Message); }));
             }
             finally
             {
