@@ -50,7 +50,8 @@ namespace DRARODOR.Compress
                 {
                     foreach (string file in files)
                     {
-                        archive.CreateEntryFromFile(file, Path.GetFileName(file));
+                        // Windows 경로(C:\...)도 파일 이름만 남긴다.
+                        archive.CreateEntryFromFile(file, Path.GetFileName(file.Replace('\\', '/')));
                     }
                 }
                 return true;
