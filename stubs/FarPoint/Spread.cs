@@ -135,6 +135,7 @@ namespace FarPoint.Win.Spread
             grid.CellBeginEdit += Grid_CellBeginEdit;
             grid.CellClick += Grid_CellClick;
             grid.CellDoubleClick += Grid_CellDoubleClick;
+            grid.MouseDoubleClick += Grid_MouseDoubleClick;
             grid.CellContentClick += Grid_CellContentClick;
             grid.CellEnter += Grid_CellEnter;
             grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
@@ -352,7 +353,7 @@ namespace FarPoint.Win.Spread
                     if (!p.Value.Visible || p.Value.Size == 0) row.Visible = false;
                     if (p.Value.CellType != null)
                     {
-                        for (int c = 0; c < s.ColumnCount; c++) row.Cells[c] = MakeCell(s.GetCellType(p.Key, c));
+                        for (int c = 0; c < s.ColumnCount; c++) SetCell(row, c, MakeCell(s.GetCellType(p.Key, c)));
                     }
                     if (p.Key < s.FrozenRowCount) row.Frozen = true;
                 }
@@ -361,7 +362,7 @@ namespace FarPoint.Win.Spread
                     int r = (int)(p.Key >> 32), c = (int)(p.Key & 0xffffffff);
                     if (p.Value.CellType != null && r < s.RowCount && c < s.ColumnCount)
                     {
-                        grid.Rows[r].Cells[c] = MakeCell(p.Value.CellType);
+                        SetCell(grid.Rows[r], c, MakeCell(p.Value.CellType));
                     }
                 }
                 int headerHeight = 0;
@@ -376,6 +377,15 @@ namespace FarPoint.Win.Spread
                 syncing = false;
                 grid.Invalidate();
             }
+        }
+
+        /// <summary>
+        /// 행의 한 셀을 바꾼다. Mono의 Cells[c] = cell 은 바꾸지 않고 끼워 넣어 뒤의 셀들을 한 칸씩 민다.
+        /// </summary>
+        static void SetCell(DataGridViewRow row, int column, DataGridViewCell cell)
+        {
+            row.Cells.RemoveAt(column);
+            row.Cells.Insert(column, cell);
         }
 
         /// <summary>
@@ -529,6 +539,15 @@ namespace FarPoint.Win.Spread
         void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             CellDoubleClick?.Invoke(this, ClickArgs(e.RowIndex, e.ColumnIndex));
+        }
+
+        /// <summary>
+        /// Mono의 DataGridView 는 열 머리글의 두 번 누름에 CellDoubleClick 을 올리지 않으므로 여기서 올린다.
+        /// </summary>
+        void Grid_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = grid.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.ColumnHeader) CellDoubleClick?.Invoke(this, ClickArgs(-1, hit.ColumnIndex));
         }
 
         CellClickEventArgs ClickArgs(int row, int column)

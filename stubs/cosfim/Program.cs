@@ -121,6 +121,8 @@ namespace COSFIM.Engine
                 case "Forecast":
                 case "Input":
                 case "Instant":
+                case "Allocation":
+                case "Generation":
                     Unit basin = spec.Basins.Find(b => b.Number == option.Number);
                     if (basin == null)
                         throw new InputException(3, string.Format("NDAM.OPT: 수계 번호 {0} 가 BASIN.SPEC 에 없습니다.", option.Number));

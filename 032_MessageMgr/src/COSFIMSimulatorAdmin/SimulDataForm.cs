@@ -53,7 +53,7 @@ namespace COSFIMSimulatorAdmin
         /// river 의 현재 댐 자료를 작업 폴더에서 읽어 표에 묶는다. 기간은 파일 첫 줄("yyyy MMddHHmm MMddHHmm")의
         /// 시작과 끝이어서, 저장하면 파일의 모든 시각이 그대로 남는다.
         /// </summary>
-        protected void LoadData(River river)
+        protected void LoadData(River river, bool dataPeriod = false)
         {
             this.data = river.CurrentData;
             string[] head = File.ReadAllLines(WorkSpace + this.data.FileCode + "MF.DAT")[0].Trim('\uFEFF', ' ')
@@ -63,6 +63,12 @@ namespace COSFIMSimulatorAdmin
             if (endDate < startDate) endDate = endDate.AddYears(1);
             this.start = new SimpleDateTime(startDate);
             this.end = new SimpleDateTime(endDate);
+            if (dataPeriod)
+            {
+                // 주 창의 검색: 수행(SimulProcess.OnQuery)이 읽는 것과 같은 댐 자료의 기간으로 읽어, 고친 값이 모형에 들어간다.
+                this.start = this.data.StartTime;
+                this.end = this.data.EndTime;
+            }
 
             FileProviderWrapper provider = new FileProviderWrapper(WorkSpace, this.start, this.end,
                 river.TimeUnit, PeriodCalc.ReadDBCode(this.data), this.data.FileCode);
@@ -112,6 +118,8 @@ namespace COSFIMSimulatorAdmin
                     if (grid != null)
                     {
                         grid.EndEdit();
+                        // 고친 행은 행 편집이 끝나야 표의 현재 값이 되므로 그것도 끝낸다.
+                        grid.BindingContext[grid.DataSource].EndCurrentEdit();
                     }
                 }
             }
@@ -145,7 +153,7 @@ namespace COSFIMSimulatorAdmin
                 {
                     try
                     {
-                        LoadData(base[0] as River);
+                        LoadData(base[0] as River, true);
                     }
                     catch (Exception ex)
                     {

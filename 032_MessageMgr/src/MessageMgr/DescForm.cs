@@ -167,9 +167,8 @@ namespace MessageMgr
         private void Insert(string text)
         {
             // Caret 위치에 String값을 삽입 시킨다.
-            Point pt = Win32.GetCaretPos();
-            // The caret point is mapped to the nearest character index in the text box.
-            int pos = richTextBox1.GetCharIndexFromPosition(pt);
+            // 캐럿의 글자 위치는 SelectionStart 입니다 (Win32.GetCaretPos 는 Mono 에 시스템 캐럿이 없어 늘 (0,0) 입니다).
+            int pos = richTextBox1.SelectionStart;
             // Replacing Text resets the selection, so the caret is placed again below.
             richTextBox1.Text = richTextBox1.Text.Insert(pos, text);
             // The +1 holds because each symbol inserted here is one character. For example, an

@@ -106,7 +106,7 @@ namespace MessageMgr
         {
             lock (this)
             {
-                this.Sheet_List.ActiveSheet.DataSource = connector.AddSenarioFileListDownLoad(this.DateTimePicker.Value.ToString("yyyyMMddHmm"), TextBox_ETC.Text);
+                this.Sheet_List.ActiveSheet.DataSource = connector.AddSenarioFileListDownLoad(this.DateTimePicker.Value.ToString("yyyyMMddHHmm"), TextBox_ETC.Text);
             }
         }
 

@@ -48,7 +48,10 @@ namespace MessageMgr {
 			if(folder.ShowDialog() == DialogResult.OK) {
 				COSFIMSimulatorAdmin.Properties.Settings.Default.messageSaveFolder = folder.SelectedPath;
 				var stream = (TextStreamWriter)DRARODOR.IO.StreamWriter.Open(System.IO.Path.Combine(folder.SelectedPath, "message.txt"));
-				stream.Write(this.messageList.ToString());
+				// 메시지마다 CRLF 로 끝냅니다: 불러오기와 시뮬레이터는 CRLF 로 나누고, 설명 안의 줄바꿈은 \n 으로 남습니다.
+				System.Text.StringBuilder text = new System.Text.StringBuilder();
+				foreach(COSFIMSimulator.Data.Message message in this.messageList) text.Append(message.ToString()).Append("\r\n");
+				stream.Write(text.ToString());
 			}
 		}
 
