@@ -43,7 +43,7 @@ drive() {
 # The simulator's users and scenarios are loaded afresh each time: a scenario runs from its load.
 server() {
     eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
-    cat "$here/028_COSFIMProvider/sql/admin.sql" "$here/028_COSFIMProvider/sql/simulator.sql" |
+    cat "$here/028_COSFIMProvider/sql/"{admin,simulator,fldwav}.sql |
         mariadb --host=127.0.0.1 --port="${COSFIM_DB_PORT:-13306}" --user=root cosfim
 }
 
@@ -64,7 +64,7 @@ case "${1:-test}" in
         display mono "$runner" "$here/bin/tests/COSFIM.Tests.dll" -noshadow | tee /tmp/cosfim-tests.log
         status=${PIPESTATUS[0]}
         set -e
-        summary=$(grep -E "Total: [0-9]+" /tmp/cosfim-tests.log | tail -n 1)
+        summary=$(grep -aE "Total: [0-9]+" /tmp/cosfim-tests.log | tail -n 1)
         total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
         failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
         errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")

@@ -257,7 +257,7 @@ namespace FLDWAV
         {
             try
             {
-                switch (e.KeyData)
+                switch (e.KeyCode)
                 {
                     case Keys.O:
                         if (e.Control)
@@ -332,6 +332,8 @@ namespace FLDWAV
             if (login.ShowDialog() == DialogResult.OK)
             {
                 this.Connector = (login.Connector) as BaseProvider;
+                // 로그인 창을 닫으면 그 창이 소유한 진행 창도 닫힌다.
+                login.Dispose();
             }
             else
             {
@@ -993,7 +995,7 @@ namespace FLDWAV
                 }
                 catch (Exception)
                 {
-                    System.Diagnostics.Process.Start("notepad.exe", filePath);
+                    System.Diagnostics.Process.Start("notepad.exe", "\"" + filePath + "\"");
                 }
             }
             else

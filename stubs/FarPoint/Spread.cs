@@ -527,6 +527,9 @@ namespace FarPoint.Win.Spread
             if (cell == null) return;
             grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             ComboSelChange?.Invoke(this, new EditorNotifyEventArgs(shown, cell.RowIndex, cell.ColumnIndex));
+            // 여러 선택 단추(MultiOption) 셀은 드롭다운으로 고르므로, 고르는 것이 단추를 누르는 것이다.
+            if (shown.GetCellType(cell.RowIndex, cell.ColumnIndex) is MultiOptionCellType)
+                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(shown, cell.RowIndex, cell.ColumnIndex));
         }
         #endregion
 

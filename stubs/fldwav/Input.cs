@@ -216,7 +216,7 @@ namespace FLDWAV.Engine
             for (int reach = 0; reach < codes.Length; reach++)
             {
                 if (codes[reach] == 0) continue;
-                // 닫힌 보는 자료 묶음 없이 코드만 쓰입니다.
+                // 자료 묶음 없이 코드만 있는 보 (예전 입력의 닫힌 보) 는 건너뜁니다.
                 if (index >= lines.Length || lines[index].Contains("Boundary Condition") || lines[index].StartsWith("NGS")) continue;
                 Weir weir = new Weir { Name = lines[index].Trim(), Code = (int)codes[reach] };
                 index++;

@@ -69,6 +69,21 @@ namespace COSFIM.Tests
         }
 
         [Fact]
+        public void EditorsEditsReachTheFilesAndWeirStatesReadBack()
+        {
+            string drive = Drive();
+            string[] lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "start", "editors", "weirs");
+
+            // 단면 창의 초기수위, 수중보 창의 고정보 월류폭(SPL), 주요지점 창의 주의보 수위가 FWI 와 FWT 에 쓰인다.
+            Assert.Equal("elm  0 21.500 60.000 0", EngineDrive.Line(lines, "elm "));
+            Assert.Equal("spl           0          0        -20          0          0          0", EngineDrive.Line(lines, "spl "));
+            Assert.Equal("point 5           시범교         16.8          19.7      20.5    22        1000", EngineDrive.Line(lines, "point "));
+            // 닫힌 보(24)도 자료 묶음을 쓰므로 다시 읽을 수 있고, 열린 보(29)의 SPL 은 저장과 읽기를 거듭해도 그대로다.
+            Assert.Equal("closed Close lad=3 spl=40 file=24", EngineDrive.Line(lines, "closed "));
+            Assert.Equal("open Open lad=3 spl=40 file=29", EngineDrive.Line(lines, "open "));
+        }
+
+        [Fact]
         public void EngineExitsNonZeroWithAMessageOnMalformedInput()
         {
             string drive = Drive();
@@ -122,6 +137,15 @@ namespace COSFIM.Tests
             }
         }
 
+        /// <summary>
+        /// 창의 시트 필드 (디자이너의 private 필드)
+        /// </summary>
+        private static DRARODOR.Component.Sheet Sheet(object form, string name)
+        {
+            return (DRARODOR.Component.Sheet)form.GetType().GetField(name,
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
         public static int Main(string[] args)
         {
             Console.OutputEncoding = new UTF8Encoding(false);
@@ -167,6 +191,41 @@ namespace COSFIM.Tests
                             for (int i = 0; i < river.OQTData.Count; i++)
                                 max = Math.Max(max, river.OQTData[i][4]);
                             Console.WriteLine("maxq file {0} {1}", N(rep[5].MAXFLOW), N(Math.Round(max, 1)));
+                        }
+                        break;
+                    case "editors":
+                        {
+                            // 편집 창들에 값을 넣고 (셀 값을 넣으면 CellChanged 가 일어난다) 저장한 파일을 본다.
+                            River river = set.CurrentRiver;
+                            FLDWAV.Forms.SectionForm section = new FLDWAV.Forms.SectionForm();
+                            section[0] = river;
+                            Sheet(section, "sheet").ActiveSheet.Cells[0, 2].Value = 21.5;
+                            FLDWAV.Forms.KRCHTForm weir = new FLDWAV.Forms.KRCHTForm();
+                            weir[0] = river;
+                            Sheet(weir, "sheet_KRCHT").ActiveSheet.Cells[0, 8].Value = 40;
+                            FLDWAV.Forms.PrimaryPointForm point = new FLDWAV.Forms.PrimaryPointForm();
+                            point[0] = river;
+                            Sheet(point, "sheet").ActiveSheet.Cells[0, 3].Value = 19.7;
+                            File.WriteAllText(@"C:\COSFIM\WRKSPACE\SHFW.FWI", river.ToString());
+                            river.SaveFWT(@"C:\COSFIM\GUI\수리모형\E.FWT");
+                            string[] fwi = File.ReadAllLines(@"C:\COSFIM\WRKSPACE\SHFW.FWI");
+                            Console.WriteLine("elm " + fwi[Array.IndexOf(fwi, "SH-1") + 1]);
+                            Console.WriteLine("spl " + fwi[Array.IndexOf(fwi, "다솜보") + 3]);
+                            Console.WriteLine("point " + File.ReadAllLines(@"C:\COSFIM\GUI\수리모형\E.FWT").First(l => l.StartsWith("5 ", StringComparison.Ordinal)));
+                        }
+                        break;
+                    case "weirs":
+                        // 수중보 상태를 닫힘, 열림으로 바꿔 저장하고 다시 읽는다.
+                        foreach (KRCHTState state in new[] { KRCHTState.Close, KRCHTState.Open })
+                        {
+                            set.CurrentRiver.KRCHT[0].State = state;
+                            File.WriteAllText(@"C:\COSFIM\WRKSPACE\SHFW.FWI", set.CurrentRiver.ToString());
+                            string[] fwi = File.ReadAllLines(@"C:\COSFIM\WRKSPACE\SHFW.FWI");
+                            string code = fwi[Array.IndexOf(fwi, "KRCHT") + 1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[2];
+                            set.ReadCurrentRiver(@"C:\COSFIM\WRKSPACE\SHFW.FWI");
+                            IKRCHTData data = set.CurrentRiver.KRCHT[0];
+                            Console.WriteLine("{0} {1} lad={2} spl={3} file={4}", state == KRCHTState.Close ? "closed" : "open",
+                                data.State, data.LAD, N(data.SPL), code);
                         }
                         break;
                     case "engine":

@@ -65,7 +65,7 @@ namespace COSFIM.Tests
             return MainWindowChild.Open("DataForm");
         }
 
-        private static int Add(string command, string[] commands, int i)
+        internal static int Add(string command, string[] commands, int i)
         {
             switch (command)
             {

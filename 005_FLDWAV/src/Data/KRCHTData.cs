@@ -45,6 +45,7 @@ namespace FLDWAV.Data
             this.ICG = int.Parse(temp[0]);
             this.HSPD = double.Parse(temp[1]);
             this.SPL = double.Parse(temp[2]);
+            if (this.State == KRCHTState.Open) this.SPL += this.CLL;
             this.CSD = double.Parse(temp[3]);
             this.HGTD = double.Parse(temp[4]);
             this.CGD = double.Parse(temp[5]);
@@ -53,9 +54,6 @@ namespace FLDWAV.Data
 
         public override string ToString()
         {
-            // A closed entry writes nothing at all.
-            if (this.State == KRCHTState.Close) return string.Empty;
-
             double disCharge = 0;
             if (this.State == KRCHTState.Open)
             {

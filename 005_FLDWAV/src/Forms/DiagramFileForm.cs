@@ -122,7 +122,26 @@ namespace FLDWAV.Forms
                 path = Path.Combine(@"C:\COSFIM\GUI\TEMP\", fileCode + ".png");
 
             if (File.Exists(path))
-                System.Diagnostics.Process.Start(path);
+            {
+                try
+                {
+                    System.Diagnostics.Process.Start(path);
+                }
+                catch (Win32Exception)
+                {
+                    // 그림을 여는 프로그램이 없으면 창 하나에 그림을 보여 줍니다.
+                    Form form = new Form();
+                    form.Text = fileCode + " 유역도";
+                    PictureBox box = new PictureBox();
+                    box.Dock = DockStyle.Fill;
+                    box.SizeMode = PictureBoxSizeMode.Zoom;
+                    using (System.Drawing.Image image = System.Drawing.Image.FromFile(path))
+                        box.Image = new System.Drawing.Bitmap(image);
+                    form.ClientSize = box.Image.Size;
+                    form.Controls.Add(box);
+                    form.Show(this);
+                }
+            }
         }
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace FLDWAV.Forms
                 }
                 catch (Exception)
                 {
-                    System.Diagnostics.Process.Start("notepad", filePath);
+                    System.Diagnostics.Process.Start("notepad", "\"" + filePath + "\"");
                 }
             }
         }

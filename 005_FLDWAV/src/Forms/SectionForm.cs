@@ -60,9 +60,8 @@ namespace FLDWAV.Forms
                     this.sheet.ActiveSheet.Cells[i, 4].Text = this.river.RealSectionSet[i].PlanWL.ToString();
                 }
 
-                this.numericUpDown_SectionCount.Value = this.river.SectionSet.ArrayCount;
-                // Shows the first row's sections and title right after binding.
-                this.Section_SelectionChange(0);
+                // Shows the first row's sections, title and the count of the tab shown right after binding.
+                this.SelectionChanged(0);
             }
             catch (Exception ex)
             {

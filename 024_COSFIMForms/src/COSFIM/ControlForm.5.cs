@@ -360,6 +360,10 @@ namespace COSFIM
         #region 연계
 
         case "연계":
+          // Opening the connection window also moves the mode combo to index 2, which raises
+          // comboBox_ImitationMode_SelectedIndexChanged and runs its mode-switch logic. 모드 전환이
+          // 열린 창을 모두 닫으므로(CloseAllForm) 창을 열기 전에 바꾼다.
+          comboBox_ImitationMode.SelectedIndex = 2;
           formManager.ShowForm<ConnectionForm>();
           ConnectionForm connectionForm = formManager.GetForm<ConnectionForm>();
           connectionForm[0] = riverSet.CurrentRiver;
@@ -371,10 +375,6 @@ namespace COSFIM
           connectionForm.DamDetailClick += DamDetail_Click;
           connectionForm.OptimClick -= Optim_Click;
           connectionForm.OptimClick += Optim_Click;
-
-          // Opening the connection window also moves the mode combo to index 2, which raises
-          // comboBox_ImitationMode_SelectedIndexChanged and runs its mode-switch logic.
-          comboBox_ImitationMode.SelectedIndex = 2;
           break;
 
         #endregion

@@ -17,7 +17,7 @@ namespace COSFIM.Forms.Sub
         private TabControl tabControl;
         private BaseProvider provider;
 
-        public BaobsForm()
+        public BaobsForm() : base(2)
         {
             this.tabControl = new TabControl();
             this.tabControl.Dock = DockStyle.Fill;

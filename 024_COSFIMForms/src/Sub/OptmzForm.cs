@@ -26,6 +26,8 @@ namespace COSFIM.Forms.Sub
 
         private void LoadFile()
         {
+            // 설치 트리에 파일이 없으면 기본값(GOLDEN SEARCH, 전구간 표준오차)으로 시작하고, 처음 저장할 때 만든다.
+            if (!System.IO.File.Exists(FILE_PATH)) { this.data.Method = OptimMethod.GOLDON_SEARCH; this.data.Equation = StandardEquation.FullSection; return; }
             StreamReader reader = new StreamReader(FILE_PATH);
             string[] lines = reader.ReadLines();
 
@@ -37,15 +39,14 @@ namespace COSFIM.Forms.Sub
             this.data.Equation = (StandardEquation)int.Parse(values[0]);
             if (this.data.Equation == StandardEquation.AverageInterval)
             {
-                // For interval-average error, the range is read from the fourth token and
+                // For interval-average error, the range is read from the second token (as SaveFile writes it) and
                 // truncated to an int.
-                this.data.OptimRange = (int)double.Parse( values[3] );
+                this.data.OptimRange = (int)double.Parse( values[1] );
             }
         }
         private void SaveFile()
         {
-            StreamReader reader = new StreamReader(FILE_PATH);
-            string[] lines = reader.ReadLines();
+            string[] lines = System.IO.File.Exists(FILE_PATH) ? new StreamReader(FILE_PATH).ReadLines() : new string[2];
 
             // Both lines are rewritten with their trailing comments, so the file stays readable by
             // hand. Lines past the second are written back unchanged.
