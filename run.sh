@@ -58,19 +58,23 @@ case "${1:-test}" in
     test)
         install
         build
-        server
+        # The tests start from the shipped data.
+        COSFIM_WS_RESET=1 server
         runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
         set +e
         display mono "$runner" "$here/bin/tests/COSFIM.Tests.dll" -noshadow | tee /tmp/cosfim-tests.log
         status=${PIPESTATUS[0]}
         set -e
         summary=$(grep -aE "Total: [0-9]+" /tmp/cosfim-tests.log | tail -n 1)
+        # No summary: the runner died before the tests ended.
+        [ -n "$summary" ] || { echo "0 passed, 1 failed"; exit "$((status == 0 ? 1 : status))"; }
         total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
         failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
         errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
         skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
         echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
-        exit "$status"
+        # Mono may crash while it shuts the runner down after the summary; the summary decides.
+        [ "$((failed + errors))" -eq 0 ]
         ;;
     uninstaller)
         install

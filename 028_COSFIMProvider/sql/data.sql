@@ -33,7 +33,9 @@ INSERT INTO DUBCSVER (CSTYPE, VER) VALUES
 INSERT INTO DUBPLTTYPE (PLTTYPE, PLTNM) VALUES
     ('1', '예측'),
     ('2', '자동보정'),
-    ('3', '모의운영');
+    ('3', '모의운영'),
+    -- Opt저장 (OptForm) 은 모의 방식(RiverSet ImitationMode)을 두 자리로 PLTTYPE 에 둔다.
+    ('00', '단독'), ('01', '수계 전체'), ('02', '모의 연계'), ('03', '연속 모의');
 
 -- ------------------------------------------------------------------
 -- 시 자료: n = 0..71 시간, 강우는 n = 30 (07-02 06시)에 정점
@@ -101,7 +103,7 @@ SELECT SUBSTR(OBSDH, 1, 8), DAMCD, ROUND(AVG(RWL), 2), ROUND(AVG(EDQTY), 1), 0, 
 FROM DUBHRDAMIF GROUP BY SUBSTR(OBSDH, 1, 8), DAMCD;
 
 -- ------------------------------------------------------------------
--- 강우 예보: 2024-07-02 00시 발표, 이후 24시간
+-- 강우 예보: 2024-07-02 00시 발표, 이후 24시간 (댐의 RDAPS 코드, DAM.SPEC)
 -- ------------------------------------------------------------------
 INSERT INTO KPPM_1HR_COSFIM (DAMCD, TM, RN_AVG, RN_MIX, RN_25P)
 WITH RECURSIVE h(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM h WHERE n < 24)
@@ -109,7 +111,7 @@ SELECT s.code, DATE_FORMAT(TIMESTAMP '2024-07-02 00:00:00' + INTERVAL n HOUR, '%
        ROUND(s.k * GREATEST(0, 10 - ABS(n - 8)), 1),
        ROUND(s.k * 1.5 * GREATEST(0, 10 - ABS(n - 8)), 1),
        ROUND(s.k * 0.5 * GREATEST(0, 10 - ABS(n - 8)), 1)
-FROM h CROSS JOIN (SELECT '2001001' AS code, 1.0 AS k UNION ALL SELECT '2002001', 0.8) s;
+FROM h CROSS JOIN (SELECT '101' AS code, 1.0 AS k UNION ALL SELECT '102', 0.8) s;
 
 INSERT INTO KPPM_1HR_DBASE1 (DAMCD, TM, MODEL, RN)
 SELECT k.DAMCD, k.TM, m.model, ROUND(k.RN_AVG * m.f, 1)

@@ -365,6 +365,8 @@ namespace COSFIM.Engine
                 if (!r.Unit.IsDam)
                     for (int k = 0; k < r.Unit.RorDams.Count; k++)
                         if (r.PowerChannel[k] == c + 1 && ror == 0) ror = k + 1;
+                // 발전보가 있는 하도의 줄(24 번 토큰)은 발전보의 줄이기도 하므로(PltDataCollection.GetPowDam) 그 수위를 적는다. 수위국이 같은 하도에 있으면 수위국 수위.
+                if (level == null && ror > 0) level = r.PowerLevel[ror - 1];
                 PltRow(b, r, c + 1, r.Rain, r.Effective, level, r.ChannelIn[c], r.ChannelOut[c], ror, null);
             }
             PltRow(b, r, channels + 1, r.Rain, r.Effective, null, r.Outlet, r.Outlet, 0, null);

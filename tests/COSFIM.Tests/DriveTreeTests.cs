@@ -63,7 +63,7 @@ namespace COSFIM.Tests
             using (FileStream stream = File.OpenRead(TreeFile("GUI", "EXCEL", "출력양식.xls")))
             {
                 HSSFWorkbook book = new HSSFWorkbook(stream);
-                Assert.Equal(new[] { "댐유역_댐최종", "수위국최종", "댐하류_댐최종" },
+                Assert.Equal(new[] { "댐유역_댐최종", "수위국최종", "댐하류_댐최종", "평가결과" },
                     Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)).ToArray());
             }
         }

@@ -1344,6 +1344,7 @@ namespace COSFIM
             this.Name = "ControlForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "COSFIM";
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form_MouseDown);
             ((System.ComponentModel.ISupportInitialize)(this.textBox_Description)).EndInit();

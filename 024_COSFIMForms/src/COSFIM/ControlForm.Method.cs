@@ -172,6 +172,7 @@ namespace COSFIM
                 this.comboBox_ImitationMode.SelectedValue = (int)river.Mode;
                 this.comboBox_AnalysisType.SelectedIndex = (int)river.Forecasting;
                 this.comboBox_TimeInterval.SelectedValue = river.TimeUnit;
+                this.comboBox_Is.SelectedIndex = river.IsUnityPart ? 1 : 0;
 
                 this.timePicker_Start.SimpleDateTime = river.StartTime;
                 this.timePicker_Current.SimpleDateTime = river.CurrentTime;
@@ -543,20 +544,52 @@ namespace COSFIM
         }
 
         /// <summary>
-        /// 평가 결과: 모든 댐 분석 결과 보고서를 연다.
+        /// 평가결과출력: 열린 결과 그래프마다 출력양식.xls 의 "평가결과" 시트를 복사해 그래프 그림과 MF.PLT 의 평가 점수(ResultFiller)를
+        /// 채운 WRKSPACE\평가결과(yyyyMMddHHmmss).xls 를 만들어 연다.
         /// </summary>
         protected void ShowResult()
         {
             try
             {
-                string report = @"C:\COSFIM\GUI\EXCEL\Report.xls";
-                if (File.Exists(report))
+                string template = @"C:\COSFIM\GUI\EXCEL\출력양식.xls";
+                if (graphList.Count == 0)
                 {
-                    System.Diagnostics.Process.Start(report);
+                    Util.InfoMessage("평가할 결과 그래프가 없습니다.\n모식도에서 지점을 선택해 주십시오.");
+                    return;
                 }
-                else
+                if (!File.Exists(template))
                 {
-                    Util.InfoMessage("평가결과 파일이 없습니다.\n" + report);
+                    Util.InfoMessage("출력양식 파일이 존재하지 않습니다.");
+                    return;
+                }
+                string path = string.Format(@"C:\COSFIM\WRKSPACE\평가결과({0}).xls", DateTime.Now.ToString("yyyyMMddHHmmss"));
+                File.Copy(template, path);
+                DRARODOR.Excel2003.ExcelObject excel = new DRARODOR.Excel2003.ExcelObject(path);
+                try
+                {
+                    // 복사한 시트가 첫 시트가 되므로 뒤에서부터 채워 그래프 순서대로 놓는다.
+                    for (int i = graphList.Count - 1; i >= 0; i--)
+                    {
+                        excel.CopySheet("평가결과", graphList[i].Text.Replace(":", "-"));
+                        DRARODOR.Excel2003.ExcelSheet sheet = excel[1];
+                        new ResultFiller().Fill(sheet, graphList[i]);
+                        sheet.Dispose();
+                    }
+                    foreach (string name in new[] { "댐유역_댐최종", "수위국최종", "댐하류_댐최종", "평가결과" })
+                        excel.RemoveSheet(name);
+                    excel.Save();
+                }
+                finally
+                {
+                    excel.Dispose(true);
+                }
+                try
+                {
+                    System.Diagnostics.Process.Start(path);
+                }
+                catch (Exception)
+                {
+                    Util.InfoMessage("평가결과를 저장했습니다. 엑셀 프로그램이 설치되어있는 지 확인하세요.\n" + path);
                 }
             }
             catch (Exception ex)

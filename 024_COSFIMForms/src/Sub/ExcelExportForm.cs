@@ -279,6 +279,7 @@ namespace COSFIM.Forms.Sub
                     excelApp.RemoveSheet(sheet1Name);
                     excelApp.RemoveSheet(sheet2Name);
                     excelApp.RemoveSheet(sheet3Name);
+                    excelApp.RemoveSheet("평가결과");
 
                     //엑셀 활성화
                     sheet = excelApp[1];
@@ -309,7 +310,8 @@ namespace COSFIM.Forms.Sub
                 {
                     // Process.Start throws when no program is associated with .xls, so this
                     // message is shown instead.
-                    WinForms.MessageBox.Show("엑셀 프로그램이 설치되어있는 지 확인하세요", msgBoxTitle, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
+                    // 이 메서드는 내부 스레드에서 돌므로 메시지 창은 창의 스레드에서 띄운다.
+                    this.Invoke(new MethodInvoker(() => WinForms.MessageBox.Show("엑셀 프로그램이 설치되어있는 지 확인하세요", msgBoxTitle, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error)));
                 }
                 #endregion
                 #endregion

@@ -36,7 +36,7 @@ namespace COSFIM.Forms.Sub
 			River		river		= view.River;		
 			sheet[ 2, 5] = viewCode;
 
-			string		fp			= string.Format(@"{0}{1}MF.PLT", @"C:\COSFIM\WRKSPACE\", river.GetFileCode(sheet.Name));
+			string		fp			= string.Format(@"{0}{1}MF.PLT", @"C:\COSFIM\WRKSPACE\", river.GetFileCode(sheet.Name) ?? river.GetFileCode(view.CurrentDataName));
 			PltResultReader reader	= new PltResultReader(fp);
 
 			// An empty value list writes no rows; a long list grows downward with no limit.
