@@ -39,7 +39,9 @@ namespace COSFIMSimulator
                 }
                 catch (Exception ex)
                 {
+                    // 셸로 열 수 없으면 메모장으로 연다 (ControlForm.ShowFile 과 같음).
                     Trace.WriteLine(ex.Message, "첨부파일 열기 실패");
+                    Process.Start("notepad.exe", "\"" + file + "\"");
                 }
                 return file;
             }

@@ -17,8 +17,19 @@ namespace COSFIMSimulator
         static void Main()
         {
             SimulForm form = new SimulForm();
+            // 훈련이 끝나면 (scaleForm_Disposed) 주 창은 Dispose 된다. 바로 뒤의 Application.DoEvents (TimeScaleForm.ShowHackForm)
+            // 가 Mono 에서는 종료 메시지를 먹으므로, 주 창 없이 루프를 돌리고 잠시 뒤 타이머에서 끝낸다.
+            form.Disposed += delegate
+            {
+                Timer quit = new Timer { Interval = 100 };
+                quit.Tick += delegate { quit.Dispose(); Application.ExitThread(); };
+                quit.Start();
+            };
             if (!form.IsDisposed)
-                Application.Run(form);
+            {
+                form.Show();
+                Application.Run();
+            }
         }
     }
 }

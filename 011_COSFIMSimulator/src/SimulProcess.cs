@@ -19,8 +19,9 @@ namespace COSFIMSimulator
         {
             if (data.Period.DataSet == null)
             {
+                // 시나리오 전체 기간 (끝 시각까지): 매시 ResultManager 가 현재 다음 시각의 행을 채운다.
                 var provider = new FileProviderWrapper(COSFIM.Define.ApplicationData + "\\",
-                    start, current, timeInterval,
+                    start, data.EndTime, timeInterval,
                     PeriodCalc.ReadDBCode(data), data.FileCode);
                 data.Period.DataSet = provider.DataSet;
             }
