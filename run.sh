@@ -41,8 +41,10 @@ drive() {
 
 # Starts the server stand-in on MariaDB, with the shipped river's SPEC and BLC files.
 # The simulator's users and scenarios are loaded afresh each time: a scenario runs from its load.
+# The download hosts (manuals, updates) are reached through the file server stand-in (http_proxy).
 server() {
     eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
+    eval "$("$here/stubs/FileServer/start.sh")"
     cat "$here/028_COSFIMProvider/sql/"{admin,simulator,fldwav}.sql |
         mariadb --host=127.0.0.1 --port="${COSFIM_DB_PORT:-13306}" --user=root cosfim
 }

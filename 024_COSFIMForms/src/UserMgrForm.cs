@@ -91,6 +91,8 @@ namespace COSFIM.Forms
 
 		private void New()
 		{
+			// 검색 결과와의 연결을 끊어야 새 행을 고칠 때 검색된 행이 다시 늘어나지 않는다.
+			sheet.ActiveSheet.DataSource = null;
 			sheet.ActiveSheet.RowCount = 0;
 			sheet.ActiveSheet.RowCount = (int)numericUpDown.Value;
 			for (int i = 0; i < sheet.ActiveSheet.RowCount; i++)

@@ -182,6 +182,8 @@ namespace DRARODOR.WebServices
         public DataSet ExecDataSet(string tableName, string query)
         {
             DataSet ds = new DataSet();
+            // Oracle 문자열의 역슬래시는 글자 그대로이다 (MariaDB 에서는 이스케이프이므로 두 번 쓴다).
+            query = query.Replace("\\", "\\\\");
 
             try
             {
@@ -207,6 +209,8 @@ namespace DRARODOR.WebServices
         /// <returns>수행 결과 줄 수, 실패하면 -1</returns>
         public int ExecCommand(string query)
         {
+            // Oracle 문자열의 역슬래시는 글자 그대로이다.
+            query = query.Replace("\\", "\\\\");
             try
             {
                 using (MySqlConnection connection = Open())

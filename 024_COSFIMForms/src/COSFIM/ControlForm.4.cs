@@ -858,6 +858,10 @@ namespace COSFIM
                 case Keys.F10:
                     RaiseToolBarEvent("설정");
                     break;
+                case Keys.L | Keys.Control:
+                    // 숨긴 메뉴 항목(TraceView)의 단축키는 Mono 에서 오지 않으므로 여기서 로그 보기 창을 연다.
+                    traceViewToolStripMenuItem_Click(sender, EventArgs.Empty);
+                    break;
             }
         }
 

@@ -306,8 +306,8 @@ namespace COSFIM.Forms.Sub
 		/// </summary>
 		private void ThreadEnd(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			pForm.Hide();
+			// 작업 스레드에서 오므로 창은 UI 스레드에서 다룬다.
+			this.Invoke((MethodInvoker)delegate { this.Refresh(); pForm.Hide(); });
 		}
 		#endregion
 
@@ -358,7 +358,7 @@ namespace COSFIM.Forms.Sub
 			// file seqno
 			string fileSEQ = sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,4].Value.ToString();
 			//파일명 표시                                                                                  
-			string fileName = System.IO.Path.GetFileName(sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,0].Value.ToString());
+			string fileName = System.IO.Path.GetFileName(sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,0].Value.ToString().Replace(@"\", "/"));
 			// The name comes from the server row. Reducing it to its file-name part and rejecting
 			// empty, "." and ".." keeps the download inside the TEMP folder.
 			if (fileName.Length == 0 || fileName == "." || fileName == "..")
@@ -400,7 +400,7 @@ namespace COSFIM.Forms.Sub
             {
                 try
                 {
-                    System.Diagnostics.Process.Start(this.processFilePath, tempFile);
+                    System.Diagnostics.Process.Start(this.processFilePath, "\"" + tempFile + "\"");
                 }
                 catch (System.Exception)
                 {
@@ -455,7 +455,7 @@ namespace COSFIM.Forms.Sub
 			lock(this)
 			{
 				string fileSEQ = sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,4].Value.ToString();
-				string fileName = System.IO.Path.GetFileName(sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,0].Value.ToString());
+				string fileName = System.IO.Path.GetFileName(sheet_blcList.ActiveSheet.Cells[cellClickEventArgs.Row,0].Value.ToString().Replace(@"\", "/"));
 				// The same file-name check as in ShowFile, so that a stored name cannot point the
 				// download outside the target folder.
 				if (fileName.Length == 0 || fileName == "." || fileName == "..")

@@ -133,7 +133,11 @@ namespace COSFIM.Forms.Sub
 
             // The image opens only if the archive held a png named after column 0.
             if (File.Exists(path))
-                System.Diagnostics.Process.Start(path);
+            {
+                // 그림을 열 프로그램이 없으면 알린다.
+                try { System.Diagnostics.Process.Start(path); }
+                catch (Exception ex) { TraceWriter(ex); DRARODOR.Util.InfoMessage("파일을 출력하는데 문제가 발생 했습니다.\n" + path); }
+            }
         }
 
         /// <summary>

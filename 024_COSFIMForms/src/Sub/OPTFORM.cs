@@ -1042,6 +1042,8 @@ namespace COSFIM.Forms.Sub
                 // Graph images are zipped into graph.zip before the input files. A null list means
                 // no graph file names were produced, and zipping is skipped.
                 string[] fileNames = this.GetGraphFileNames();
+                // 열려 있지 않은 그래프 창의 자리(null)는 압축에서 뺀다.
+                if (fileNames != null) fileNames = Array.FindAll(fileNames, name => name != null);
 				if ((fileNames != null) && (!ZipWrapper.Compress(fileNames, "C:\\COSFIM\\WRKSPACE\\graph.zip")))
 				{
 					MessageBox.Show("저장할 그래프 파일을 압축하는 과정에서 오류 발생.");
