@@ -21,6 +21,9 @@ namespace COSFIM.Provider
             this.m_fileCode = fileCode;
             this.m_folderPath = folderPath;
             m_data = new DataSet();
+            // 파일의 행 시각은 분 단위(yyyyMMddHHmm)이므로, 초가 남은 시작 시각(River.StartTime 은 분만 맞춘다)이면
+            // CheckDBData 가 모든 행을 건너뛰어 999 로 채운다. 시작 시각을 분 단위로 맞춘다.
+            startDate = SimpleDateTime.Parse(startDate.ToString("yyyyMMddHHmm"));
 
             CreateSchema createSchema = new CreateSchema();
             List<DataTable> dataList = createSchema.GetSchema(codeList);
@@ -37,6 +40,9 @@ namespace COSFIM.Provider
         {
             this.m_folderPath = folderPath;
             m_data = new DataSet();
+            // 파일의 행 시각은 분 단위(yyyyMMddHHmm)이므로, 초가 남은 시작 시각(River.StartTime 은 분만 맞춘다)이면
+            // CheckDBData 가 모든 행을 건너뛰어 999 로 채운다. 시작 시각을 분 단위로 맞춘다.
+            startDate = SimpleDateTime.Parse(startDate.ToString("yyyyMMddHHmm"));
 
             CreateSchema createSchema = new CreateSchema();
             List<DataTable> dataList = createSchema.GetSchema(codeList);

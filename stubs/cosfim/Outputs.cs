@@ -83,7 +83,8 @@ namespace COSFIM.Engine
         #region MF.OUT
         /// <summary>
         /// 댐: 시각, 강우, 유효우량, 관측유입, 계산유입, 수위, 발전, 수문, 총방류.
-        /// 하류: 시각, 강우, 유효우량 | 수위관측소마다 계산수위, 계산유량 ("MEAN-" 뒤 "( MODIFIER" 다음부터 자료).
+        /// 하류: 시각, 강우, 유효우량 | 수위관측소마다 관측유량, 계산유량 ("MEAN-" 뒤 "( MODIFIER" 다음부터 자료;
+        /// HnOBSWlDrawGraph 가 짝의 앞을 관측, 뒤를 계산 유량으로 읽는다).
         /// </summary>
         private static string MfOut(Result r)
         {
@@ -104,7 +105,7 @@ namespace COSFIM.Engine
             {
                 b.AppendLine(" PEAK OUTLET FLOW = " + N(r.Outlet[Model.PeakStep(r.Outlet)], "0.00") + " CMS");
                 StringBuilder names = new StringBuilder("     TIME     RAIN  EF.RAIN |");
-                foreach (string name in r.Block.WlStations) names.Append(" " + name + "(WL,Q)");
+                foreach (string name in r.Block.WlStations) names.Append(" " + name + "(OBS.Q,CAL.Q)");
                 b.AppendLine(names.ToString());
             }
             b.AppendLine(" ( MODIFIER = 1.00 )");
@@ -126,7 +127,7 @@ namespace COSFIM.Engine
                 {
                     b.Append(" |");
                     for (int k = 0; k < r.Block.WlStations.Count; k++)
-                        b.Append(Cell(r.StationLevel[k][t], "0.00", 8)).Append(Cell(r.StationFlow[k][t], "0.00", 9));
+                        b.Append(Cell(r.StationObsFlow[k][t], "0.00", 9)).Append(Cell(r.StationFlow[k][t], "0.00", 9));
                 }
                 b.AppendLine();
             }
@@ -235,13 +236,14 @@ namespace COSFIM.Engine
         }
 
         /// <summary>
-        /// 수위관측소마다 (관측수위, 관측유량) | (계산수위, 계산유량). 머리글 세 줄.
+        /// 수위관측소마다 (관측수위, 관측유량) | (관측수위, 계산수위). 머리글 세 줄. 하류의 수위국 그래프와 조절효과
+        /// (HnOBSWlDrawGraph, HnOBSWLEffectDrawGraph)가 뒤 표의 짝을 관측, 계산 수위로 읽는다.
         /// </summary>
         private static string Grp(Result r)
         {
             StringBuilder b = new StringBuilder();
             Title(b, r, "수위관측소 수위 및 유량");
-            b.AppendLine("     TIME  관측(WL,Q) ... | 계산(WL,Q) ...  " + string.Join(" ", r.Block.WlStations.ToArray()));
+            b.AppendLine("     TIME  관측(WL,Q) ... | 수위(관측,계산) ...  " + string.Join(" ", r.Block.WlStations.ToArray()));
             for (int t = 0; t < r.Steps; t++)
             {
                 b.Append(" " + Stamp(r, t));
@@ -249,7 +251,7 @@ namespace COSFIM.Engine
                     b.Append(Cell(r.StationObsLevel[k][t], "0.00", 8)).Append(Cell(r.StationObsFlow[k][t], "0.00", 9));
                 b.Append(" |");
                 for (int k = 0; k < r.Block.WlStations.Count; k++)
-                    b.Append(Cell(r.StationLevel[k][t], "0.00", 8)).Append(Cell(r.StationFlow[k][t], "0.00", 9));
+                    b.Append(Cell(r.StationObsLevel[k][t], "0.00", 8)).Append(Cell(r.StationLevel[k][t], "0.00", 8));
                 b.AppendLine();
             }
             return b.ToString();

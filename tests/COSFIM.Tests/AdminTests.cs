@@ -75,6 +75,22 @@ namespace COSFIM.Tests
 
             Assert.Contains("edit kept 123.45", lines);
         }
+
+        /// <summary>
+        /// 검색(두 번, 두 번째는 둘째 쪽 표에 포커스가 있을 때)으로 연 수문자료 편집 창에서 가람댐 첫 시각의 강우를 40 으로 고치고
+        /// 수행하면, 그 값이 수행이 다시 쓴 MF.DAT 와 결과(GRMF.OUT 의 첫 시각 유역평균강우)에 남는다.
+        /// River 의 시작 시각은 초가 남은 지금 시각이다.
+        /// </summary>
+        [Fact]
+        public void HydroEditReachesRun()
+        {
+            string drive = EngineDrive.NewDrive();
+            string[] lines = EngineDrive.Run(typeof(AdminChild), drive, "edit-run");
+
+            Assert.Contains("dat 40.0", lines);
+            // 가람댐 유역의 두 강우관측소(40, 0)의 평균
+            Assert.Contains("out rain 20.0", lines);
+        }
     }
 
     /// <summary>
@@ -90,6 +106,7 @@ namespace COSFIM.Tests
 
         public static int Main(string[] commands)
         {
+            if (commands.Length > 0 && commands[0] == "edit-run") return EditRun();
             COSFIM.Data.RiverSet riverSet = new COSFIM.Data.RiverSet();
 
             for (int pass = 0; pass < 2; pass++)
@@ -113,6 +130,42 @@ namespace COSFIM.Tests
                     }
                 }
             }
+            return 0;
+        }
+
+        /// <summary>
+        /// 관리자의 검색(SimulDataForm), 편집, 수행(OnRun 처럼 Commit 뒤 SimulProcess)을 차례로 하고 MF.DAT 와 MF.OUT 의 첫 시각을 출력한다.
+        /// </summary>
+        private static int EditRun()
+        {
+            COSFIM.Data.RiverSet riverSet = new COSFIM.Data.RiverSet();
+            COSFIM.Data.River river = riverSet.CurrentRiver;
+            river.CurrentData = river.GetData("가람댐");
+            using (DRARODOR.Forms.BaseForm form = (DRARODOR.Forms.BaseForm)Create("COSFIMSimulatorAdmin.SimulDataForm"))
+            {
+                form.Show();
+                for (int search = 0; search < 2; search++)
+                {
+                    form[0] = river;
+                    form[1] = null;
+                    TabControl tabs = FindControl<TabControl>(form);
+                    tabs.SelectedIndex = 1;
+                    FindControl<DataGridView>(tabs.TabPages[1]).Focus();
+                    Application.DoEvents();
+                }
+                System.Data.DataSet data = (System.Data.DataSet)form.GetType().GetProperty("DataSet").GetValue(form, null);
+                data.Tables[0].Rows[0][1] = 40.0;
+                form.GetType().GetMethod("Commit").Invoke(form, null);
+
+                COSFIM.Process.Process process = (COSFIM.Process.Process)Activator.CreateInstance(form.GetType().Assembly.GetType("COSFIMSimulatorAdmin.SimulProcess", true),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { @"C:\COSFIM\WRKSPACE\", riverSet, null }, null);
+                process.Run();
+            }
+            string[] dat = File.ReadAllLines(@"C:\COSFIM\WRKSPACE\GRMF.DAT")[1].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Console.WriteLine("dat " + dat[4]);
+            string[] output = File.ReadAllLines(@"C:\COSFIM\WRKSPACE\GRMF.OUT");
+            int first = Array.FindIndex(output, line => line.StartsWith("-")) + 1;
+            Console.WriteLine("out rain " + output[first].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]);
             return 0;
         }
 

@@ -226,6 +226,81 @@ namespace COSFIM.Tests
                         });
                     }
                     break;
+                case "effect":
+                    {
+                        // 툴바의 조절효과 창에서 row 번째 댐의 확인란을 누르고 창을 닫는다.
+                        int row = int.Parse(commands[i++]);
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            if (!MainWindowChild.Ready()) return false;
+                            ToolBar toolBar = (ToolBar)Field(Window, "toolBar");
+                            ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => "조절효과".Equals(b.Tag));
+                            MainWindowChild.Later(toolBar, () => Invoke(toolBar, "OnButtonClick", new ToolBarButtonClickEventArgs(button)));
+                            return true;
+                        });
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            Form form = Visible("FloodForm");
+                            DataGridView grid = form == null ? null : MainWindowChild.Find<DataGridView>(form, g => true);
+                            if (grid == null || grid.RowCount <= row) return MainWindowChild.StepTime.TotalSeconds > 10 && Fail("no FloodForm");
+                            grid.CurrentCell = grid[0, row];
+                            grid.BeginEdit(false);
+                            ((IDataGridViewEditingCell)grid[0, row]).EditingCellFormattedValue = true;
+                            Invoke(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, row));
+                            grid.EndEdit();
+                            form.Close();
+                            return true;
+                        });
+                    }
+                    break;
+                case "dialog":
+                    {
+                        // Mono 의 열기 대화상자: 제목을 보이고, 파일 이름 칸(두 번째 콤보)에 file 을 넣어 연다.
+                        string file = commands[i++];
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && f.Visible);
+                            if (dialog == null) return MainWindowChild.StepTime.TotalSeconds > 10 && Fail("no dialog");
+                            Print("dialog {0}", dialog.Text);
+                            dialog.Controls.OfType<ComboBox>().ElementAt(1).Text = file;
+                            MainWindowChild.Later(dialog, dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick);
+                            return true;
+                        });
+                    }
+                    break;
+                case "levels":
+                    {
+                        // 창의 첫 차트 계열마다 가장 큰 값
+                        string type = commands[i++];
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            Steema.TeeChart.TChart chart = All<Steema.TeeChart.TChart>(Visible(type)).First();
+                            Print("levels {0} {1}", type, string.Join(";", chart.Series.Cast<Steema.TeeChart.Styles.Series>()
+                                .Select(s => s.Title + "=" + Enumerable.Range(0, s.Count).Max(k => s.YValues[k]).ToString(CultureInfo.InvariantCulture))));
+                            return true;
+                        });
+                    }
+                    break;
+                case "total":
+                    {
+                        // 통합모의 결과 창의 댐 차트: 댐수위-전/후 계열을 OUT_ZERO 와 WRKSPACE 의 {fileCode}MF.OUT [4] 와 비교한다.
+                        string name = commands[i++], fileCode = commands[i++];
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            Form form = Visible("TotalForm");
+                            if (form == null) return MainWindowChild.StepTime.TotalSeconds > 10 && Fail("no TotalForm");
+                            Steema.TeeChart.TChart chart = All<Steema.TeeChart.TChart>(form).First(c => c.Header.Text == name);
+                            Func<string, string, bool> same = (title, folder) =>
+                            {
+                                Steema.TeeChart.Styles.Series series = chart.Series.Cast<Steema.TeeChart.Styles.Series>().First(s => s.Title == title);
+                                DRARODOR.COSFIM.Data out0 = new OutReader(folder + fileCode + "MF.OUT").DataSet[0];
+                                return series.Count == out0.Count && Enumerable.Range(0, out0.Count).All(r => Math.Abs(series.YValues[r] - out0[r][4]) < 1e-6);
+                            };
+                            Print("total {0} before={1} after={2}", name, same("댐수위-전", @"C:\COSFIM\OUT_ZERO\"), same("댐수위-후", @"C:\COSFIM\WRKSPACE\"));
+                            return true;
+                        });
+                    }
+                    break;
                 default:
                     return (int)RunAdd.Invoke(null, new object[] { command, commands, i });
             }
@@ -350,6 +425,99 @@ namespace COSFIM.Tests
             Assert.Contains(";38,7=3.23;", EngineDrive.Line(lines, "sheet 하류 - 시범교 수위국 "));
             Assert.Equal("message 엑셀 프로그램이 설치되어있는 지 확인하세요", lines.Last(l => l.StartsWith("message ", StringComparison.Ordinal)));
             Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
+        public void TheCombinedChartsAndTheRegulationEffectShowTheRunsLevels()
+        {
+            string drive = EngineDrive.NewDrive();
+            string[] lines = EngineDrive.Run(typeof(ResultJobsChild), drive, "login", "open", "mode", "2", "run", "diagram",
+                "check", "ControlSlideForm", "checkBox_IsTotal", "window", "TotalForm", "total", "가람댐", "GR",
+                "mode", "1", "effect", "0", "run", "diagram", "click", "시범교", "right", "window", "EffectGraphForm", "levels", "EffectGraphForm", "exit");
+            // 통합모의 결과: BASIN.SPEC 의 TOTAL 지점마다 차트, 댐 수위의 전/후가 OUT_ZERO/WRKSPACE 의 GRMF.OUT
+            string total = EngineDrive.Line(lines, "window TotalForm ");
+            foreach (string chart in new[] { "가람댐", "나래댐", "다솜보", "라온보", "하류 - 시범교 수위국" })
+                Assert.Contains(" chart[" + chart + "]=관측", total);
+            Assert.Equal("total 가람댐 before=True after=True", EngineDrive.Line(lines, "total "));
+            // 조절효과: 시범교의 계산 수위 최대값, 방류 없는 결과(OUT_ZERO)와 방류한 결과(WRKSPACE)의 SHMF.GRP
+            Func<string, string> peak = folder =>
+            {
+                DRARODOR.COSFIM.Data grp = new HnGrpReader(Path.Combine(drive, "COSFIM", folder, "SHMF.GRP")).DataSet[1];
+                return Enumerable.Range(0, grp.Count).Max(r => grp[r][1]).ToString(CultureInfo.InvariantCulture);
+            };
+            Assert.Equal("window EffectGraphForm 시범교 수위국 조절효과 실적 chart[시범교]=계산수위-WI:2;계산수위-W0:2", EngineDrive.Line(lines, "window EffectGraphForm"));
+            Assert.Equal("levels EffectGraphForm 계산수위-WI=" + peak("OUT_ZERO") + ";계산수위-W0=" + peak("WRKSPACE"), EngineDrive.Line(lines, "levels "));
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
+        public void SingleModeFillersFileViewersAndTheAllDamReport()
+        {
+            string drive = EngineDrive.NewDrive();
+            string folder = Path.Combine(Path.GetDirectoryName(drive), "xls");
+            List<string> commands = new List<string> { "login", "run", "diagram", "click", "Channel:1", "left", "graph", "하도 1", "-",
+                "click", "SmallBasin:2", "left", "graph", "소유역 2", "-", "click", "가람교", "left", "graph", "가람교", "-",
+                "context", "contextMenu_ShowFile", "엑셀파일출력", "excel", folder, "message" };
+            foreach (string item in new[] { "GRP", "GSB", "OUT", "BLC", "OPT", "DAT", "PLT", "Chann1.OU", "SUB-Q.OUT", "CHA-Q.OUT" })
+                commands.AddRange(new[] { "output", item + " 파일출력", "wait", "1" });
+            // 엔진이 쓰지 않는 파일(REP, Basin1.OU, DSM)과 사용자가 켜지 않은 입력(RAOBS, BAOBS, BASEFL)
+            foreach (string item in new[] { "REP 파일출력", "RAOBS.DAT 파일출력", "BAOBS.DAT 파일출력", "BASEFL.DAT 파일출력", "Basin1.OU 파일출력", "DSM 파일 출력" })
+                commands.AddRange(new[] { "output", item, "message" });
+            commands.AddRange(new[] { "menu", "파일(&F)/모든댐 분석결과 출력", "message", "exit" });
+            string[] lines = EngineDrive.Run(typeof(ResultJobsChild), drive, commands.ToArray());
+            // 상류의 하도, 소유역, 수위국 시트: 분석 창이 보인 최고 수위(39,7)와 최대 유입(40,9); 하도 1 은 GRMF.PLT 와 한 번 비교
+            Assert.Equal(new IO.PltReader(Path.Combine(drive, "COSFIM", "WRKSPACE", "GRMF.PLT"), 2024)[1][0].WaterLevel.Max.ToString("0.00"),
+                Between(EngineDrive.Line(lines, "analysis 분석결과 - 가람댐 유역 - 하도 1 "), "wl=", " "));
+            foreach (string sheet in new[] { "가람댐 유역 - 하도 1", "가람댐 유역 - 소유역 2", "가람댐 유역 - 가람교 수위국" })
+                SameAsAnalysis(lines, sheet, "39,7", "40,9");
+            string[] viewed = lines.Where(l => l.StartsWith("notepad.exe ", StringComparison.Ordinal)).ToArray();
+            Assert.Equal(new[] { "GRMF.GRP", "GRMF.GSB", "GRMF.OUT", "GRMF.OPT", "GRMF.DAT", "GRMF.PLT", "GRCHANN1.OU", "GRSUB-Q.OUT", "GRCHA-Q.OUT" }
+                .Select(f => @"notepad.exe C:\COSFIM\WRKSPACE\" + f), viewed.Where(l => !l.EndsWith("GRMF.BLC", StringComparison.Ordinal)));
+            Assert.Contains(lines, l => l.Contains("COSFIM 블럭 파일 : 가람댐 유역"));
+            string[] messages = lines.Where(l => l.StartsWith("message ", StringComparison.Ordinal)).ToArray();
+            Assert.Equal(Enumerable.Repeat("message 파일이 존재하지 않습니다.", 6), messages.Skip(1).Take(6));
+            Assert.Equal(@"message 엑셀 프로그램이 설치되어있는 지 확인하세요. C:\COSFIM\GUI\EXCEL\Report.xls", messages.Last());
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
+        public void LinkedModeExcelExportAndFileViewers()
+        {
+            string drive = EngineDrive.NewDrive();
+            string folder = Path.Combine(Path.GetDirectoryName(drive), "xls");
+            string[] lines = EngineDrive.Run(typeof(ResultJobsChild), drive, "login", "open", "mode", "2", "run", "diagram",
+                "click", "가람댐", "left", "graph", "가람댐", "-", "click", "C1 다솜보", "left", "graph", "다솜보", "-",
+                "click", "Channel:C1", "left", "graph", "하도 1", "-", "click", "SmallBasin:1", "left", "graph", "소유역 1", "-",
+                "click", "시범교", "left", "graph", "시범교", "-",
+                "context", "contextMenu_ShowFile_Con", "엑셀파일출력", "excel", folder, "message",
+                "context", "contextMenu_ShowFile_Con", "DAM 파일출력", "dialog", "SHMF.DAM", "wait", "1",
+                "context", "contextMenu_ShowFile_Con", "OU1 파일출력", "dialog", "SHPDAMOP.OU1", "wait", "1",
+                "context", "contextMenu_ShowFile_Con", "OU2 파일출력", "dialog", "SHPDAMOP.OU2", "wait", "1", "exit");
+            Assert.StartsWith("xls 연계운영(", EngineDrive.Line(lines, "xls "));
+            SameAsAnalysis(lines, "가람댐", "30,7", "36,2");
+            SameAsAnalysis(lines, "다솜보", "27,7", "33,2");
+            foreach (string sheet in new[] { "하류 - 하도 1", "하류 - 소유역 1", "하류 - 시범교 수위국" })
+                SameAsAnalysis(lines, sheet, "39,7", "40,9");
+            // 연계 메뉴의 파일은 열기 대화상자에서 고른다.
+            string[] dialogs = lines.Where(l => l.StartsWith("dialog ", StringComparison.Ordinal)).ToArray();
+            Assert.Equal(new[] { "dialog SHMF.DAM 열기", "dialog OU1 열기", "dialog OU2 열기" }, dialogs);
+            string[] viewed = lines.Where(l => l.StartsWith("notepad.exe ", StringComparison.Ordinal)).ToArray();
+            Assert.Equal(3, viewed.Length);
+            Assert.EndsWith("SHMF.DAM", viewed[0]);
+            Assert.EndsWith("SHPDAMOP.OU1", viewed[1]);
+            Assert.EndsWith("SHPDAMOP.OU2", viewed[2]);
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        /// <summary>
+        /// 엑셀 시트의 수위 칸과 유입 칸이 그 그래프의 분석 창이 보인 값과 같다.
+        /// </summary>
+        private static void SameAsAnalysis(string[] lines, string sheet, string levelCell, string inflowCell)
+        {
+            string analysis = EngineDrive.Line(lines, "analysis 분석결과 - " + sheet + " wl=") + " ";
+            string cells = EngineDrive.Line(lines, "sheet " + sheet + " ") + ";";
+            Assert.Contains(";" + levelCell + "=" + double.Parse(Between(analysis, "wl=", " "), CultureInfo.InvariantCulture) + ";", cells);
+            Assert.Contains(";" + inflowCell + "=" + double.Parse(Between(analysis, "inflow=", " "), CultureInfo.InvariantCulture) + ";", cells);
         }
 
         private static string Between(string text, string start, string end)

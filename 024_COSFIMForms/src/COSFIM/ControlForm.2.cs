@@ -510,7 +510,7 @@ namespace COSFIM
             // 
             this.menuItem_ConBASEFL.Index = 11;
             this.menuItem_ConBASEFL.Text = "BASEFL.DAT 파일출력";
-            this.menuItem_ConBASEFL.Click += new System.EventHandler(this.menuItem_BAOBS_Click);
+            this.menuItem_ConBASEFL.Click += new System.EventHandler(this.menuItem_BASEFL_Click);
             // 
             // menuItem_ConBAOBS
             // 

@@ -495,7 +495,15 @@ namespace COSFIM
     #region Help.cs
     private void 모든댐분석결과출력ToolStripMenuItem_Click( object sender , EventArgs e )
       {
-      System.Diagnostics.Process.Start( @"C:\COSFIM\GUI\EXCEL\Report.xls" );
+      // .xls 를 열 프로그램이 없으면(Mono 에는 셸 연결이 없다) Process.Start 가 던지므로 다른 엑셀 출력처럼 알린다.
+      try
+        {
+        System.Diagnostics.Process.Start( @"C:\COSFIM\GUI\EXCEL\Report.xls" );
+        }
+      catch ( Exception )
+        {
+        DRARODOR.Util.InfoMessage( "엑셀 프로그램이 설치되어있는 지 확인하세요.\n" + @"C:\COSFIM\GUI\EXCEL\Report.xls" );
+        }
       }
 
     private void menuItem_Result_Click( object sender , EventArgs e )

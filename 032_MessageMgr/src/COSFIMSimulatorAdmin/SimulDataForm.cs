@@ -74,6 +74,9 @@ namespace COSFIMSimulatorAdmin
                 river.TimeUnit, PeriodCalc.ReadDBCode(this.data), this.data.FileCode);
             this.dataSet = provider.DataSet;
 
+            // Mono 의 TabControl 은 포커스를 가진 표가 든 쪽을 지우면 없는 쪽을 그리다 예외로 프로그램이 죽으므로(다시 검색할 때),
+            // 지우기 전에 포커스를 TabControl 로 옮긴다.
+            this.ActiveControl = this.tabControl;
             this.tabControl.TabPages.Clear();
             foreach (DataTable table in this.dataSet.Tables)
             {
