@@ -6,6 +6,8 @@
 #   COSFIM.UpDater/COSFIM.UpDater.exe          the updater stand-in (stubs/UpDater), served zipped
 #   BBS/pds/program/COSFIM/cosfim.exe           the engine stand-in (bin/cosfim.exe), served zipped
 #   BBS/pds/program/cosfimmanual/cosfim.HWP     a stand-in manual (manual.txt), served zipped
+#   BBS/pds/program/fldwav/FLDWAV.EXE           FLDWAV's engine stand-in (bin/FldwavEngine.exe), served zipped
+#   BBS/pds/program/FldwavManual/FLDWAV.HWP     FLDWAV's stand-in manual (manual.txt), served zipped
 # The program's WebClient takes the http_proxy variable, so the hosts are reached through this server;
 # on stdout it prints the variables to export:   eval "$(stubs/FileServer/start.sh)"
 set -euo pipefail
@@ -17,10 +19,12 @@ www="$home/www"
 mkdir -p "$home"
 
 rm -rf "$www"
-mkdir -p "$www/COSFIM.UpDater" "$www/BBS/pds/program/COSFIM" "$www/BBS/pds/program/cosfimmanual"
+mkdir -p "$www/COSFIM.UpDater" "$www/BBS/pds/program/"{COSFIM,cosfimmanual,fldwav,FldwavManual}
 mcs -nologo -out:"$www/COSFIM.UpDater/COSFIM.UpDater.exe" "$root/stubs/UpDater/UpDater.cs" >&2
 cp "$root/bin/cosfim.exe" "$www/BBS/pds/program/COSFIM/cosfim.exe"
 cp "$here/manual.txt" "$www/BBS/pds/program/cosfimmanual/cosfim.HWP"
+cp "$root/bin/FldwavEngine.exe" "$www/BBS/pds/program/fldwav/FLDWAV.EXE"
+cp "$here/manual.txt" "$www/BBS/pds/program/FldwavManual/FLDWAV.HWP"
 
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; }
 if ! listening; then
