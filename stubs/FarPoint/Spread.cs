@@ -344,7 +344,8 @@ namespace FarPoint.Win.Spread
                 }
                 for (int c = 0; c < s.ColumnCount && c < s.FrozenColumnCount; c++) grid.Columns[c].Frozen = true;
                 grid.RowTemplate.Height = Math.Max(2, s.DataRows.Size(-1));
-                grid.RowCount = s.RowCount;
+                // Mono 의 DataGridView 는 열이 없으면 행 수를 받지 않는다.
+                grid.RowCount = s.ColumnCount > 0 ? s.RowCount : 0;
                 foreach (KeyValuePair<int, LineData> p in s.DataRows.Items)
                 {
                     if (p.Key >= s.RowCount) continue;

@@ -17,6 +17,7 @@ namespace COSFIM.Tests
     ///   click 창 필드              창(ControlForm 이면 주 창)의 단추를 누른다
     ///   set 창 필드 값              컨트롤의 값을 바꾼다 (콤보는 번호, 체크/라디오는 True/False, 숫자 칸은 Value, 나머지는 Text)
     ///   cell 창 필드 행 열 값        표(FpSpread)의 칸을 고친다 (빈 값은 "-")
+    ///   pick 창 필드 행 열 click|double|button   표의 칸을 누르거나 두 번 누르거나 칸의 단추를 누른다
     ///   values 창 필드... ;        컨트롤의 값을 출력한다 (표는 "필드@행,열")
     ///   key 창 필드 키              그 컨트롤에 포커스가 있을 때 누른 키처럼 보낸다
     ///   mouse 창 단추              창의 바탕을 누른다 (Right/Left)
@@ -78,6 +79,7 @@ namespace COSFIM.Tests
         {
             if (o is NumericUpDown) return ((NumericUpDown)o).Value.ToString(CultureInfo.InvariantCulture);
             if (o is ComboBox) return ((ComboBox)o).SelectedIndex + ":" + ((ComboBox)o).Text;
+            if (o is TabControl) return ((TabControl)o).SelectedIndex + ":" + ((TabControl)o).SelectedTab.Text;
             if (o is CheckBox) return ((CheckBox)o).Checked.ToString();
             if (o is RadioButton) return ((RadioButton)o).Checked.ToString();
             if (o is Form) return ((Form)o).Visible.ToString();
@@ -93,6 +95,7 @@ namespace COSFIM.Tests
         {
             if (o is NumericUpDown) ((NumericUpDown)o).Value = decimal.Parse(text, CultureInfo.InvariantCulture);
             else if (o is ComboBox) ((ComboBox)o).SelectedIndex = int.Parse(text, CultureInfo.InvariantCulture);
+            else if (o is TabControl) ((TabControl)o).SelectedIndex = int.Parse(text, CultureInfo.InvariantCulture);
             else if (o is CheckBox) ((CheckBox)o).Checked = bool.Parse(text);
             else if (o is RadioButton) ((RadioButton)o).Checked = bool.Parse(text);
             else if (o.GetType().GetProperty("SimpleDateTime") != null)
@@ -188,6 +191,27 @@ namespace COSFIM.Tests
                             string before = Cell(sheet, row, column);
                             sheet.ActiveSheet.Cells[row, column].Value = text == "-" ? null : (object)double.Parse(text, CultureInfo.InvariantCulture);
                             Print("cell {0}.{1}@{2},{3} {4} -> {5}", form, name, row, column, before, Cell(sheet, row, column));
+                            return true;
+                        });
+                    }
+                    break;
+                case "pick":
+                    {
+                        // 사용자가 표의 칸을 누르거나(click) 두 번 누르거나(double) 칸의 단추를 누른(button) 것처럼 이벤트를 일으킨다.
+                        string form = commands[i++], name = commands[i++];
+                        int row = int.Parse(commands[i++]), column = int.Parse(commands[i++]);
+                        string how = commands[i++];
+                        string[] handlers = how == "button" ? new[] { "Grid_CellEnter", "Grid_CellContentClick" }
+                            : new[] { "Grid_CellEnter", "Grid_CellClick", "Grid_CellDoubleClick" }.Take(how == "double" ? 3 : 2).ToArray();
+                        MainWindowChild.Enqueue(() =>
+                        {
+                            Form f = Window(form);
+                            if (f == null || !f.Visible) return MainWindowChild.StepTime.TotalSeconds > 10 && Fail("no " + form);
+                            object sheet = Target(f, name);
+                            object[] args = { null, new DataGridViewCellEventArgs(column, row) };
+                            foreach (string handler in handlers)
+                                typeof(FarPoint.Win.Spread.FpSpread).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sheet, args);
+                            Print("pick {0}.{1}@{2},{3} {4}", form, name, row, column, how);
                             return true;
                         });
                     }
@@ -437,15 +461,107 @@ namespace COSFIM.Tests
         }
 
         [Fact]
+        public void DownstreamMethodsRangeAndFsaAreSaved()
+        {
+            string[] lines = Run(EngineDrive.NewDrive(), "login", "set", "ControlForm", "comboBox_DamName", "0", "tool", "변수",
+                "values", "ParameterForm", "parameterSlidForm.cboRFType", "parameterSlidForm.cboChannelType", ";",
+                "set", "ParameterForm", "parameterSlidForm.cboRFType", "1", "set", "ParameterForm", "parameterSlidForm.cboChannelType", "1",
+                "values", "ParameterForm", "parameterControl12.label_Title", "parameterControl13.label_Title", ";",
+                "cell", "ParameterForm", "sprRateParameter", "4", "1", "50",
+                "click", "ParameterForm", "button_Fsa", "values", "FsaForm", "sheet@0,0", ";", "cell", "FsaForm", "sheet", "0", "0", "0.75",
+                "values", "ParameterForm", "label_IsFsa", ";", "save", "file", "SHMF.OPT", "1", "file", "SHMF.OPT", "2", "file", "SHMF.OPT", "#Fsa#", "exit");
+            // 하류의 유효강우/하도추적 방법을 바꾸면 제목이 IA/CN, RMK 로 바뀐다.
+            Assert.Equal("values ParameterForm parameterSlidForm.cboRFType=0:F1-Rsa parameterSlidForm.cboChannelType=0:저류함수법", EngineDrive.Line(lines, "values ParameterForm parameterSlidForm"));
+            Assert.Equal("values ParameterForm parameterControl12.label_Title=CN parameterControl13.label_Title=RMK", EngineDrive.Line(lines, "values ParameterForm parameterControl12"));
+            // CN 은 10 을 넘을 수 없다.
+            Assert.Equal("cell ParameterForm.sprRateParameter@4,1 1 -> 10", EngineDrive.Line(lines, "cell ParameterForm"));
+            Assert.Equal("values FsaForm sheet@0,0=1", EngineDrive.Line(lines, "values FsaForm"));
+            Assert.Equal("values ParameterForm label_IsFsa=설정", EngineDrive.Line(lines, "values ParameterForm label_IsFsa"));
+            Assert.Equal("file SHMF.OPT:1 N 2 2 Y", EngineDrive.Line(lines, "file SHMF.OPT:1"));
+            Assert.Equal("file SHMF.OPT:2 1.00 1.00 1.00 1.00 10.00 1.00 1.00 1.00", EngineDrive.Line(lines, "file SHMF.OPT:2"));
+            Assert.Equal("file SHMF.OPT:#Fsa# 0.75 1.00", EngineDrive.Line(lines, "file SHMF.OPT:#Fsa#"));
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
+        public void DrawModeStorageDamsAndTheirPatternAreSaved()
+        {
+            string[] lines = Run(EngineDrive.NewDrive(), "login", "set", "ControlForm", "comboBox_DamName", "0", "tool", "방류패턴",
+                "set", "DischargePatternForm", "controlSlideForm.radioButton_방류후", "True",
+                "values", "DischargePatternForm", "tabControl.SelectedTab.Text", "powDam.checkBox", ";", "set", "DischargePatternForm", "powDam.checkBox", "True",
+                "click", "DischargePatternForm", "powDam.button_DischargePattern", "values", "PowDischargePatternForm", "sprDamStock@0,0", "sprDamStock@2,1", ";",
+                "cell", "PowDischargePatternForm", "sprDamStock", "0", "0", "5", "cell", "PowDischargePatternForm", "sprDamStock", "2", "1", "35",
+                "pick", "PowDischargePatternForm", "sprDamStock", "6", "0", "button", "set", "PowDischargePatternForm", "numericUpDown", "2",
+                "cell", "PowDischargePatternForm", "sprDamStockPattern", "1", "1", "3", "cell", "PowDischargePatternForm", "sprDamStockPattern", "1", "3", "150",
+                "cell", "PowDischargePatternForm", "sprDamStockPattern", "2", "1", "4", "cell", "PowDischargePatternForm", "sprDamStockPattern", "2", "4", "20",
+                "values", "PowDischargePatternForm", "sprDamStockPattern@2,24", ";", "save", "file", "NDAM.OPT", "#WSP#",
+                "file", "SHMF.OPT", "10", "file", "SHMF.OPT", "11", "file", "SHMF.OPT", "12", "file", "SHMF.OPT", "45",
+                "file", "SHMF.OPT", "18", "file", "SHMF.OPT", "20", "file", "SHMF.OPT", "21", "file", "SHMF.OPT", "41", "exit");
+            Assert.Equal("values DischargePatternForm tabControl.SelectedTab.Text=저류댐 설정 powDam.checkBox=False", EngineDrive.Line(lines, "values DischargePatternForm"));
+            Assert.Equal("values PowDischargePatternForm sprDamStock@0,0=2 sprDamStock@2,1=1500", EngineDrive.Line(lines, "values PowDischargePatternForm sprDamStock"));
+            Assert.Equal("values PowDischargePatternForm sprDamStockPattern@2,24=20", EngineDrive.Line(lines, "values PowDischargePatternForm sprDamStockPattern"));
+            // 그리기(방류후), 저류댐 운영(Y)과 현재 시각, 다솜보 도달시간 5, 라온보 최대 35, 다솜보 패턴 2단계
+            Assert.Equal("file NDAM.OPT:#WSP# 1", EngineDrive.Line(lines, "file NDAM.OPT"));
+            Assert.Equal("file SHMF.OPT:10 2 N N Y", EngineDrive.Line(lines, "file SHMF.OPT:10"));
+            Assert.Equal("file SHMF.OPT:11 2024 07 11 00 00 2024 07 11 00 00 2024 07 11 00 00", EngineDrive.Line(lines, "file SHMF.OPT:11"));
+            Assert.Equal("file SHMF.OPT:12 5 3", EngineDrive.Line(lines, "file SHMF.OPT:12"));
+            Assert.Equal("file SHMF.OPT:45 35.0", EngineDrive.Line(lines, "file SHMF.OPT:45"));
+            Assert.Equal("file SHMF.OPT:18 2", EngineDrive.Line(lines, "file SHMF.OPT:18"));
+            Assert.Equal("file SHMF.OPT:20 150.0 0.0", EngineDrive.Line(lines, "file SHMF.OPT:20"));
+            Assert.Equal("file SHMF.OPT:21 0.0 20.0", EngineDrive.Line(lines, "file SHMF.OPT:21"));
+            Assert.Equal("file SHMF.OPT:41 3.0 4.0", EngineDrive.Line(lines, "file SHMF.OPT:41"));
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
+        public void EachReleasePatternTabIsSavedAsTheDamsPattern()
+        {
+            const string P = "DischargePattern.";
+            // Technical 의 표는 열이 없을 때 그려지면 대체 Spread 가 멈추므로 단계 수를 먼저 정한다.
+            string[] lines = Run(EngineDrive.NewDrive(), "login", "tool", "방류패턴", "set", "DischargePatternForm", P + "technicalA.numericUpDown", "2",
+                "set", "DischargePatternForm", P + "TabControl", "1", "set", "DischargePatternForm", P + "technicalA.textBox", "5",
+                "set", "DischargePatternForm", P + "technicalA.textBox_WaterLevel", "150.5", "cell", "DischargePatternForm", P + "technicalA.sheet", "0", "1", "300",
+                "cell", "DischargePatternForm", P + "technicalA.sheet", "1", "1", "6", "save", "file", "GRMF.OPT", "10", "file", "GRMF.OPT", "11",
+                "file", "GRMF.OPT", "12", "file", "GRMF.OPT", "14", "file", "GRMF.OPT", "15", "file", "GRMF.OPT", "16",
+                "set", "DischargePatternForm", P + "TabControl", "2", "set", "DischargePatternForm", P + "spillwayRuleCurve.textBox", "7", "save", "file", "GRMF.OPT", "11",
+                "set", "DischargePatternForm", P + "TabControl", "3", "set", "DischargePatternForm", P + "rigid.textBox_Rate", "0.5",
+                "set", "DischargePatternForm", P + "rigid.textBox", "8", "save", "file", "GRMF.OPT", "11", "file", "GRMF.OPT", "12",
+                "set", "DischargePatternForm", P + "TabControl", "4", "set", "DischargePatternForm", P + "autoRom.textBox", "9", "save", "file", "GRMF.OPT", "11",
+                "set", "DischargePatternForm", P + "technicalB.numericUpDown", "1",
+                "set", "DischargePatternForm", P + "TabControl", "5", "values", "DischargePatternForm", P + "technicalB.label_Title", ";",
+                "set", "DischargePatternForm", P + "technicalB.textBox_WaterLevel", "148", "save", "file", "GRMF.OPT", "10", "file", "GRMF.OPT", "11", "exit");
+            string[] file = lines.Where(l => l.StartsWith("file GRMF.OPT:", StringComparison.Ordinal)).ToArray();
+            // Technical A(2): 목표수위 150.5, 의사결정 5시간, 2단계 중 둘째 300/6
+            Assert.Equal(new[] { "file GRMF.OPT:10 2", "file GRMF.OPT:11 150.50", "file GRMF.OPT:12 5", "file GRMF.OPT:14 2",
+                "file GRMF.OPT:15 0.00 300.00", "file GRMF.OPT:16 0.00 6.00" }, file.Take(6));
+            // Spillway Rule Curve 7시간, Rigid 0.5 와 8시간, Auto Rom 9시간, Technical B(6)
+            Assert.Equal(new[] { "file GRMF.OPT:11 7", "file GRMF.OPT:11 0.50", "file GRMF.OPT:12 8", "file GRMF.OPT:11 9",
+                "file GRMF.OPT:10 6", "file GRMF.OPT:11 148.00" }, file.Skip(6));
+            Assert.Equal("values DischargePatternForm DischargePattern.technicalB.label_Title=Lowering Water Level for next flood", EngineDrive.Line(lines, "values DischargePatternForm"));
+            Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
+        }
+
+        [Fact]
         public void ATypicalParameterSetIsStoredOnTheServer()
         {
             string subject = "시험 " + Guid.NewGuid().ToString("N").Substring(0, 8);
             string[] lines = Run(ServerDrive(), "ws-login", "admin", "admin", "tool", "변수",
                 "set", "ParameterForm", "parameterControl8.textBox", "1.3", "click", "ParameterForm", "button_Save",
                 "set", "ParameterMgrForm", "textBox_Subject", subject, "click", "ParameterMgrForm", "button_Save", "wait", "3",
-                "db", "select d.PM1, l.USRID, l.BBSNNM from DUBRPPMLIST l join DUBRPPM d on d.REGDT = l.REGDT where l.TITLE = '" + subject + "'", "exit");
+                "db", "select d.PM1, l.USRID, l.BBSNNM from DUBRPPMLIST l join DUBRPPM d on d.REGDT = l.REGDT where l.TITLE = '" + subject + "'",
+                // K 를 바꾼 뒤 제목으로 찾은 목록 행을 두 번 눌러 읽고 적용한다.
+                "set", "ParameterForm", "parameterControl8.textBox", "0.8", "click", "ParameterMgrForm", "button_Search", "wait", "1",
+                "values", "ParameterMgrForm", "sheet_paramList.ActiveSheet.RowCount", "sheet_paramList@0,2", ";",
+                "pick", "ParameterMgrForm", "sheet_paramList", "0", "0", "double", "values", "ParameterMgrForm", "sheet_Parameter@0,1", ";",
+                "click", "ParameterMgrForm", "button_Apply", "answer", "values", "ParameterForm", "parameterControl8.textBox", ";",
+                "save", "file", "GRMF.OPT", "2", "exit");
             // 목록 행과 가람댐의 매개변수 행들: 고친 K 가 그 하나에 있다.
             Assert.Contains("1.3|admin|가람댐", EngineDrive.Line(lines, "db ").Substring(3).Split(';'));
+            Assert.Equal("values ParameterMgrForm sheet_paramList.ActiveSheet.RowCount=1 sheet_paramList@0,2=가람댐", EngineDrive.Line(lines, "values ParameterMgrForm sheet_paramList"));
+            Assert.Equal("values ParameterMgrForm sheet_Parameter@0,1=1.3", EngineDrive.Line(lines, "values ParameterMgrForm sheet_Parameter"));
+            Assert.Equal("message 적용 완료.", EngineDrive.Line(lines, "message"));
+            Assert.Equal("values ParameterForm parameterControl8.textBox=1.3", EngineDrive.Line(lines, "values ParameterForm"));
+            Assert.Equal("file GRMF.OPT:2 1.30 1.00 1.00 1.00 1.00 1.00 1.00 1.00", EngineDrive.Line(lines, "file GRMF.OPT:2"));
             Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
         }
     }

@@ -54,6 +54,15 @@ namespace COSFIM.Forms.Sub
             }
         }
 
+        /// <summary>
+        /// 보이면 부모 창 위로 밀려 나온다.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            this.Slide();
+        }
+
         private void InitializeComponent()
         {
             this.groupBox = new DefaultGroupBox();
@@ -78,6 +87,7 @@ namespace COSFIM.Forms.Sub
         private void AddRadioButton(string text, AllDraw mode, int x, bool isChecked)
         {
             DefaultRadioButton radioButton = new DefaultRadioButton();
+            radioButton.Name = "radioButton_" + text;
             radioButton.ForeColor = Color.Sienna;
             radioButton.Location = new Point(x, 13);
             radioButton.Size = new Size(62, 23);
