@@ -12,7 +12,7 @@ namespace COSFIM.Tests
     /// <summary>
     /// 주 창의 입력 작업(issue 13): <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤, 사용자처럼 주 창의 컨트롤과 툴바의
     /// 수문/기저유량/방류패턴/변수 창을 쓰고, 고친 값이 저장한 파일이나 서버의 표에 닿았는지 본다. 명령:
-    ///   ws-login ID 비밀번호       로그인 창에서 WebService 를 고르고 확인을 누른다
+    ///   ws-login ID 비밀번호       (<see cref="ServerLoginChild"/> 의 명령) 로그인 창에서 WebService 를 고르고 확인을 누른다
     ///   tool 태그                 툴바 단추를 누른다
     ///   click 창 필드              창(ControlForm 이면 주 창)의 단추를 누른다
     ///   set 창 필드 값              컨트롤의 값을 바꾼다 (콤보는 번호, 체크/라디오는 True/False, 숫자 칸은 Value, 나머지는 Text)
@@ -118,23 +118,6 @@ namespace COSFIM.Tests
         {
             switch (command)
             {
-                case "ws-login":
-                    {
-                        string id = commands[i++], password = commands[i++];
-                        MainWindowChild.Enqueue(() =>
-                        {
-                            Form login = MainWindowChild.Open("LoginForm");
-                            if (login == null || !login.Visible) return false;
-                            ComboBox server = (ComboBox)Field(login, "comboBox_Server");
-                            server.SelectedIndex = Enumerable.Range(0, server.Items.Count).First(k => server.GetItemText(server.Items[k]) == "WebService");
-                            ((TextBox)Field(login, "textBox_ID")).Text = id;
-                            ((TextBox)Field(login, "textBox_PWD")).Text = password;
-                            Print("ws-login {0} server={1}", id, server.Text);
-                            MainWindowChild.Later(login, ((Button)Field(login, "button_Accept")).PerformClick);
-                            return true;
-                        });
-                    }
-                    break;
                 case "tool":
                     {
                         // 툴바의 단추를 누른 것처럼 ButtonClick 을 일으킨다.
@@ -324,7 +307,7 @@ namespace COSFIM.Tests
                     }
                     break;
                 default:
-                    throw new ArgumentException(command);
+                    return ServerLoginChild.Add(command, commands, i);
             }
             return i;
         }
