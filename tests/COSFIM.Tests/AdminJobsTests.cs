@@ -181,9 +181,7 @@ namespace COSFIM.Tests
                     MainWindowChild.Enqueue(() =>
                     {
                         if (!MainWindowChild.Ready()) return false;
-                        ToolBar toolBar = (ToolBar)Field(Main_, "toolBar");
-                        ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => "Opt저장".Equals(b.Tag));
-                        MainWindowChild.Later(toolBar, () => Call(toolBar, "OnButtonClick", new ToolBarButtonClickEventArgs(button)));
+                        MainWindowChild.ClickToolBar("Opt저장");
                         return true;
                     });
                     MainWindowChild.Enqueue(() =>

@@ -292,6 +292,17 @@ namespace COSFIM.Tests
         }
 
         /// <summary>
+        /// 주 창 툴바의 Tag 가 tag 인 단추를 누른 것처럼 ButtonClick 을 일으킨다(틱이 끝난 뒤).
+        /// </summary>
+        public static void ClickToolBar(string tag)
+        {
+            ToolBar toolBar = (ToolBar)Field(MainForm, "toolBar");
+            ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => tag.Equals(b.Tag));
+            Later(toolBar, () => typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(button) }));
+        }
+
+        /// <summary>
         /// 이름이 name 인 형식의 열린 창
         /// </summary>
         public static Form Open(string name)

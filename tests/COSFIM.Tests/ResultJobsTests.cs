@@ -233,9 +233,7 @@ namespace COSFIM.Tests
                         MainWindowChild.Enqueue(() =>
                         {
                             if (!MainWindowChild.Ready()) return false;
-                            ToolBar toolBar = (ToolBar)Field(Window, "toolBar");
-                            ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => "조절효과".Equals(b.Tag));
-                            MainWindowChild.Later(toolBar, () => Invoke(toolBar, "OnButtonClick", new ToolBarButtonClickEventArgs(button)));
+                            MainWindowChild.ClickToolBar("조절효과");
                             return true;
                         });
                         MainWindowChild.Enqueue(() =>

@@ -159,10 +159,7 @@ namespace COSFIM.Tests
                         Form form = DataForm();
                         if (form != null) form.GetType().GetProperty("DataSet").SetValue(form, null, null);
                         // 툴바의 검색 단추를 누른 것처럼 ButtonClick 을 일으킨다.
-                        ToolBar toolBar = (ToolBar)Field(MainWindowChild.MainForm, "toolBar");
-                        ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => "검색".Equals(b.Tag));
-                        MainWindowChild.Later(toolBar, () => typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(button) }));
+                        MainWindowChild.ClickToolBar("검색");
                         return true;
                     });
                     MainWindowChild.Enqueue(() =>

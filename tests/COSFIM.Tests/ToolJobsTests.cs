@@ -117,10 +117,7 @@ namespace COSFIM.Tests
                         MainWindowChild.Enqueue(() =>
                         {
                             if (!MainWindowChild.Ready()) return false;
-                            ToolBar toolBar = (ToolBar)Field(MainWindowChild.MainForm, "toolBar");
-                            ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => tag.Equals(b.Tag));
-                            MainWindowChild.Later(toolBar, () => typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(button) }));
+                            MainWindowChild.ClickToolBar(tag);
                             return true;
                         });
                     }
