@@ -214,8 +214,10 @@ namespace COSFIM.Engine
     }
 
     /// <summary>
-    /// {FC}MF.OPT 에서 모형이 쓰는 값: 시작, 현재 시각, 전체 시간과 시간 간격.
+    /// {FC}MF.OPT 에서 모형이 쓰는 값: 시작, 현재 시각, 전체 시간과 시간 간격, 댐이면 Case Study 방류.
     /// 시작과 현재는 "년 월 일 시 분" 다섯 수의 연이은 두 줄, 한 줄(RDS) 뒤에 "TotalHour TimeUnit" 입니다.
+    /// 그 뒤 기저유량, 예측강우 줄 다음이 방류패턴 줄이고, 패턴 1(Case Study)이면 023 CaseStudy.ToString 의
+    /// 블럭(개수, 방류구분, 발전, 수문 1~20, 지속시간)이 이어집니다.
     /// </summary>
     internal class RunOption
     {
@@ -223,8 +225,12 @@ namespace COSFIM.Engine
         public DateTime Current;
         public int TotalHour;
         public int TimeUnit;
+        /// <summary>
+        /// Case Study 의 기간마다 {지속시간, 발전 방류, 수문 방류 합} (Case Study 가 아니면 null)
+        /// </summary>
+        public List<double[]> CaseStudy;
 
-        public static RunOption Read(string fileCode)
+        public static RunOption Read(string fileCode, bool isDam)
         {
             string path = Paths.WorkSpace + fileCode + "MF.OPT";
             string[] lines = Paths.ReadLines(path);
@@ -236,9 +242,39 @@ namespace COSFIM.Engine
                 int total, unit;
                 if (w.Length < 2 || !int.TryParse(w[0], out total) || !int.TryParse(w[1], out unit) || total <= 0 || unit <= 0)
                     break;
-                return new RunOption { Start = start, Current = current, TotalHour = total, TimeUnit = unit };
+                RunOption option = new RunOption { Start = start, Current = current, TotalHour = total, TimeUnit = unit };
+                if (isDam && i + 30 < lines.Length && lines[i + 6].Trim().Split(' ')[0] == "1")
+                {
+                    option.CaseStudy = new List<double[]>();
+                    string[] hours = Paths.Tokens(lines[i + 30]);
+                    for (int k = 0; k < hours.Length; k++)
+                    {
+                        double gate = 0;
+                        for (int g = i + 10; g < i + 30; g++) gate += Value(lines[g], k, path);
+                        option.CaseStudy.Add(new[] { Paths.Number(hours[k], path), Value(lines[i + 9], k, path), gate });
+                    }
+                }
+                return option;
             }
             throw new InputException(3, path + ": 시작/현재 시각과 계산 시간(TotalHour TimeUnit)을 찾지 못했습니다.");
+        }
+
+        private static double Value(string line, int k, string path)
+        {
+            string[] w = Paths.Tokens(line);
+            return Paths.Number(k < w.Length ? w[k] : "", path);
+        }
+
+        /// <summary>
+        /// 현재 시각에서 hours 시간 뒤가 든 Case Study 기간 (없으면 null). 기간은 앞 기간의 끝 뒤부터 제 끝까지입니다.
+        /// </summary>
+        public double[] Stated(double hours)
+        {
+            double end = 0;
+            if (CaseStudy != null)
+                foreach (double[] period in CaseStudy)
+                    if (hours <= (end += period[0])) return period;
+            return null;
         }
 
         private static bool DateLine(string line, out DateTime date)

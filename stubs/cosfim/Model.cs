@@ -2,8 +2,10 @@
 // the rainfall-runoff and reservoir model. Areal rain is the mean of the stations, effective rain a
 // share of it that grows with the total; each sub-basin is a linear reservoir over its area, each
 // channel a lagged reservoir; a dam keeps a storage balance whose level follows from storage, and
-// releases what is observed up to the current time, afterwards its generation flow plus whatever
-// brings the level back to the flood-season limit. The run without release keeps every gate shut.
+// releases what is observed up to the current time, afterwards the Case Study release MF.OPT states
+// for each period, and outside those periods (or with another pattern) its generation flow plus
+// whatever brings the level back to the flood-season limit. The run without release keeps every gate
+// shut. A station's rating is fitted in the run with release and kept in the run without it.
 using System;
 using System.Collections.Generic;
 
@@ -36,7 +38,8 @@ namespace COSFIM.Engine
         // 댐
         public double[] ObsInflow, WaterLevel, Generation, Gate, Release, ObsWaterLevel, ObsRelease;
 
-        // 수위관측소
+        // 수위관측소 (StationDatum 은 수위-유량 관계의 H0)
+        public double[] StationDatum;
         public double[][] StationFlow, StationLevel, StationObsFlow, StationObsLevel;
 
         // 발전보 (하류)
@@ -74,9 +77,10 @@ namespace COSFIM.Engine
 
         /// <summary>
         /// 한 단위를 계산합니다. upstreamRelease 는 하류 1번 하도로 들어오는 댐 방류량(없으면 null)입니다.
+        /// fitted 는 수위관측소의 수위-유량 관계를 그대로 쓸 앞선 계산(방류한 계산, 없으면 null)입니다.
         /// </summary>
         public static Result Run(Unit unit, RunOption option, Block block, Observed observed,
-            List<double[]> powerObserved, double[] upstreamRelease, bool withRelease)
+            List<double[]> powerObserved, double[] upstreamRelease, bool withRelease, Result fitted)
         {
             Result r = new Result { Unit = unit, Option = option, Block = block, WithRelease = withRelease };
             int n = r.Steps = option.Steps;
@@ -148,7 +152,7 @@ namespace COSFIM.Engine
 
             if (unit.IsDam)
                 Reservoir(r, observed);
-            Stations(r, observed);
+            Stations(r, observed, fitted);
             if (!unit.IsDam)
                 PowerDams(r, powerObserved);
             return r;
@@ -194,6 +198,7 @@ namespace COSFIM.Engine
             {
                 double inflow = r.Outlet[t];
                 double gen = 0, gate = 0;
+                double[] stated = t > r.Current ? r.Option.Stated((t - r.Current) * r.Dt / 3600.0) : null;
                 if (r.WithRelease)
                 {
                     if (t <= r.Current && !double.IsNaN(r.ObsRelease[t]))
@@ -201,6 +206,11 @@ namespace COSFIM.Engine
                         double[] d = observed.Dam[t];
                         gen = Sum(d, 1, 2);
                         gate = r.ObsRelease[t] - gen;
+                    }
+                    else if (stated != null)
+                    {
+                        gen = stated[1];
+                        gate = stated[2];
                     }
                     else
                     {
@@ -219,9 +229,9 @@ namespace COSFIM.Engine
         }
 
         /// <summary>
-        /// 수위관측소: 소속 하도의 유출량과 H = H0 + a√Q. H0 는 첫 관측 수위에 맞춥니다.
+        /// 수위관측소: 소속 하도의 유출량과 H = H0 + a√Q. H0 는 첫 관측 수위에 맞추고, fitted 가 있으면 그 H0 를 씁니다.
         /// </summary>
-        private static void Stations(Result r, Observed observed)
+        private static void Stations(Result r, Observed observed, Result fitted)
         {
             int count = r.Block.WlStations.Count;
             int n = r.Steps;
@@ -229,6 +239,7 @@ namespace COSFIM.Engine
             r.StationLevel = new double[count][];
             r.StationObsFlow = new double[count][];
             r.StationObsLevel = new double[count][];
+            r.StationDatum = new double[count];
             for (int k = 0; k < count; k++)
             {
                 int channel = r.Block.WlChannels[k];
@@ -237,7 +248,8 @@ namespace COSFIM.Engine
                 for (int t = 0; t < observed.Count && double.IsNaN(first); t++)
                     if (k < observed.WaterLevel[t].Length && !Observed.IsMissing(observed.WaterLevel[t][k]))
                         first = observed.WaterLevel[t][k];
-                double datum = double.IsNaN(first) ? 0 : first - Rating * Math.Sqrt(flow[0]);
+                double datum = fitted != null ? fitted.StationDatum[k] : double.IsNaN(first) ? 0 : first - Rating * Math.Sqrt(flow[0]);
+                r.StationDatum[k] = datum;
                 r.StationFlow[k] = (double[])flow.Clone();
                 r.StationLevel[k] = new double[n];
                 r.StationObsFlow[k] = new double[n];

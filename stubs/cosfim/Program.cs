@@ -33,7 +33,7 @@ namespace COSFIM.Engine
                 foreach (Unit unit in units)
                 {
                     Input input = new Input { Unit = unit };
-                    input.Option = RunOption.Read(unit.FileCode);
+                    input.Option = RunOption.Read(unit.FileCode, unit.IsDam);
                     input.Block = Block.Read(unit.FileCode, unit.IsDam);
                     input.Observed = Observed.Read(unit.FileCode, input.Block, unit.IsDam);
                     input.Power = unit.IsDam ? new List<double[]>() : Observed.ReadPowerDams(unit.FileCode);
@@ -48,8 +48,8 @@ namespace COSFIM.Engine
                 foreach (Input input in inputs)
                 {
                     if (!input.Unit.IsDam) continue;
-                    Result result = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power, null, true);
-                    Result zero = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power, null, false);
+                    Result result = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power, null, true, null);
+                    Result zero = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power, null, false, result);
                     Outputs.WriteAll(Paths.WorkSpace, result);
                     Outputs.WriteAll(Paths.Zero, zero);
                     dams.Add(result);
@@ -62,9 +62,9 @@ namespace COSFIM.Engine
                     List<Result> upstream = dams.FindAll(d => d.Unit.BasinCode == input.Unit.BasinCode);
                     List<Result> upstreamZero = damsZero.FindAll(d => d.Unit.BasinCode == input.Unit.BasinCode);
                     Result result = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power,
-                        Releases(upstream, input.Option.Steps), true);
+                        Releases(upstream, input.Option.Steps), true, null);
                     Result zero = Model.Run(input.Unit, input.Option, input.Block, input.Observed, input.Power,
-                        Releases(upstreamZero, input.Option.Steps), false);
+                        Releases(upstreamZero, input.Option.Steps), false, result);
                     Outputs.WriteAll(Paths.WorkSpace, result);
                     Outputs.WriteAll(Paths.Zero, zero);
                     if (upstream.Count > 0)

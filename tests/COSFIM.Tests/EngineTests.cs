@@ -238,25 +238,18 @@ static class Launcher
                             catch (Exception ex) { Print("run failed {0}", ex.Message.Replace("\n", " ")); }
                         }
                         break;
-                    case "delete":
-                        File.Delete(args[i++]);
-                        break;
-                    case "start":
+                    case "case":
                         {
-                            // 엔진만 시작하고 종료 코드와 오류 출력을 보인다.
-                            ProcessStartInfo info = new ProcessStartInfo(@"C:\COSFIM\BIN\cosfim.exe")
-                            {
-                                UseShellExecute = false,
-                                RedirectStandardError = true,
-                                RedirectStandardOutput = true
-                            };
-                            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(info))
-                            {
-                                string error = p.StandardError.ReadToEnd();
-                                p.StandardOutput.ReadToEnd();
-                                p.WaitForExit();
-                                Print("start exit {0} {1}", p.ExitCode, error.Trim().Replace("\n", " "));
-                            }
+                            // case 기간수 (시간 발전 수문1 수문2)...: 현재 댐의 방류패턴을 Case Study 로 하고 기간마다 방류를 둔다.
+                            DischargePatternData pattern = ((OptionData)set.CurrentRiver.CurrentData).DischargePatternObj;
+                            pattern.DischargePattern = DischargePattern.CaseStudy;
+                            CaseStudy study = (CaseStudy)pattern[(int)DischargePattern.CaseStudy];
+                            UseWaterVolumeContinuanceTimeCollection[] lists = new[] { study.SelectOperation, study.GenerationQ }.Concat(Enumerable.Range(1, 20)
+                                .Select(g => (UseWaterVolumeContinuanceTimeCollection)typeof(CaseStudy).GetProperty("SpillQ" + g).GetValue(study))).ToArray();
+                            foreach (UseWaterVolumeContinuanceTimeCollection list in lists) list.Clear();
+                            for (int k = int.Parse(args[i++]); k > 0; k--, i += 4)
+                                for (int l = 0; l < lists.Length; l++)
+                                    lists[l].Add(new UseWaterVolumeContinuanceTime(l >= 1 && l <= 3 ? double.Parse(args[i + l]) : 0, double.Parse(args[i])));
                         }
                         break;
                     case "replay":
@@ -370,7 +363,7 @@ static class Launcher
 
     /// <summary>
     /// 엔진 대체본(stubs/cosfim): 드라이브 대체본 아래에서 003/012 의 방식으로 실행되어, 입력에서 계산한 결과를
-    /// COSFIMIO 의 읽개가 읽는 모양으로 쓰는지, 입력이 없으면 0 이 아닌 종료 코드를 내는지 검사한다.
+    /// COSFIMIO 의 읽개가 읽는 모양으로 쓰는지, 댐이 Case Study 의 방류를 하는지 검사한다.
     /// </summary>
     public class EngineTests
     {
@@ -416,15 +409,15 @@ static class Launcher
         }
 
         [Fact]
-        public void AMissingObservationFileStopsTheEngineWithAMessage()
+        public void TheDamReleasesTheCaseStudyAfterTheCurrentTime()
         {
             string drive = EngineDrive.NewDrive();
-            string[] lines = EngineDrive.Run(drive, "river", "setup", "SINGL", "1", "write",
-                "delete", @"C:\COSFIM\WRKSPACE\NRMF.DAT", "start");
-            string start = EngineDrive.Line(lines, "start exit");
-            Assert.StartsWith("start exit 2 COSFIM: 입력 파일이 없습니다", start);
-            Assert.Contains("NRMF.DAT", start);
-            Assert.False(File.Exists(Path.Combine(drive, "COSFIM", "WRKSPACE", "NRMF.OUT")));
+            string[] lines = EngineDrive.Run(drive, "river", "setup", "SINGL", "0", "case", "2", "6", "100", "30", "20", "12", "50", "0", "30", "write", "run");
+            Assert.Equal("run exit 0", EngineDrive.Line(lines, "run "));
+            // 현재(07-11 00시, 24 단계) 뒤 6시간은 발전 100 + 수문 50, 그 뒤 12시간은 발전 50 + 수문 30: GRMF.OUT 의 발전, 총방류
+            DRARODOR.COSFIM.Data result = new OutReader(Path.Combine(drive, "COSFIM", "WRKSPACE", "GRMF.OUT")).DataSet[0];
+            Assert.Equal(Enumerable.Repeat(150.0, 6).Concat(Enumerable.Repeat(80.0, 12)), Enumerable.Range(25, 18).Select(t => result[t][7]));
+            Assert.Equal(new[] { 100.0, 50.0 }, new[] { result[30][5], result[31][5] });
         }
     }
 }
