@@ -22,8 +22,7 @@ namespace COSFIMSimulator
         {
             try
             {
-                DataTable table = provider.SingleSelectQuery(string.Format("select FLNM from DUBIMTATTACHBINFL where SEQNO = '{0}'",
-                    fileSeqNo.Replace("'", "''")), "attach");
+                DataTable table = provider.SingleSelectQuery("select FLNM from DUBIMTATTACHBINFL where SEQNO = ?", "attach", fileSeqNo);
                 string zip = Path.Combine(TEMP_PATH, "attach.zip");
                 provider.AddSenarioFileDownLoad(fileSeqNo, zip);
                 ZipWrapper.Extract(zip, TEMP_PATH);

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace COSFIM.Provider
 {
@@ -24,7 +25,8 @@ namespace COSFIM.Provider
 
         #region 메서드 : ExecCommand(string query, DbType type, params object[] values)
         /// <summary>
-        /// 값을 매개변수 (?) 로 넘기는 명령을 수행합니다. 매개변수를 나를 수 있는 연결만 재정의합니다.
+        /// 값을 매개변수 (?) 로 넘기는 명령을 수행합니다. 값을 다룰 수 있는 연결만 재정의합니다
+        /// (DataBase 는 OleDb 매개변수로 나르고, WebService 는 값을 ? 자리에 넣습니다).
         /// </summary>
         /// <param name="query">쿼리문 (값 자리는 ?)</param>
         /// <param name="type">DB타입</param>
@@ -33,6 +35,55 @@ namespace COSFIM.Provider
         protected virtual int ExecCommand(string query, DbType type, params object[] values)
         {
             throw new NotSupportedException(this.Info + " 에서는 매개변수가 있는 명령을 수행 할 수 없습니다.");
+        }
+        #endregion
+
+        #region 메서드 : ExecDataSet(string tableName, string query, DbType type, params object[] values)
+        /// <summary>
+        /// 값을 매개변수 (?) 로 넘기는 조회를 수행합니다. 값을 ? 자리에 넣는 WebService 만 재정의합니다.
+        /// </summary>
+        /// <param name="tableName">테이블이름</param>
+        /// <param name="query">쿼리문 (값 자리는 ?)</param>
+        /// <param name="type">DB타입</param>
+        /// <param name="values">? 자리에 차례로 들어갈 값</param>
+        /// <returns>쿼리문의 결과로 쓰여진 DataTable</returns>
+        protected virtual DataTable ExecDataSet(string tableName, string query, DbType type, params object[] values)
+        {
+            throw new NotSupportedException(this.Info + " 에서는 매개변수가 있는 조회를 수행 할 수 없습니다.");
+        }
+        #endregion
+
+        #region 메서드 : SingleSelectQuery(string query, string DataTableName, params object[] values)
+        /// <summary>
+        /// 값을 매개변수 (?) 로 넘겨 조회합니다.
+        /// </summary>
+        /// <param name="query">쿼리문 (값 자리는 ?)</param>
+        /// <param name="DataTableName">테이블이름</param>
+        /// <param name="values">? 자리에 차례로 들어갈 값</param>
+        /// <returns>조회 결과</returns>
+        public DataTable SingleSelectQuery(string query, string DataTableName, params object[] values)
+        {
+            return this.ExecDataSet(DataTableName, query, DbType.OleDb, values);
+        }
+        #endregion
+
+        #region 메서드 : SingleUpdateQuery(string query, params object[] values)
+        /// <summary>
+        /// 값을 매개변수 (?) 로 넘겨 명령을 수행합니다.
+        /// </summary>
+        /// <param name="query">쿼리문 (값 자리는 ?)</param>
+        /// <param name="values">? 자리에 차례로 들어갈 값</param>
+        /// <returns>수행했으면 true</returns>
+        public bool SingleUpdateQuery(string query, params object[] values)
+        {
+            try
+            {
+                return this.ExecCommand(query, DbType.OleDb, values) != -1;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
         #endregion
     }

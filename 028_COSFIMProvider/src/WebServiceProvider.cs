@@ -122,6 +122,55 @@ namespace COSFIM.Provider
 		}
 		#endregion
 
+		#region 메서드 : ExecCommand(string query, DbType type, params object[] values)
+		/// <summary>
+		/// 웹서비스는 매개변수를 나르지 못하므로 값을 ? 자리에 넣은 쿼리문을 수행합니다.
+		/// </summary>
+		/// <param name="query">쿼리문 (값 자리는 ?)</param>
+		/// <param name="type">DB타입</param>
+		/// <param name="values">? 자리에 차례로 들어갈 값</param>
+		/// <returns>쿼리 수행 결과 줄 수</returns>
+		protected override int ExecCommand(string query, DbType type, params object[] values)
+		{
+			return ExecCommand(Bind(query, values), type);
+		}
+		#endregion
+
+		#region 메서드 : ExecDataSet(string tableName, string query, DbType type, params object[] values)
+		/// <summary>
+		/// 값을 ? 자리에 넣은 쿼리문의 결과를 반환합니다.
+		/// </summary>
+		/// <param name="tableName">테이블이름</param>
+		/// <param name="query">쿼리문 (값 자리는 ?)</param>
+		/// <param name="type">DB타입</param>
+		/// <param name="values">? 자리에 차례로 들어갈 값</param>
+		/// <returns>쿼리문의 결과로 쓰여진 DataTable</returns>
+		protected override DataTable ExecDataSet(string tableName, string query, DbType type, params object[] values)
+		{
+			return ExecDataSet(tableName, Bind(query, values), type);
+		}
+		#endregion
+
+		#region 메서드 : Bind(string query, object[] values)
+		/// <summary>
+		/// 쿼리문의 ? 자리에 값을 차례로 넣습니다. 문자열은 ' 를 겹쳐 따옴표로 싸고, 숫자는 그대로, null 은 NULL 입니다.
+		/// </summary>
+		private static string Bind(string query, object[] values)
+		{
+			string[] parts = query.Split('?');
+			string result = parts[0];
+
+			for (int i = 1; i < parts.Length; i++)
+			{
+				object value = values[i - 1];
+				result += (value == null ? "NULL"
+					: value is string ? "'" + ((string)value).Replace("'", "''") + "'"
+					: Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)) + parts[i];
+			}
+			return result;
+		}
+		#endregion
+
 		#region 메서드 : Connect()
 		/// <summary>
 		/// 서버에 연결을 시도합니다.

@@ -167,7 +167,7 @@ namespace FLDWAV.Forms
                 {
                     string seqno = this.Sheet_List.ActiveSheet.Cells[CellClickEventArgs.Row, 3].Value.ToString();
 
-                    Connector.SingleUpdateQuery(string.Format(@"delete from {0} where SEQNO = '{1}'", "DUBDIABINFL", seqno.Replace("'", "''")));
+                    Connector.SingleUpdateQuery("delete from DUBDIABINFL where SEQNO = ?", seqno);
 
                     this.Sheet_List.ActiveSheet.Rows.Remove(this.CellClickEventArgs.Row, 1);
                 }

@@ -116,8 +116,7 @@ namespace FLDWAV.Forms
                 {
                     // 3 열이 서버의 일련번호(SEQNO)입니다.
                     string seqNo = this.Sheet_List.ActiveSheet.Cells[this.CellClickEventArgs.Row, 3].Value.ToString();
-                    Connector.SingleUpdateQuery(string.Format("delete from {0} where SEQNO = '{1}'",
-                        "DUBSYSFLDBINFL", seqNo.Replace("'", "''")));
+                    Connector.SingleUpdateQuery("delete from DUBSYSFLDBINFL where SEQNO = ?", seqNo);
                     this.Sheet_List.ActiveSheet.Rows.Remove(this.CellClickEventArgs.Row, 1);
                 }
             }
