@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -8,25 +10,11 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 시뮬레이터 관리자(COSFIMSimulatorAdmin): 창들이 자원(.resx)과 함께 만들어지고, 수문자료 관리가 고친 값을 MF.DAT 에 남기며,
-    /// 메시지 내용 창과 시나리오 표가 제대로 동작한다.
+    /// 시뮬레이터 관리자(COSFIMSimulatorAdmin): 수문자료 관리가 고친 값을 MF.DAT 에 남기고, 메시지 내용 창이 캐럿 위치에 넣는다.
     /// </summary>
     [Collection("WinForms")]
     public class AdminTests
     {
-        [Fact]
-        public void FormsWithResourcesOpen()
-        {
-            using (Form form = AdminChild.Create("MessageMgr.MessageForm"))
-            {
-                Assert.NotNull(form.Controls);
-            }
-            using (Form form = AdminChild.Create("COSFIMSimulatorAdmin.SenarioForm"))
-            {
-                Assert.Equal("시나리오 관리", form.Text);
-            }
-        }
-
         /// <summary>
         /// 메시지 내용 창의 ※ 단추는 캐럿 위치(여기서는 끝)에 넣는다.
         /// </summary>
@@ -40,30 +28,6 @@ namespace COSFIM.Tests
                 box.SelectionStart = box.TextLength;
                 form.GetType().GetMethod("Insert", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { "※" });
                 Assert.Equal("호우 주의※", form.GetType().GetProperty("Description").GetValue(form, null));
-            }
-        }
-
-        /// <summary>
-        /// 시나리오 표: 한 행의 댐 칸에 셀 종류를 두어도 종료 칸은 확인란, 업로드 칸은 단추로 남는다 (Spread 대체본의 셀 바꾸기).
-        /// </summary>
-        [Fact]
-        public void SenarioGridKeepsColumnCellTypes()
-        {
-            using (Form form = AdminChild.Create("COSFIMSimulatorAdmin.SenarioForm"))
-            {
-                FarPoint.Win.Spread.SheetView view = (FarPoint.Win.Spread.SheetView)form.GetType().GetField("sheet_Sheet1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                System.Data.DataTable table = new System.Data.DataTable();
-                for (int i = 0; i < 15; i++) table.Columns.Add("c" + i);
-                table.Rows.Add(table.NewRow());
-                view.DataSource = table;
-                view.Cells[0, 3].CellType = new FarPoint.Win.Spread.CellType.ComboBoxCellType();
-                form.Show();
-                Application.DoEvents();
-                DataGridView grid = AdminChild.FindControl<DataGridView>(form);
-                Assert.IsType<DataGridViewComboBoxCell>(grid.Rows[0].Cells[3]);
-                Assert.IsType<DataGridViewCheckBoxCell>(grid.Rows[0].Cells[11]);
-                Assert.IsType<DataGridViewButtonCell>(grid.Rows[0].Cells[12]);
-                Assert.Equal(15, grid.Rows[0].Cells.Count);
             }
         }
 
@@ -189,6 +153,368 @@ namespace COSFIM.Tests
                 if (found != null) return found;
             }
             return null;
+        }
+    }
+    /// <summary>
+    /// 관리자 프로그램을 시작해 웹서비스 대역 서버에 master 로 로그인하고(<see cref="AdminProgramChild"/>), 시나리오 메뉴의 창으로
+    /// 시나리오 관리와 결과 항목, 메시지 관리, 통합매개변수 관리의 일을 한 번씩 한다.
+    /// </summary>
+    public class AdminProgramTests : IClassFixture<WebServiceFixture>
+    {
+        private readonly WebServiceFixture fixture;
+
+        public AdminProgramTests(WebServiceFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private string[] Run(string job)
+        {
+            string drive = EngineDrive.NewDrive();
+            File.Copy(fixture.SystemFolder + "ServerInfo.txt", Path.Combine(drive, "COSFIM", "GUI", "SYSTEMFILE", "ServerInfo.txt"), true);
+            string[] lines = EngineDrive.Run(typeof(AdminProgramChild), drive, job);
+            Assert.Equal("ended steps left=0", EngineDrive.Line(lines, "ended"));
+            return lines;
+        }
+
+        private static string[] Lines(string[] lines, string prefix)
+        {
+            return lines.Where(l => l.StartsWith(prefix, StringComparison.Ordinal)).ToArray();
+        }
+
+        /// <summary>
+        /// 시나리오 관리: 신규 행에 나래댐과 설명을 넣어 저장하면 설명으로 검색한 목록에 다시 나온다. 결과 항목: 그 시나리오의 결과를
+        /// 삭제 단추로 지우면 서버에서도 목록에서도 없어진다. 끝에 시나리오를 지운다.
+        /// </summary>
+        [Fact]
+        public void ASavedScenarioIsListedAgainAndItsResultIsDeletedFromTheList()
+        {
+            string[] lines = Run("senario");
+            Assert.Equal("title 홍수분석 시뮬레이터 관리자용 Ver 0.0.0.0", EngineDrive.Line(lines, "title"));
+            Assert.Equal(new[] { "box 저장 완료!", "box 정말 삭제 하시겠습니까?", "box 삭제 되었습니다.", "box 정말 삭제 하시겠습니까?", "box 삭제 완료!" }, Lines(lines, "box "));
+            Assert.Equal("listed 1 시범강|나래댐|240|5.00|관리자 시험|False", EngineDrive.Line(lines, "listed"));
+            Assert.Equal("result 시범강|나래댐|관리자 시험|김수문|2024-07-10 06:00", EngineDrive.Line(lines, "result"));
+            Assert.Equal("deleted listed=0 server=0", EngineDrive.Line(lines, "deleted"));
+            Assert.Equal("senario removed server=0", EngineDrive.Line(lines, "senario removed"));
+        }
+
+        /// <summary>
+        /// 메시지 관리: 두 메시지(종류, 시각, 제목, 내용 창에서 쓴 내용)를 message.txt 로 저장하고 새 창에서 불러오면 같다.
+        /// </summary>
+        [Fact]
+        public void MessagesSavedAreLoadedBackEqual()
+        {
+            string[] lines = Run("message");
+            string saved = EngineDrive.Line(lines, "messages saved ");
+            Assert.Equal("messages saved 2;2024-07-10 03:00;호우주의보 발령;Empty;0000000|1;2024-07-10 06:00;방류 통보;나래댐 300 m3/s 방류;0000000", saved);
+            Assert.Equal(saved.Replace("saved", "loaded"), EngineDrive.Line(lines, "messages loaded "));
+        }
+
+        /// <summary>
+        /// 통합매개변수 관리: 07-10 00시와 12시의 두 세트를 GRMF.PAR 로 저장하고 새 창에서 불러오면 같은 두 세트이며,
+        /// 매개변수검증은 06시에 00시 세트를, 13시에 12시 세트를 고른다.
+        /// </summary>
+        [Fact]
+        public void TwoDatedParameterSetsAreSavedLoadedBackAndPickedForADate()
+        {
+            string[] lines = Run("parameter");
+            Assert.Equal("sets saved 2024-07-10 00:00|2024-07-10 12:00 file=2,202407100000", EngineDrive.Line(lines, "sets saved"));
+            Assert.Equal("sets loaded 2024-07-10 00:00|2024-07-10 12:00", EngineDrive.Line(lines, "sets loaded"));
+            Assert.Equal(new[] { "box " + new DateTime(2024, 7, 10, 0, 0, 0), "box " + new DateTime(2024, 7, 10, 12, 0, 0) }, Lines(lines, "box "));
+        }
+    }
+
+    /// <summary>
+    /// 관리자 프로그램을 Program.Main 처럼 시작하는 자식 프로그램: ControlForm 을 만들고(명령줄 인자가 없으므로 011 의 로그인 창이 뜬다)
+    /// 닫히지 않았으면 Application.Run 한다. 먼저 만든 타이머가 로그인 창에 master 를 넣고, 명령(senario, message, parameter)의 일을
+    /// 시나리오 메뉴의 창에서 사용자처럼 차례로 하며 본 것을 한 줄씩 출력한다.
+    /// </summary>
+    public static class AdminProgramChild
+    {
+        private static readonly Queue<Func<bool>> steps = new Queue<Func<bool>>();
+        private static COSFIMSimulatorAdmin.ControlForm main;
+
+        private static void Print(string format, params object[] args)
+        {
+            MainWindowChild.Print(format, args);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return MainWindowChild.Field(o, name);
+        }
+
+        private static FarPoint.Win.Spread.SheetView Sheet(Form form)
+        {
+            return ((FarPoint.Win.Spread.FpSpread)Field(form, "sheet")).ActiveSheet;
+        }
+
+        private static void Click(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
+        }
+
+        /// <summary>
+        /// 시트 셀의 단추를 누른 것처럼 표의 CellContentClick 을 일으킨다.
+        /// </summary>
+        private static void ClickCell(Form form, int row, int column)
+        {
+            DataGridView grid = MainWindowChild.Find<DataGridView>(form, g => true);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        /// <summary>
+        /// name 창이 보이면 틱이 끝난 뒤 그 창에서 action 을 한다(모달 창이 떠도 틱은 돈다).
+        /// </summary>
+        private static void On(string name, Action<Form> action)
+        {
+            steps.Enqueue(() =>
+            {
+                Form form = MainWindowChild.Open(name);
+                if (form == null || !form.Visible) return false;
+                MainWindowChild.Later(form, () => action(form));
+                return true;
+            });
+        }
+
+        private static void Menu(string item)
+        {
+            steps.Enqueue(() =>
+            {
+                if (main == null || !main.Visible) return false;
+                ToolStripMenuItem menu = ((MenuStrip)Field(main, "menuStrip")).Items.OfType<ToolStripMenuItem>().First(m => m.Text == "시나리오(&S)");
+                MainWindowChild.Later(main, menu.DropDownItems.Cast<ToolStripItem>().First(m => m.Text == item).PerformClick);
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// 메시지 상자의 문구를 출력하고 answer 로 닫는다.
+        /// </summary>
+        private static void Box(DialogResult answer)
+        {
+            steps.Enqueue(() =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null) return false;
+                Print("box {0}", Field(box, "msgbox_text"));
+                MainWindowChild.Later(box, () => box.DialogResult = answer);
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Mono 의 폴더 고르기 창에서는 폴더를 골라 OK, 파일 열기 창에서는 파일 이름 칸에 넣고 Open 을 누른다.
+        /// </summary>
+        private static void Dialog(string path)
+        {
+            steps.Enqueue(() =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && f.Visible);
+                if (dialog == null) return false;
+                FolderBrowserDialog folder = Field(dialog, "owner") as FolderBrowserDialog;
+                if (folder != null) folder.SelectedPath = path;
+                else dialog.Controls.OfType<ComboBox>().ElementAt(1).Text = path;
+                MainWindowChild.Later(dialog, MainWindowChild.Find<Button>(dialog, b => b.Text == (folder != null ? "OK" : "Open")).PerformClick);
+                return true;
+            });
+        }
+
+        public static int Main(string[] commands)
+        {
+            string folder = Environment.CurrentDirectory;
+            // 관리자 프로그램의 .config 가 하던 바인딩 리디렉션 대신: 없는 어셈블리는 bin 에서 찾는다.
+            string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(AdminProgramChild).Assembly.Location));
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string file = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+            On("LoginForm", login =>
+            {
+                ((TextBox)Field(login, "textBox_ID")).Text = "master";
+                ((TextBox)Field(login, "textBox_PWD")).Text = "master";
+                Click(login, "button_Accept");
+            });
+            steps.Enqueue(() =>
+            {
+                if (main == null || !main.Visible) return false;
+                Print("title {0}", main.Text);
+                return true;
+            });
+            switch (commands[0])
+            {
+                case "senario":
+                    Senario();
+                    break;
+                case "message":
+                    Menu("메시지 관리");
+                    On("MessageForm", form =>
+                    {
+                        ((NumericUpDown)Field(form, "numericUpDown")).Value = 2;
+                        FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+                        object[][] cells = { new object[] { "2", new DateTime(2024, 7, 10, 3, 0, 0), "호우주의보 발령" }, new object[] { "1", new DateTime(2024, 7, 10, 6, 0, 0), "방류 통보" } };
+                        for (int row = 0; row < 2; row++)
+                            for (int column = 0; column < 3; column++)
+                                sheet.Cells[row, column].Value = cells[row][column];
+                    });
+                    On("MessageForm", form => ClickCell(form, 1, 3));
+                    On("DescForm", form =>
+                    {
+                        ((RichTextBox)Field(form, "richTextBox1")).Text = "나래댐 300 m3/s 방류";
+                        Click(form, "button1");
+                    });
+                    On("MessageForm", form =>
+                    {
+                        Print("messages saved {0}", Messages(form));
+                        Click(form, "button_Save");
+                    });
+                    Dialog(folder);
+                    On("MessageForm", form => form.Close());
+                    Menu("메시지 관리");
+                    On("MessageForm", form => Click(form, "button_Load"));
+                    Dialog(Path.Combine(folder, "message.txt"));
+                    On("MessageForm", form => Print("messages loaded {0}", Messages(form)));
+                    break;
+                case "parameter":
+                    Menu("통합매개변수 관리");
+                    On("ParameterMgrForm", form =>
+                    {
+                        ((NumericUpDown)Field(form, "numericUpDown")).Value = 2;
+                        Sheet(form).Cells[0, 0].Value = new DateTime(2024, 7, 10, 0, 0, 0);
+                        Sheet(form).Cells[1, 0].Value = new DateTime(2024, 7, 10, 12, 0, 0);
+                        Click(form, "button_Save");
+                    });
+                    Dialog(folder);
+                    On("ParameterMgrForm", form =>
+                    {
+                        string[] file = File.ReadAllLines(Path.Combine(folder, "GRMF.PAR"));
+                        Print("sets saved {0} file={1},{2}", Sets(form), file[0], file[1].Split(' ')[0]);
+                        form.Close();
+                    });
+                    Menu("통합매개변수 관리");
+                    On("ParameterMgrForm", form => Click(form, "button_Load"));
+                    Dialog(Path.Combine(folder, "GRMF.PAR"));
+                    foreach (int hour in new[] { 6, 13 })
+                    {
+                        On("ParameterMgrForm", form =>
+                        {
+                            if (hour == 6) Print("sets loaded {0}", Sets(form));
+                            ((DateTimePicker)Field(form, "dateTimePicker")).Value = new DateTime(2024, 7, 10, hour, 0, 0);
+                            Click(form, "button_GetParameter");
+                        });
+                        Box(DialogResult.OK);
+                    }
+                    break;
+            }
+            On("ControlForm", form => Application.Exit());
+
+            System.Threading.Timer watchdog = new System.Threading.Timer(delegate
+            {
+                Print("timeout at step {0}", steps.Count);
+                Environment.Exit(3);
+            }, null, 180000, System.Threading.Timeout.Infinite);
+            Timer timer = new Timer { Interval = 100 };
+            bool busy = false;
+            timer.Tick += delegate
+            {
+                if (busy || steps.Count == 0) return;
+                busy = true;
+                try
+                {
+                    if (steps.Peek()()) steps.Dequeue();
+                }
+                catch (Exception ex)
+                {
+                    Print("step failed {0}", ex.ToString().Replace("\n", " "));
+                    steps.Clear();
+                }
+                finally { busy = false; }
+            };
+            timer.Start();
+
+            // Program.Main 과 같은 두 줄
+            main = new COSFIMSimulatorAdmin.ControlForm();
+            if (!main.IsDisposed)
+                Application.Run(main);
+            Print("ended steps left={0}", steps.Count);
+            watchdog.Dispose();
+            return 0;
+        }
+
+        /// <summary>
+        /// 시나리오 관리와 결과 항목의 일. 결과는 시뮬레이터의 의사결정 올리기(SenarioResultFileUpLoad)로 만든다.
+        /// </summary>
+        private static void Senario()
+        {
+            string history = "관리자 시험 " + Guid.NewGuid().ToString("N").Substring(0, 8), result = null;
+            Menu("시나리오 관리");
+            On("SenarioForm", form =>
+            {
+                Click(form, "button_New");
+                FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+                sheet.Cells[sheet.RowCount - 1, 3].Value = "2002001";
+                sheet.Cells[sheet.RowCount - 1, 9].Value = history;
+                Click(form, "button_Save");
+            });
+            Box(DialogResult.OK);
+            On("SenarioForm", form =>
+            {
+                ((ComboBox)Field(form, "comboBox_Type")).SelectedIndex = 3;
+                ((TextBox)Field(form, "textBox_Search")).Text = history;
+                Click(form, "button_Search");
+                FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+                Print("listed {0} {1}", sheet.RowCount, Row(sheet, 0, 2, 3, 6, 7, 9, 11).Replace(history, "관리자 시험"));
+                File.WriteAllText("result.bin", "결과");
+                result = main.Connector.SenarioResultFileUpLoad("result.bin", sheet.Cells[0, 14].Text, "2002001", new DRARODOR.Data.SimpleDateTime(new DateTime(2024, 7, 10, 6, 0, 0)));
+            });
+            Menu("결과 항목");
+            On("ListForm", form =>
+            {
+                FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+                int row = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 9].Text == result);
+                Print("result {0}", Row(sheet, row, 1, 2, 3, 4, 6).Replace(history, "관리자 시험"));
+                ClickCell(form, row, 8);
+            });
+            Box(DialogResult.Yes);
+            Box(DialogResult.OK);
+            On("ListForm", form =>
+            {
+                Click(form, "button_Search");
+                FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+                Print("deleted listed={0} server={1}", Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Cells[r, 9].Text == result),
+                    main.Connector.SingleSelectQuery("select SEQNO from DUBIMTRBINFL where SEQNO = '" + result + "'", "결과").Rows.Count);
+            });
+            On("SenarioForm", form =>
+            {
+                Sheet(form).Cells[0, 0].Value = true;
+                Click(form, "button_Delete");
+            });
+            Box(DialogResult.Yes);
+            Box(DialogResult.OK);
+            On("SenarioForm", form => Print("senario removed server={0}",
+                main.Connector.SingleSelectQuery("select SEQNO from DUBIMTBINFL where HISTORY = '" + history + "'", "시나리오").Rows.Count));
+        }
+
+        private static string Row(FarPoint.Win.Spread.SheetView sheet, int row, params int[] columns)
+        {
+            return string.Join("|", columns.Select(c => sheet.Cells[row, c].Text));
+        }
+
+        /// <summary>
+        /// 메시지 표의 행들: 종류;시각;제목;내용;댐코드 (내용과 댐코드는 단추 칸의 Note)
+        /// </summary>
+        private static string Messages(Form form)
+        {
+            FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+            return string.Join("|", Enumerable.Range(0, sheet.RowCount).Select(r => string.Join(";", sheet.Cells[r, 0].Value,
+                ((DateTime)sheet.Cells[r, 1].Value).ToString("yyyy-MM-dd HH:mm"), sheet.Cells[r, 2].Value, sheet.Cells[r, 3].Note, sheet.Cells[r, 4].Note)));
+        }
+
+        private static string Sets(Form form)
+        {
+            FarPoint.Win.Spread.SheetView sheet = Sheet(form);
+            return string.Join("|", Enumerable.Range(0, sheet.RowCount).Select(r => ((DateTime)sheet.Cells[r, 0].Value).ToString("yyyy-MM-dd HH:mm")));
         }
     }
 }

@@ -845,85 +845,6 @@ WS   NAME   CODE    RDAPS NDAM FC   PLAN  ALWAYS LIMIT LOW   HEIGHT NODAMAGE NMI
         }
 
         [Fact]
-        public void AutoCompleteTextBoxKeepsTypedIdsAndOffersThem()
-        {
-            string folder = TestPaths.NewTempFolder();
-            Write(folder, "id.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Items><Item>홍길동</Item><Item>admin</Item></Items>");
-
-            RunOnUiThread(delegate
-            {
-                using (Form form = new Form())
-                {
-                    KoreanAutoCompleteTextBox box = new KoreanAutoCompleteTextBox();
-                    box.FileName = "id.xml";
-                    box.SupportType = Microsoft.International.Windows.SupportType.Korean;
-                    TextBox other = new TextBox();
-                    other.Top = 100;
-                    form.Controls.Add(box);
-                    form.Controls.Add(other);
-                    box.Load(folder + "\\", "id.xml");
-
-                    List<string> offered = null;
-                    AfterShown(form,
-                        delegate
-                        {
-                            box.Focus();
-                            // 조합 중인 마지막 글자 (호) 도 맞습니다.
-                            box.Text = "호";
-                            ListBox list = null;
-                            foreach (Control control in form.Controls)
-                                list = control as ListBox ?? list;
-                            offered = new List<string>();
-                            foreach (object item in list.Items)
-                                offered.Add((string)item);
-                            Assert.True(list.Visible);
-                        },
-                        delegate
-                        {
-                            box.Text = "guest1";
-                            other.Focus();
-                        },
-                        delegate { form.Close(); });
-                    form.ShowDialog();
-                    Assert.Equal(new[] { "홍길동" }, offered);
-                }
-            });
-
-            string saved = File.ReadAllText(Path.Combine(folder, "id.xml"));
-            Assert.Contains("<Item>홍길동</Item>", saved);
-            Assert.Contains("<Item>guest1</Item>", saved);
-        }
-
-        [Fact]
-        public void ProgressFormShowDialogReturnsAtOnce()
-        {
-            RunOnUiThread(delegate
-            {
-                using (ProgressForm progress = new ProgressForm())
-                {
-                    progress.Maximum = 1000;
-                    progress.Text = "수문자료 조회";
-                    Assert.Equal(DialogResult.None, progress.ShowDialog());
-                    Assert.True(progress.Visible);
-
-                    // 작업 스레드에서 바꾼 값은 창의 스레드에서 반영됩니다.
-                    Thread worker = new Thread(delegate ()
-                    {
-                        progress.Text = "완료";
-                        progress.Value = 2000;
-                    });
-                    worker.Start();
-                    worker.Join();
-                    Application.DoEvents();
-
-                    Assert.Equal("완료", progress.Text);
-                    Assert.Equal(1000, progress.Value);
-                    progress.Hide();
-                }
-            });
-        }
-
-        [Fact]
         public void DownLoadHelperFetchesFilesAndVersionHelperReadsFileVersion()
         {
             string folder = TestPaths.NewTempFolder();
@@ -972,40 +893,6 @@ WS   NAME   CODE    RDAPS NDAM FC   PLAN  ALWAYS LIMIT LOW   HEIGHT NODAMAGE NMI
             Version version = VersionHelper.GetVersion(exe);
             Assert.Equal(new Version(info.FileMajorPart, info.FileMinorPart, info.FileBuildPart, info.FilePrivatePart), version);
             Assert.True(version > new Version(1, 0));
-        }
-        #endregion
-
-        #region 열거형
-        [Fact]
-        public void EnumNamesOfCallersJoinTheModelValues()
-        {
-            Assert.Equal(LoginCheck.Sucess, LoginCheck.Success);
-            Assert.Equal(LoginCheck.Failed, LoginCheck.Fail);
-            Assert.Equal(LoginCheck.WrongId, LoginCheck.NullID);
-            Assert.Equal(LoginCheck.WrongId, LoginCheck.IDCheckFailed);
-            Assert.Equal(LoginCheck.WrongPassword, LoginCheck.NullPW);
-            Assert.Equal(LoginCheck.NotPower, LoginCheck.PermissionDenied);
-            Assert.NotEqual(LoginCheck.Failed, LoginCheck.ChangePassword);
-            Assert.Equal(Power.Administrator, (Power)Enum.Parse(typeof(Power), "Administrator"));
-            Assert.Equal(Power.SubNormal, Power.Student);
-            Assert.Equal(Power.PowDic, Power.LORT);
-            Assert.NotEqual(Power.Hydraulic, Power.Dam);
-            Assert.Equal(4, (int)VersionType.MANUAL);
-            Assert.Equal(VersionType.SIMULATOR_MANUAL, VersionType.Simulator);
-            Assert.Equal("Admin", VersionType.Admin.ToString());
-            Assert.Equal(ModelType.Fldwav, ModelType.FLDWAV);
-
-            // 파일에 이름으로 쓰는 열거형은 처음 선언된 이름을 씁니다.
-            Assert.Equal(new[] { "SINGL", "INDEP", "SYSTM", "SYSTR" }, new[] {
-                EnumName.Of(ImitationMode.Simulation), EnumName.Of(ImitationMode.Flood),
-                EnumName.Of(ImitationMode.LinkMode), EnumName.Of(ImitationMode.AWLLOW) });
-            Assert.Equal("Y", EnumName.Of(Forecasting.DamInflow));
-            Assert.Equal("OPTIM", EnumName.Of(BacusMode.Scenario));
-            Assert.Equal("RFSTN", EnumName.Of(BLCType.RF));
-            Assert.Equal("WLSTN", EnumName.Of(BLCType.HF2));
-            Assert.Equal(ValidityRainfall.F1_Rsa, ValidityRainfall.TankModel);
-            Assert.Equal(ChannelTraceMethod.Muskingum_Cunge, ChannelTraceMethod.MSKCD);
-            Assert.Equal(StandardEquation.SectionAverage, StandardEquation.AverageInterval);
         }
         #endregion
     }

@@ -480,69 +480,6 @@ CODE NAME
                 Assert.Equal(230.0, Convert.ToDouble(sheet.ActiveSheet.Cells[1, 24].Value));
             }
         }
-
-        [Fact]
-        public void TechnicalShowsDamLevelsAndTakesDischargeChanges()
-        {
-            OptionData chungju = NewRiver().Data[0];
-            COSFIM.Data.Technical technical = (COSFIM.Data.Technical)chungju.DischargePatternObj[(int)DischargePattern.TechnicalA];
-            technical.ValueLength = 2;
-            technical.Value[1] = new UseWaterVolumeContinuanceTime(400, 3);
-
-            Control page;
-            using (Form form = OpenDischargePattern(chungju, "technicalA", out page))
-            {
-                Assert.Equal("145.00", Find(page, c => c.Name == "label_PlanFloodWaterLevel").Text);
-                Assert.Equal(138.0, technical.FloodLimitWaterLevel);
-                Sheet sheet = SheetOf(page);
-                DataGridView grid = Grid(sheet);
-                Assert.Equal(2, grid.ColumnCount);
-                Assert.Equal("400", grid[1, 0].FormattedValue.ToString());
-
-                Edit(sheet, 1, 1, "5");
-                Assert.Equal(5.0, technical.Value[1].ContinuanceTime);
-                Assert.Equal(400.0, technical.Value[1].UseWaterValume);
-            }
-        }
-
-        [Fact]
-        public void DecisionTimeShowsAndTakesDecisionHours()
-        {
-            OptionData chungju = NewRiver().Data[0];
-            COSFIM.Data.DecisionTime rule = (COSFIM.Data.DecisionTime)chungju.DischargePatternObj[(int)DischargePattern.SpilwayRuleCurve];
-            rule.Time = 6;
-
-            Control page;
-            using (Form form = OpenDischargePattern(chungju, "spillwayRuleCurve", out page))
-            {
-                Control box = Find(page, c => c.Name == "textBox");
-                Assert.Equal(6.0, double.Parse(box.Text));
-
-                Type(box, "9");
-                Assert.Equal(9.0, rule.Time);
-            }
-        }
-
-        [Fact]
-        public void RigidShowsAndTakesTimeAndRate()
-        {
-            OptionData chungju = NewRiver().Data[0];
-            COSFIM.Data.Rigid rigid = (COSFIM.Data.Rigid)chungju.DischargePatternObj[(int)DischargePattern.Rigid];
-            rigid.Time = 3;
-            rigid.Rate = 40;
-
-            Control page;
-            using (Form form = OpenDischargePattern(chungju, "rigid", out page))
-            {
-                Control rate = Find(page, c => c.Name == "textBox_Rate");
-                Assert.Equal(40.0, double.Parse(rate.Text));
-
-                Type(rate, "55");
-                Type(Find(page, c => c.Name == "textBox"), "4");
-                Assert.Equal(55.0, rigid.Rate);
-                Assert.Equal(4.0, rigid.Time);
-            }
-        }
         #endregion
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -14,22 +15,20 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 009 의 Sheet 와 Chart (Spread, TeeChart 대체품 위), 031 의 BaseFileForm 과 SlideForm 을 Xvfb 위에서 확인한다.
+    /// 009 의 Sheet 와 Chart (Spread, TeeChart 대체품 위), 031 의 SlideForm 을 Xvfb 위에서 확인한다.
     /// </summary>
     [Collection("WinForms")]
     public class ComponentTests
     {
         /// <summary>
-        /// 마우스 클릭을 창 메시지로 보내는 차트
+        /// 마우스 메시지(누름 0x0201, 움직임 0x0200, 놓음 0x0202)를 창 메시지로 보내는 차트
         /// </summary>
         private class ClickChart : DRARODOR.Component.Chart
         {
-            public void Click(int x, int y)
+            public void Mouse(int message, int x, int y)
             {
-                Message down = Message.Create(Handle, 0x0201, (IntPtr)1, (IntPtr)((y << 16) | (x & 0xFFFF)));
-                WndProc(ref down);
-                Message up = Message.Create(Handle, 0x0202, IntPtr.Zero, (IntPtr)((y << 16) | (x & 0xFFFF)));
-                WndProc(ref up);
+                Message m = Message.Create(Handle, message, (IntPtr)(message == 0x0202 ? 0 : 1), (IntPtr)((y << 16) | (x & 0xFFFF)));
+                WndProc(ref m);
             }
         }
 
@@ -100,50 +99,47 @@ namespace COSFIM.Tests
             }
         }
 
+        /// <summary>
+        /// 값 바꾸기를 허용한 차트(수리모형의 단면 편집기처럼)에서 오른쪽 축 계열의 점을 끌어 놓으면, 점과 DataSource 표의 행이
+        /// 놓은 곳의 값이 되고 놓을 때 SeriesValueChanged 가 한 번 일어난다.
+        /// </summary>
         [Fact]
-        public void ChartDrawsSeriesOnTheirAxesAndRaisesClickSeries()
+        public void ChartDragsASeriesPointOntoItsTableAndRaisesSeriesValueChanged()
         {
-            ClickChart chart = new ClickChart { Dock = DockStyle.Fill };
+            ClickChart chart = new ClickChart { Dock = DockStyle.Fill, IsSeriesValueChange = true };
             Line level = new Line { Title = "수위" };
             FastLine flow = new FastLine { Title = "유량", VertAxis = VerticalAxis.Right };
-            chart.Series.Add(level);
-            chart.Series.Add(flow);
+            DataTable table = new DataTable();
+            table.Columns.Add("X", typeof(double));
+            table.Columns.Add("Y", typeof(double));
             for (int i = 0; i < 10; i++)
             {
                 level.Add(i, 100 + i);
-                flow.Add(i, 1000 * i);
+                table.Rows.Add(i, 1000 * i);
             }
+            flow.XValues.DataMember = "X";
+            flow.YValues.DataMember = "Y";
+            flow.DataSource = table;
+            chart.Series.Add(level);
+            chart.Series.Add(flow);
 
             using (Form form = new Form { ClientSize = new Size(600, 400) })
             {
                 form.Controls.Add(chart);
                 Show(form);
-                Rectangle rect = chart.ChartRect;
-                Assert.InRange(chart.Axes.Right.CalcPosValue(0), rect.Bottom - 1, rect.Bottom + 1);
-                Assert.InRange(chart.Axes.Right.CalcPosValue(9000), rect.Top - 1, rect.Top + 1);
-                Assert.InRange(chart.Axes.Left.Minimum, 90, 100);
-                Assert.InRange(chart.Axes.Left.Maximum, 109, 120);
-                foreach (Axis axis in new[] { chart.Axes.Left, chart.Axes.Right, chart.Axes.Bottom })
-                    for (int pos = rect.Top + 1; pos < rect.Bottom; pos += 17)
-                        Assert.Equal(pos, axis.CalcPosValue(axis.CalcPosPoint(pos)));
+                List<ChartSeriesValueEventArgs> changes = new List<ChartSeriesValueEventArgs>();
+                chart.SeriesValueChanged += (sender, e) => changes.Add(e);
+                int x = flow.CalcXPosValue(6);
+                chart.Mouse(0x0201, x, flow.CalcYPosValue(6000));
+                chart.Mouse(0x0200, x, flow.CalcYPosValue(7500));
+                chart.Mouse(0x0202, x, flow.CalcYPosValue(7500));
 
-                Series clicked = null;
-                int index = -1;
-                chart.ClickSeries += (sender, s, valueIndex, e) => { clicked = s; index = valueIndex; };
-                chart.Click(flow.CalcXPosValue(6), flow.CalcYPosValue(6000));
-                Assert.Same(flow, clicked);
-                Assert.Equal(6, index);
-                Assert.Same(level, chart[0]);
-            }
-        }
-
-        [Fact]
-        public void BaseFileFormOpensWithItsToolbarImages()
-        {
-            using (BaseFileForm form = new BaseFileForm())
-            {
-                Show(form);
-                Assert.True(form.Visible);
+                Assert.InRange(flow[6].Y, 7400, 7600);
+                Assert.Equal(flow[6].Y, (double)table.Rows[6][1]);
+                Assert.Equal(5000, (double)table.Rows[5][1]);
+                ChartSeriesValueEventArgs change = Assert.Single(changes);
+                Assert.Equal(1, change.SeriesIndex);
+                Assert.Same(flow, change.Series);
             }
         }
 

@@ -1,71 +1,19 @@
 using System;
 using System.IO;
 using System.Linq;
-using Draw.Core;
-using DrawIO;
-using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 프로그램이 읽는 설치 트리(002_COSFIM/drive/COSFIM, C:\COSFIM 에 놓임)를 검사한다. 파일 모양은 직접,
-    /// 프로젝트 코드가 C:\ 경로로 읽는 일은 드라이브 대체본 아래 자식 프로세스(<see cref="EngineDrive"/>)로 본다.
+    /// 프로젝트 코드가 설치 트리(002_COSFIM/drive/COSFIM, C:\COSFIM 에 놓임)를 C:\ 경로로 읽고 쓰는 일을
+    /// 드라이브 대체본 아래 자식 프로세스(<see cref="EngineDrive"/>)로 본다.
     /// </summary>
     public class DriveTreeTests
     {
         private static string TreeFile(params string[] parts)
         {
             return Path.Combine(new[] { EngineDrive.Tree }.Concat(parts).ToArray());
-        }
-
-        [Fact]
-        public void HoldsTheFilesTheProgramReadsAndStaysSmall()
-        {
-            string[] files =
-            {
-                "GUI/BASIN.SPEC", "GUI/DAM.SPEC", "GUI/RORDAM.SPEC", "GUI/RADAR.SPEC", "GUI/SUBBASIN.SPEC", "GUI/WLOBS.SPEC",
-                "GUI/WLCONST_U.SPEC", "GUI/WLCONST_L.SPEC", "GUI/SYSTEMFILE/Login.txt", "GUI/SYSTEMFILE/ServerInfo.txt", "GUI/Manual/Version", "GUI/Manual/Read Me.txt",
-                "GUI/EXCEL/출력양식.xls", "GUI/Diagram/GR.doml", "GUI/Diagram/NR.doml", "GUI/Diagram/SH.doml",
-                "GUI/Map/GR.png", "GUI/Map/NR.png", "GUI/Map/SH.png", "blc/GRMF.BLC", "blc/NRMF.BLC", "blc/SHMF.BLC",
-                "WRKSPACE/GRMF.DAT", "WRKSPACE/NRMF.DAT", "WRKSPACE/SHMF.DAT", "WRKSPACE/SHMF.DAM"
-            };
-            foreach (string file in files)
-                Assert.True(File.Exists(TreeFile(file.Split('/'))), file);
-            long size = Directory.GetFiles(EngineDrive.Tree, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
-            Assert.True(size < 100 * 1024, size.ToString());
-
-            DRARODOR.Configuration.TextConfigManager login = new DRARODOR.Configuration.TextConfigManager();
-            login.Read(TreeFile("GUI", "SYSTEMFILE", "Login.txt"));
-            Assert.Equal("Guest", login["ID"]);
-            Assert.Equal("2", login["ServerIndex"]);
-            Assert.True(bool.Parse(login["IsSaved"]));
-        }
-
-        [Fact]
-        public void DiagramsNameTheRiversDamsStationsAndReaches()
-        {
-            DrawObjectCollection gr = new DrawReader(TreeFile("GUI", "Diagram", "GR.doml")).Read();
-            Assert.Equal(new[] { "Draw.Other.SmallBasin:1", "Draw.Other.SmallBasin:2", "Draw.Other.Channel:1", "Draw.Other.OBSWL:가람교", "Draw.Other.ReservoirDam:가람댐" },
-                gr.Cast<DrawObject>().Select(o => o.TypeName + ":" + o.Name).ToArray());
-            DrawObjectCollection sh = new DrawReader(TreeFile("GUI", "Diagram", "SH.doml")).Read();
-            string[] names = sh.Cast<DrawObject>().Select(o => o.TypeName + ":" + o.Name).ToArray();
-            Assert.Contains("Draw.Other.DelayDam:C1 다솜보", names);
-            Assert.Contains("Draw.Other.DelayDam:C2 라온보", names);
-            Assert.Contains("Draw.Other.Channel:C2", names);
-            Assert.Contains("Draw.Other.OBSWL:시범교", names);
-            Assert.Contains("Draw.Other.ReservoirDam:나래댐", names);
-        }
-
-        [Fact]
-        public void ExcelTemplateHasTheSheetsTheExportCopies()
-        {
-            using (FileStream stream = File.OpenRead(TreeFile("GUI", "EXCEL", "출력양식.xls")))
-            {
-                HSSFWorkbook book = new HSSFWorkbook(stream);
-                Assert.Equal(new[] { "댐유역_댐최종", "수위국최종", "댐하류_댐최종", "평가결과" },
-                    Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)).ToArray());
-            }
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace COSFIM.Tests
 {
     /// <summary>
     /// 설치 트리(002_COSFIM/drive/COSFIM)와 엔진 대체본(stubs/cosfim)을 C: 드라이브 대체본 아래에서 돌리는 도우미.
-    /// DriveCTests 와 같은 방식으로 libdrivec.so 를 빌드하고, 이 검사 어셈블리의 <see cref="EngineChild"/> 를
+    /// libdrivec.so 를 빌드하고, 이 검사 어셈블리의 <see cref="EngineChild"/> 를
     /// LD_PRELOAD 와 COSFIM_DRIVE_C 를 준 자식 mono 프로세스로 실행합니다.
     /// </summary>
     internal static class EngineDrive

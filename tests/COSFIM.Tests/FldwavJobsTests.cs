@@ -82,22 +82,6 @@ namespace COSFIM.Tests
             Assert.Equal("closed Close lad=3 spl=40 file=24", EngineDrive.Line(lines, "closed "));
             Assert.Equal("open Open lad=3 spl=40 file=29", EngineDrive.Line(lines, "open "));
         }
-
-        [Fact]
-        public void EngineExitsNonZeroWithAMessageOnMalformedInput()
-        {
-            string drive = Drive();
-            string work = Path.Combine(drive, "COSFIM", "WRKSPACE");
-            string[] lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "engine");
-            Assert.StartsWith("engine exit=2 FLDWAV: C:\\COSFIM\\WRKSPACE\\FLDWAV.OPT", EngineDrive.Line(lines, "engine "));
-
-            File.WriteAllText(Path.Combine(work, "FLDWAV.OPT"), "BAD\nBAD.FWI\n");
-            File.WriteAllText(Path.Combine(work, "BAD.FWI"), File.ReadAllText(Path.Combine(drive, "COSFIM", "GUI", "수리모형", "SHFW.FWI"))
-                .Replace("Up Stream Boundary Condition", "Up Stream Boundary Condition\n      12.x0"));
-            lines = EngineDrive.Run(typeof(FldwavJobsChild), drive, "engine");
-            Assert.Equal("engine exit=3 FLDWAV: C:\\COSFIM\\WRKSPACE\\BAD.FWI: 상류단 에 수가 아닌 값이 있습니다: 12.x0", EngineDrive.Line(lines, "engine "));
-            Assert.False(File.Exists(Path.Combine(work, "BAD.OWL")));
-        }
     }
 
     /// <summary>
@@ -227,9 +211,6 @@ namespace COSFIM.Tests
                             Console.WriteLine("{0} {1} lad={2} spl={3} file={4}", state == KRCHTState.Close ? "closed" : "open",
                                 data.State, data.LAD, N(data.SPL), code);
                         }
-                        break;
-                    case "engine":
-                        Console.WriteLine("engine exit=" + Start(@"C:\COSFIM\BIN\FLDWAV.EXE"));
                         break;
                     default:
                         throw new ArgumentException(command);

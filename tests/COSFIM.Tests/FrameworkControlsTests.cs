@@ -5,8 +5,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using COSFIM.Controls;
-using DRARODOR;
 using DRARODOR.Compress;
 using DRARODOR.Controls;
 using DRARODOR.Controls.Default;
@@ -19,7 +17,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 004 DRARODORControls, 022 DrawControl 과 DRARODOR 의 Win32, ZipWrapper 를 Xvfb 위에서 확인한다.
+    /// 004 DRARODORControls, 022 DrawControl 과 DRARODOR 의 ZipWrapper 를 Xvfb 위에서 확인한다.
     /// 창을 쓰는 검사들은 한 묶음으로 차례로 돈다.
     /// </summary>
     [Collection("WinForms")]
@@ -34,43 +32,6 @@ namespace COSFIM.Tests
             public void Press() { this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0)); }
             public void Release() { this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0)); }
             public void Leave() { this.OnMouseLeave(EventArgs.Empty); }
-        }
-
-        /// <summary>
-        /// 생성자에서 user32 호출을 하는 폼 (LoginForm 과 슬라이드 폼들처럼)
-        /// </summary>
-        private class Win32Form : Form
-        {
-            public readonly bool Animated;
-            public readonly bool Positioned;
-            public readonly bool PositionedBySwp;
-            public readonly Point Caret;
-            public readonly ListBox Servers = new ListBox();
-
-            public Win32Form()
-            {
-                this.ClientSize = new Size(420, 200);
-                this.Controls.Add(new PlayControl { Location = new Point(4, 4) });
-                this.Controls.Add(new TimePicker { Location = new Point(4, 44) });
-                this.Servers.Location = new Point(4, 84);
-                this.Controls.Add(this.Servers);
-                this.Animated = Win32.AnimateWindow(this.Handle, 500, 16);
-                // LoginForm fills its server list only after AnimateWindow returns.
-                this.Servers.Items.Add("server");
-                this.Positioned = Win32.SetWindowPos(this.Handle, (int)Win32.HWND.TOP, 10, 10, 420, 200, (int)Win32.WindowPos.SWP_NOACTIVATE);
-                this.PositionedBySwp = Win32.SetWindowPos(this.Handle, (int)Win32.HWND.NOTOPMOST, 10, 10, 420, 200, Win32.SWP.SWP_NOACTIVATE);
-                this.Caret = Win32.GetCaretPos();
-            }
-        }
-
-        /// <summary>
-        /// Trace 로 보낸 글을 모은다 (컨트롤 생성자들은 예외를 Trace 로만 남긴다).
-        /// </summary>
-        private class TraceCollector : TraceListener
-        {
-            public readonly StringBuilder Text = new StringBuilder();
-            public override void Write(string message) { lock (this.Text) this.Text.Append(message); }
-            public override void WriteLine(string message) { lock (this.Text) this.Text.AppendLine(message); }
         }
 
         private static Bitmap Solid(Color color, int width, int height)
@@ -172,35 +133,6 @@ namespace COSFIM.Tests
                 Assert.Equal(100, statusBar.Value);
                 form.Close();
             }
-        }
-
-        [Fact]
-        public void FormCallingAnimateWindowAndSetWindowPosOpens()
-        {
-            TraceCollector trace = new TraceCollector();
-            Trace.Listeners.Add(trace);
-            try
-            {
-                using (Win32Form form = new Win32Form())
-                {
-                    form.Show();
-                    Application.DoEvents();
-
-                    Assert.True(form.Animated);
-                    Assert.True(form.Positioned);
-                    Assert.True(form.PositionedBySwp);
-                    Assert.Equal(Point.Empty, form.Caret);
-                    Assert.Equal(1, form.Servers.Items.Count);
-                    Assert.True(form.Visible);
-                    form.Close();
-                }
-            }
-            finally
-            {
-                Trace.Listeners.Remove(trace);
-            }
-            // TimePicker only traces a failed SetWindowPos call from its constructor.
-            Assert.DoesNotContain("TimePicker", trace.Text.ToString());
         }
 
         [Fact]

@@ -151,11 +151,16 @@ namespace COSFIM.Tests
                     {
                         Form login = Open("LoginForm");
                         if (login == null || !login.Visible) return false;
+                        // 설치 트리의 Login.txt 는 웹서비스를 고르므로, 로그인은 사용자처럼 OffLine 을 고른다.
+                        ComboBox server = (ComboBox)Field(login, "comboBox_Server");
                         if (command == "login")
+                        {
+                            server.SelectedIndex = server.FindStringExact("OffLine");
                             Later(login, () => Find<Button>(login, b => b.Text == "확인").PerformClick());
+                        }
                         else
                             Later(login, login.Close);
-                        Print("{0} {1}", command, Find<ComboBox>(login, c => c.Text == "OffLine") != null ? "OffLine" : "?");
+                        Print("{0} {1}", command, server.Text);
                         return true;
                     });
                     break;
@@ -368,7 +373,7 @@ namespace COSFIM.Tests
         {
             string drive = EngineDrive.NewDrive();
             string[] lines = EngineDrive.Run(typeof(MainWindowChild), drive, "cancel");
-            Assert.Equal("cancel OffLine", EngineDrive.Line(lines, "cancel"));
+            Assert.Equal("cancel WebService", EngineDrive.Line(lines, "cancel"));
             Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
             Assert.DoesNotContain(lines, l => l.Contains("failed"));
         }

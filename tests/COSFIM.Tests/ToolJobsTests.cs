@@ -424,7 +424,7 @@ namespace COSFIM.Tests
                 "tool", "옵션(&O)", "fields", "ConfigForm", "numericUpDown_Size,textBox_ViewProcess",
                 "set", "ConfigForm", "numericUpDown_Size", "14", "set", "ConfigForm", "textBox_ViewProcess", "/usr/bin/viewer", "press", "ConfigForm", "적용",
                 "close", "ConfigForm", "tool", "옵션(&O)", "fields", "ConfigForm", "numericUpDown_Size,textBox_ViewProcess", "close", "ConfigForm",
-                // 최적화 옵션: 파일이 없으면 기본값으로 만들고, 고친 값을 바로 쓴다. 빈 구간은 쓰지 않는다.
+                // 최적화 옵션: 설치 트리의 파일로 열고, 고친 값을 바로 쓴다. 빈 구간은 쓰지 않는다.
                 "file", @"C:\COSFIM\blc\OPTMZ.BLC", "tool", "최적화 옵션(&T)", "fields", "OptmzForm", "comboBox_Method,comboBox_Function",
                 "set", "OptmzForm", "comboBox_Method", "2", "set", "OptmzForm", "comboBox_Function", "1", "set", "OptmzForm", "textBox_Range", "24",
                 "set", "OptmzForm", "textBox_Range", "", "file", @"C:\COSFIM\blc\OPTMZ.BLC", "close", "OptmzForm",
@@ -439,7 +439,7 @@ namespace COSFIM.Tests
             Assert.Equal("fields ConfigForm numericUpDown_Size=14 textBox_ViewProcess=/usr/bin/viewer", Lines(lines, "fields ConfigForm")[1]);
 
             string[] optimize = Lines(lines, "file OPTMZ.BLC");
-            Assert.Equal("file OPTMZ.BLC none", optimize[0]);
+            Assert.StartsWith("file OPTMZ.BLC 1   !/// 최적화 옵션 선택", optimize[0]);
             Assert.Equal("fields OptmzForm comboBox_Method=GOLDEN SEARCH comboBox_Function=전구간 표준오차", Lines(lines, "fields OptmzForm")[0]);
             Assert.StartsWith("file OPTMZ.BLC 3   !/// 최적화 옵션 선택", optimize[1]);
             Assert.Contains("|2   24   !///", optimize[1]);
@@ -515,13 +515,18 @@ namespace COSFIM.Tests
                 // 엑셀 출력(Spread 의 SaveExcel)과 읽기(Jet OLEDB 이므로 Mono 에서는 읽기 실패를 알린다)
                 "graph", "0", "0", "click", "DataForm", "button_SaveExcelFile", "dialog", export, "Save",
                 "click", "DataForm", "button_LoadExcel", "dialog", export, "Open", "box",
-                // 비밀번호 변경: 틀린 현재 비밀번호, 다른 확인, 그리고 웹서비스가 매개변수 명령을 나르지 못함을 알린다.
+                // 비밀번호 변경: 틀린 현재 비밀번호, 다른 확인, 그리고 admin 을 v1pass 로 바꾸면 창이 닫힌다.
                 "tool", "비밀번호 변경(&P)", "set", "PasswordForm", "textBox_Current", "wrong", "press", "PasswordForm", "확인", "box",
-                "set", "PasswordForm", "textBox_Current", "admin", "set", "PasswordForm", "textBox_New", "new1", "set", "PasswordForm", "textBox_Confirm", "new2",
-                "press", "PasswordForm", "확인", "box", "set", "PasswordForm", "textBox_Confirm", "new1", "press", "PasswordForm", "확인", "box",
-                "close", "PasswordForm", "exit");
+                "set", "PasswordForm", "textBox_Current", "admin", "set", "PasswordForm", "textBox_New", "v1pass", "set", "PasswordForm", "textBox_Confirm", "new2",
+                "press", "PasswordForm", "확인", "box", "set", "PasswordForm", "textBox_Confirm", "v1pass", "press", "PasswordForm", "확인", "box", "exit");
 
-            Assert.Equal("ws-login admin server=WebService db=COSFIM", EngineDrive.Line(lines, "ws-login"));
+            // DB 의 비밀번호가 바뀌었다. 다른 시험이 admin/admin 으로 로그인하므로 되돌린다.
+            var provider = fixture.CreateProvider();
+            Assert.True(provider.Connect());
+            var user = provider.SingleSelectQuery("select USRPW from DUBUSRIF where USRID = ?", "사용자", "admin");
+            Assert.True(provider.SingleUpdateQuery("update DUBUSRIF set USRPW = ? where USRID = ?", "admin", "admin"));
+            Assert.Equal("v1pass", user.Rows[0]["USRPW"]);
+
             string[] charts = Lines(lines, "chart ");
             Assert.Equal(new[]
             {
@@ -555,7 +560,7 @@ namespace COSFIM.Tests
                 "box 읽기 실패! 올바른 입력자료를 선택하시기 바랍니다.",
                 "box 현재 비밀번호가 올바르지 않습니다.",
                 "box 새 비밀번호와 확인이 같지 않습니다.",
-                "box Web Service (COSFIM) 에서는 매개변수가 있는 명령을 수행 할 수 없습니다.",
+                "box 비밀번호를 바꾸었습니다.",
             }, boxes);
             Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
         }

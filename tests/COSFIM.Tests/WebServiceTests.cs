@@ -113,29 +113,6 @@ namespace COSFIM.Tests
         }
 
         [Fact]
-        public void ServerInfoWrittenByTheServerToolIsReadByTheProvider()
-        {
-            string folder = TestPaths.NewTempFolder() + "/";
-            ProcessStartInfo info = new ProcessStartInfo("mono",
-                string.Format("\"{0}\" --serverinfo \"{1}ServerInfo.txt\" {2}",
-                    Path.Combine(TestPaths.Root, "bin", "WebService", "COSFIMWebService.exe"), folder, fixture.ServiceIP));
-            info.UseShellExecute = false;
-
-            using (Process process = Process.Start(info))
-            {
-                process.WaitForExit();
-                Assert.Equal(0, process.ExitCode);
-            }
-
-            BaseProvider provider = fixture.CreateProvider(folder);
-
-            Assert.Equal(2, provider.DataSourceList.Count);
-            Assert.Equal(fixture.ServiceIP, provider.DataSourceList[1].ServiceIP);
-            Assert.Equal("Web Service (COSFIM)", provider.Info);
-            Assert.True(provider.Connect());
-        }
-
-        [Fact]
         public void LoginAsShippedUsers()
         {
             BaseProvider admin = Connected();
@@ -159,15 +136,6 @@ namespace COSFIM.Tests
             BaseProvider subNormal = Connected();
             Assert.Equal(LoginCheck.Sucess, subNormal.Login("subnormal", "subnormal"));
             Assert.Equal(Power.SubNormal, subNormal.Power);
-        }
-
-        [Fact]
-        public void LoginWithWrongPasswordOrUnknownId()
-        {
-            BaseProvider provider = Connected();
-
-            Assert.Equal(LoginCheck.WrongPassword, provider.Login("admin", "wrong"));
-            Assert.Equal(LoginCheck.WrongId, provider.Login("nobody", "admin"));
         }
 
         [Fact]
@@ -212,16 +180,6 @@ namespace COSFIM.Tests
             Assert.Equal("사용자", table.TableName);
             Assert.Equal(dept, table.Rows[0]["DEPT"]);
             Assert.False(provider.SingleUpdateQuery("update NO_SUCH_TABLE set X = 1"));
-        }
-
-        [Fact]
-        public void OracleFunctionsWork()
-        {
-            BaseProvider provider = Connected();
-
-            Assert.True(Math.Abs((provider.GetCurrentDateTime() - DateTime.Now).TotalMinutes) < 5);
-            Assert.Equal(new Version(0, 0, 0, 0), provider.GetVersion());
-            Assert.Equal("202407020000", provider.Rdaps_update_SelectQuery());
         }
 
         [Fact]

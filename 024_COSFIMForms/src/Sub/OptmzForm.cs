@@ -26,8 +26,6 @@ namespace COSFIM.Forms.Sub
 
         private void LoadFile()
         {
-            // 설치 트리에 파일이 없으면 기본값(GOLDEN SEARCH, 전구간 표준오차)으로 시작하고, 처음 저장할 때 만든다.
-            if (!System.IO.File.Exists(FILE_PATH)) { this.data.Method = OptimMethod.GOLDON_SEARCH; this.data.Equation = StandardEquation.FullSection; return; }
             StreamReader reader = new StreamReader(FILE_PATH);
             string[] lines = reader.ReadLines();
 
@@ -46,7 +44,8 @@ namespace COSFIM.Forms.Sub
         }
         private void SaveFile()
         {
-            string[] lines = System.IO.File.Exists(FILE_PATH) ? new StreamReader(FILE_PATH).ReadLines() : new string[2];
+            StreamReader reader = new StreamReader(FILE_PATH);
+            string[] lines = reader.ReadLines();
 
             // Both lines are rewritten with their trailing comments, so the file stays readable by
             // hand. Lines past the second are written back unchanged.
