@@ -9,7 +9,7 @@
 #   ./run.sh fldwav [id/pw] start the hydraulic model window on its own, after a COSFIM run
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-packages="mono-devel xvfb xauth imagemagick fonts-nanum mariadb-server"
+packages="mono-devel xvfb xauth openbox imagemagick fonts-nanum mariadb-server"
 
 install() {
     if ! dpkg -s $packages >/dev/null 2>&1; then
@@ -33,8 +33,9 @@ drive() {
     mkdir -p "$COSFIM_DRIVE_C"
     cp -r "$here/002_COSFIM/drive/COSFIM" "$COSFIM_DRIVE_C/"
     mkdir -p "$COSFIM_DRIVE_C/COSFIM/"{BIN,OUT_ZERO,FCO_IN,GUI/TEMP,GUI/ACCESS}
-    install -m 755 "$here/bin/cosfim.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe"
-    install -m 755 "$here/bin/FldwavEngine.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/FLDWAV.EXE"
+    # The engines with their execute bit (command: the system's install, not the function above).
+    command install -m 755 "$here/bin/cosfim.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe"
+    command install -m 755 "$here/bin/FldwavEngine.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/FLDWAV.EXE"
     cc -shared -fPIC -O2 -o "$here/bin/libdrivec.so" "$here/stubs/drivec/drivec.c" -ldl
     export LD_PRELOAD="$here/bin/libdrivec.so"
 }
@@ -52,6 +53,12 @@ server() {
 # Runs a command under Xvfb where there is no display.
 display() {
     if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 1280x1024x24" "$@"; fi
+}
+
+# Runs a program as display() does; on a display of its own a window manager (its messages not shown)
+# activates windows and gives them the focus as on a desktop.
+desktop() {
+    if [ -n "${DISPLAY:-}" ]; then "$@"; else display sh -c 'openbox >/dev/null 2>&1 & exec "$@"' sh "$@"; fi
 }
 
 export PATH="$here/stubs/bin:$PATH"
@@ -81,7 +88,7 @@ case "${1:-test}" in
     uninstaller)
         install
         build
-        display mono "$here/bin/UnInstaller.exe"
+        desktop mono "$here/bin/UnInstaller.exe"
         ;;
     cosfim)
         install
@@ -89,7 +96,7 @@ case "${1:-test}" in
         server
         drive
         cd "$here/bin"
-        display mono COSFIMForms.exe "${@:2}"
+        desktop mono COSFIMForms.exe "${@:2}"
         ;;
     simulator)
         install
@@ -99,7 +106,7 @@ case "${1:-test}" in
         # %APPDATA% (Mono: XDG_CONFIG_HOME) on drive C:, where names are found without regard to case.
         export XDG_CONFIG_HOME='C:\Users\trainee\AppData\Roaming'
         cd "$here/bin"
-        display mono COSFIMSimulator.exe
+        desktop mono COSFIMSimulator.exe
         ;;
     admin)
         install
@@ -107,7 +114,7 @@ case "${1:-test}" in
         server
         drive
         cd "$here/bin"
-        display mono COSFIMSimulatorAdmin.exe "${@:2}"
+        desktop mono COSFIMSimulatorAdmin.exe "${@:2}"
         ;;
     fldwav)
         install
@@ -117,13 +124,13 @@ case "${1:-test}" in
         # FLDWAV takes its boundary data from a COSFIM run.
         mono "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe" >/dev/null
         cd "$here/bin"
-        display mono FLDWAVForms.exe "${@:2}"
+        desktop mono FLDWAVForms.exe "${@:2}"
         ;;
     visualcore)
         install
         build
         cd "$here/bin"
-        display mono VisualCoreExample.exe
+        desktop mono VisualCoreExample.exe
         ;;
     *)
         echo "usage: $0 [test|uninstaller|visualcore|cosfim|simulator|admin|fldwav]" >&2

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows user32.dll on Linux (Mono maps user32.dll here through dllmap):
- * answers the calls DRARODOR.Win32 and TimePicker make. The windows are X11 windows that Mono
+ * answers the calls DRARODOR.Win32, TimePicker and FlashWindow make. The windows are X11 windows that Mono
  * draws itself, so these calls change nothing and report success.
  * Build: cc -shared -fPIC -o bin/libuser32.so stubs/user32/user32.c
  */
@@ -31,4 +31,10 @@ int GetCaretPos(POINT *point)
     point->x = 0;
     point->y = 0;
     return 1;
+}
+
+/* Taskbar flashing: there is no taskbar, so nothing flashes; reports that the window was not active. */
+int FlashWindowEx(void *info)
+{
+    return 0;
 }
