@@ -274,6 +274,8 @@ namespace COSFIMSimulator
 				string wrkspacePath = Path.Combine(Define.ApplicationData, "WRKSPACE");
 				//
 				DataSet ds = river.CurrentData.Period.DataSet;
+				// 모형 결과를 쓸 다음 시각의 행은 수위와 댐 표에만 잇는다: 강우는 그 시각이 되어야 들어온다 (SimulProcess.OnQuery).
+				SimulProcess.Extend(ds, (int)(river.CurrentTime.Date - river.StartTime.Date).TotalHours + 2, 1);
 				if (river.CurrentData is OptionData)
 				{
 					ReadOut(ds, river.CurrentData, wrkspacePath);
@@ -288,13 +290,15 @@ namespace COSFIMSimulator
 			public static void WriteDataFile(BaseOptionData data)
 			{
 				DataWriter writer = new DataWriter(Path.Combine(Define.ApplicationData, data.FileCode + "MF.DAT"), data.StartTime, data.EndTime);
-				writer.DataSet = data.Period.DataSet;
+				// 현재 시각 뒤로는 시나리오 자료를 이어 써, 이어하기와 연계댐이 끝 시각까지 읽는다.
+				DataSet dataSet = SimulProcess.Extend(data.Period.DataSet.Copy(), int.MaxValue, 0);
+				writer.DataSet = dataSet;
 				writer.Write();
 
 				if (data is HOptionData)
 				{
 					DamWriter damWriter = new DamWriter(Path.Combine(Define.ApplicationData, data.FileCode + "MF.DAM"), data.StartTime, data.EndTime);
-					damWriter.DataSet = data.Period.DataSet;
+					damWriter.DataSet = dataSet;
 					damWriter.Write();
 				}
 			}
