@@ -323,13 +323,7 @@ namespace COSFIM.Tests
         public static int Main(string[] commands)
         {
             string folder = Environment.CurrentDirectory;
-            // 관리자 프로그램의 .config 가 하던 바인딩 리디렉션 대신: 없는 어셈블리는 bin 에서 찾는다.
-            string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(AdminProgramChild).Assembly.Location));
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-            {
-                string file = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
-            };
+            MainWindowChild.ResolveFromBin(Path.GetDirectoryName(Path.GetDirectoryName(typeof(AdminProgramChild).Assembly.Location)));
             On("LoginForm", login =>
             {
                 ((TextBox)Field(login, "textBox_ID")).Text = "master";

@@ -59,6 +59,18 @@ namespace COSFIM.Tests
             Console.Out.Flush();
         }
 
+        /// <summary>
+        /// 프로그램의 .config 가 하던 바인딩 리디렉션 대신: 없는 어셈블리는 bin 에서 찾는다.
+        /// </summary>
+        internal static void ResolveFromBin(string bin)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string file = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+        }
+
         public static int Main(string[] commands)
         {
             return Run(commands, null);
@@ -85,12 +97,7 @@ namespace COSFIM.Tests
                 try { File.Move(temp, target); }
                 catch (IOException) { File.Delete(temp); }
             }
-            // 주 프로그램의 .config 가 하던 바인딩 리디렉션 대신: 없는 어셈블리는 bin 에서 찾는다.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-            {
-                string file = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
-            };
+            ResolveFromBin(bin);
             forms = Assembly.LoadFrom(Path.Combine(bin, "COSFIMForms.exe"));
             // 프로그램이 추적 기록에 남긴 예외는 오류 출력으로
             System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(Console.Error));

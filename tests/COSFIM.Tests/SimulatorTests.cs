@@ -55,13 +55,8 @@ namespace COSFIM.Tests
 
         public static int Main(string[] commands)
         {
-            // 시뮬레이터의 .config 가 하던 바인딩 리디렉션 대신: 없는 어셈블리는 bin 에서 찾는다.
             string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(SimulatorChild).Assembly.Location));
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-            {
-                string file = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
-            };
+            MainWindowChild.ResolveFromBin(bin);
             On("LoginForm", login =>
             {
                 ((TextBox)Field(login, "textBox_ID")).Text = "trainee";
