@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -233,16 +234,6 @@ namespace COSFIM.Tests
     {
         private static readonly Queue<Func<bool>> steps = new Queue<Func<bool>>();
         private static COSFIMSimulatorAdmin.ControlForm main;
-
-        private static void Print(string format, params object[] args)
-        {
-            MainWindowChild.Print(format, args);
-        }
-
-        private static object Field(object o, string name)
-        {
-            return MainWindowChild.Field(o, name);
-        }
 
         private static FarPoint.Win.Spread.SheetView Sheet(Form form)
         {

@@ -12,6 +12,7 @@ using Draw.Core;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -24,11 +25,6 @@ namespace COSFIM.Tests
     {
         private static readonly MethodInfo RunAdd = typeof(RunChild).GetMethod("Add", BindingFlags.Static | BindingFlags.NonPublic);
 
-        private static void Print(string format, params object[] args)
-        {
-            MainWindowChild.Print(format, args);
-        }
-
         public static int Main(string[] commands)
         {
             return MainWindowChild.Run(commands, Add);
@@ -37,11 +33,6 @@ namespace COSFIM.Tests
         private static Form Window
         {
             get { return MainWindowChild.MainForm; }
-        }
-
-        private static object Field(object o, string name)
-        {
-            return MainWindowChild.Field(o, name);
         }
 
         private static Form Visible(string type)

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using COSFIM.IO;
 using Draw.Core;
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -20,11 +21,6 @@ namespace COSFIM.Tests
     {
         private static System.Collections.Generic.Dictionary<string, DateTime> before;
 
-        private static void Print(string format, params object[] args)
-        {
-            MainWindowChild.Print(format, args);
-        }
-
         public static int Main(string[] commands)
         {
             return MainWindowChild.Run(commands, Add);
@@ -33,11 +29,6 @@ namespace COSFIM.Tests
         private static Form Window
         {
             get { return MainWindowChild.MainForm; }
-        }
-
-        private static object Field(object o, string name)
-        {
-            return MainWindowChild.Field(o, name);
         }
 
         /// <summary>

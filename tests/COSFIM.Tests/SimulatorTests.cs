@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using COSFIM.Provider;
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -18,11 +19,6 @@ namespace COSFIM.Tests
     public static class SimulatorChild
     {
         private static readonly Queue<Func<bool>> steps = new Queue<Func<bool>>();
-
-        private static object Field(object o, string name)
-        {
-            return MainWindowChild.Field(o, name);
-        }
 
         /// <summary>
         /// name 창이 보이면 틱이 끝난 뒤 그 창에서 action 을 한다.

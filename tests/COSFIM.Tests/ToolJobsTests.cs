@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -37,16 +38,6 @@ namespace COSFIM.Tests
         public static int Main(string[] commands)
         {
             return MainWindowChild.Run(commands, Add);
-        }
-
-        private static void Print(string format, params object[] args)
-        {
-            MainWindowChild.Print(format, args);
-        }
-
-        private static object Field(object o, string name)
-        {
-            return MainWindowChild.Field(o, name);
         }
 
         /// <summary>
