@@ -41,7 +41,6 @@ namespace COSFIM
             ControlBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            TopMost = true;
             label.Text = message;
         }
         #endregion

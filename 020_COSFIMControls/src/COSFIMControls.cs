@@ -357,7 +357,7 @@ namespace COSFIM.Controls
 			// toolTip1
 			// 
 			this.toolTip1.AutomaticDelay = 0;
-			this.toolTip1.AutoPopDelay = 0;
+			this.toolTip1.AutoPopDelay = 5000;
 			this.toolTip1.InitialDelay = 10;
 			this.toolTip1.ReshowDelay = 0;
 			// 

@@ -606,19 +606,20 @@ namespace FarPoint.Win.Spread
         public int Count { get { return area == AreaKind.ColumnHeader ? sheet.HeaderRowCount : sheet.RowCount; } }
 
         /// <summary>
-        /// index부터 count개 행을 지운다. 묶인 시트에서는 자료 행을 지운다.
+        /// index부터 count개 행을 지운다. 묶인 시트에서는 묶인 자료에 있는 행을 자료에서 지우고,
+        /// 그 뒤에 더한 행은 묶이지 않은 시트에서처럼 지운다.
         /// </summary>
         public void Remove(int index, int count)
         {
+            int rowCount = sheet.RowCount - count;
             if (sheet.BoundView != null)
             {
-                for (int i = 0; i < count; i++) sheet.BoundView.Delete(index);
-                return;
+                for (int i = 0; i < count && index < sheet.BoundView.Count; i++) sheet.BoundView.Delete(index);
             }
             sheet.DataCells.RemoveRows(index, count);
             sheet.RowHeaderCells.RemoveRows(index, count);
             sheet.DataRows.Remove(index, count);
-            sheet.RowCount = sheet.RowCount - count;
+            sheet.RowCount = rowCount;
         }
     }
     #endregion

@@ -75,7 +75,7 @@ namespace COSFIM.Tests
             return form != null && form.Visible ? form : null;
         }
 
-        private static FarPoint.Win.Spread.SheetView Sheet(Form form, string name)
+        internal static FarPoint.Win.Spread.SheetView Sheet(Form form, string name)
         {
             return ((FarPoint.Win.Spread.FpSpread)Field(form, name)).ActiveSheet;
         }
@@ -83,7 +83,7 @@ namespace COSFIM.Tests
         /// <summary>
         /// 시트의 행들을 "|" 로 이은 줄로
         /// </summary>
-        private static string Rows(FarPoint.Win.Spread.SheetView sheet, params int[] columns)
+        internal static string Rows(FarPoint.Win.Spread.SheetView sheet, params int[] columns)
         {
             return string.Join(";", Enumerable.Range(0, sheet.RowCount).Select(r => string.Join("|", columns.Select(c => sheet.Cells[r, c].Text))));
         }
@@ -99,7 +99,7 @@ namespace COSFIM.Tests
         /// <summary>
         /// 사용자가 셀을 누른 것처럼 CellClick 을 일으킨다.
         /// </summary>
-        private static void ClickCell(Form form, string sheetName, int row, int column, bool twice)
+        internal static void ClickCell(Form form, string sheetName, int row, int column, bool twice)
         {
             FarPoint.Win.Spread.FpSpread spread = (FarPoint.Win.Spread.FpSpread)Field(form, sheetName);
             DataGridViewCellEventArgs e = new DataGridViewCellEventArgs(column, row);
@@ -125,7 +125,7 @@ namespace COSFIM.Tests
             return MainWindowChild.StepTime.TotalSeconds > 1 && (p == null || !p.Visible);
         }
 
-        private static int Add(string command, string[] commands, int i)
+        internal static int Add(string command, string[] commands, int i)
         {
             switch (command)
             {

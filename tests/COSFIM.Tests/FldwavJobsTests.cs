@@ -4,8 +4,10 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using FLDWAV.Data;
 using Xunit;
+using static COSFIM.Tests.MainWindowChild;
 
 namespace COSFIM.Tests
 {
@@ -13,8 +15,15 @@ namespace COSFIM.Tests
     /// 설치 트리의 수리모형 수계(시범강, SHFW)로 수리모형의 일을 처음부터 해 본다: 수계를 읽고, 수문모형 결과로 경계자료를
     /// 갱신하고, 엔진 대체본(stubs/fldwav, C:\COSFIM\BIN\FLDWAV.EXE)을 FLDWAV.Process 로 돌려 결과를 읽는다.
     /// </summary>
-    public class FldwavJobsTests
+    public class FldwavJobsTests : IClassFixture<WebServiceFixture>
     {
+        private readonly WebServiceFixture fixture;
+
+        public FldwavJobsTests(WebServiceFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
         /// <summary>
         /// 새 드라이브에 엔진 대체본을 BIN\FLDWAV.EXE 로 둔다 (run.sh 의 drive 처럼).
         /// </summary>
@@ -81,6 +90,91 @@ namespace COSFIM.Tests
             // 닫힌 보(24)도 자료 묶음을 쓰므로 다시 읽을 수 있고, 열린 보(29)의 SPL 은 저장과 읽기를 거듭해도 그대로다.
             Assert.Equal("closed Close lad=3 spl=40 file=24", EngineDrive.Line(lines, "closed "));
             Assert.Equal("open Open lad=3 spl=40 file=29", EngineDrive.Line(lines, "open "));
+        }
+
+        [Fact]
+        public void AFileUploadedIntoTheListIsDeletedFromItAndFromTheServer()
+        {
+            string drive = Drive();
+            File.Copy(fixture.SystemFolder + "ServerInfo.txt", Path.Combine(drive, "COSFIM", "GUI", "SYSTEMFILE", "ServerInfo.txt"), true);
+            // 수리모형은 수문모형 결과에서 경계자료를 읽으므로 run.sh 처럼 먼저 수문모형을 돌린다.
+            EngineDrive.Run(typeof(FldwavJobsChild), drive, "cosfim");
+            string[] lines = EngineDrive.Run(typeof(FldwavFilesChild), drive,
+                "ws-login", "admin", "admin", "files", "files-upload", "box", "ok", "files-delete", "box", "yes", "files-list");
+
+            string searched = EngineDrive.Line(lines, "searched ").Substring(9);
+            Assert.NotEqual("", searched);
+            Assert.Equal("box 파일의 업로드를 완료 했습니다.", lines.First(l => l.StartsWith("box 파일", StringComparison.Ordinal)));
+            Assert.Equal("uploaded " + searched + ";MINE.TXT|내 파일", EngineDrive.Line(lines, "uploaded "));
+            Assert.Equal("box 해당 데이터를 정말로 삭제 하시겠습니까?", EngineDrive.Line(lines, "box 해당"));
+            // 지운 행은 목록에서 빠지고, 다시 검색해도 서버에 없다.
+            Assert.Equal("deleted " + searched + " searched " + searched, EngineDrive.Line(lines, "deleted "));
+        }
+    }
+
+    /// <summary>
+    /// 수리모형 창을 단독 실행(FLDWAVForms.exe)처럼 시작해 도구 > 파일관리 를 사용자처럼 쓰는 자식 프로그램.
+    /// 모르는 명령(ws-login, box 등)은 AdminJobsChild 에 넘긴다.
+    /// </summary>
+    public static class FldwavFilesChild
+    {
+        public static int Main(string[] commands)
+        {
+            return MainWindowChild.Run(commands, Add, () => new FLDWAV.ControlForm(true));
+        }
+
+        private static FarPoint.Win.Spread.SheetView List(Form form)
+        {
+            return AdminJobsChild.Sheet(form, "sheet_List");
+        }
+
+        private static int Add(string command, string[] commands, int i)
+        {
+            if (!command.StartsWith("files", StringComparison.Ordinal))
+                return AdminJobsChild.Add(command, commands, i);
+            if (command == "files")
+                MainWindowChild.Enqueue(() =>
+                {
+                    if (!MainWindowChild.Ready()) return false;
+                    MainWindowChild.Later(MainWindowChild.MainForm, MainWindowChild.Menu("도구(&T)", "파일관리").PerformClick);
+                    return true;
+                });
+            MainWindowChild.Enqueue(() =>
+            {
+                Form form = MainWindowChild.Open("FileForm");
+                if (form == null || !form.Visible) return false;
+                if (command == "files")
+                {
+                    ((DateTimePicker)Field(form, "dateTimePicker")).Value = new DateTime(2023, 1, 1);
+                    ((Button)Field(form, "button_Search")).PerformClick();
+                    Print("searched {0}", AdminJobsChild.Rows(List(form), 0, 2));
+                }
+                else if (command == "files-upload")
+                {
+                    // 제 파일을 GUI\수리모형 에 두고 올린다.
+                    File.WriteAllText(FLDWAV.Forms.FileForm.FLDWAV_OPTION_PATH + "MINE.TXT", "내 파일");
+                    ((TextBox)Field(form, "textBox_FilePath")).Text = "MINE.TXT";
+                    ((TextBox)Field(form, "textBox_ETC")).Text = "내 파일";
+                    MainWindowChild.Later(form, ((Button)Field(form, "button_Save")).PerformClick);
+                }
+                else if (command == "files-delete")
+                {
+                    // 올려서 목록 끝에 더해진 행을 골라 지운다.
+                    Print("uploaded {0}", AdminJobsChild.Rows(List(form), 0, 2));
+                    AdminJobsChild.ClickCell(form, "sheet_List", List(form).RowCount - 1, 0, false);
+                    MainWindowChild.Later(form, ((Button)Field(form, "button_Delete")).PerformClick);
+                }
+                else
+                {
+                    string rows = AdminJobsChild.Rows(List(form), 0, 2);
+                    ((TextBox)Field(form, "textBox_ETC")).Text = string.Empty;
+                    ((Button)Field(form, "button_Search")).PerformClick();
+                    Print("deleted {0} searched {1}", rows, AdminJobsChild.Rows(List(form), 0, 2));
+                    MainWindowChild.Later(MainWindowChild.MainForm, Application.Exit);
+                }
+                return true;
+            });
+            return i;
         }
     }
 

@@ -78,8 +78,9 @@ namespace COSFIM.Tests
 
         /// <summary>
         /// 주 창을 시작하고 명령을 수행한다. more 는 이 클래스가 모르는 명령을 받아 단계를 넣고 다음 명령의 위치를 돌려준다.
+        /// start 는 주 프로그램 대신 시작할 다른 프로그램의 주 창을 만든다.
         /// </summary>
-        public static int Run(string[] commands, Func<string, string[], int, int> more)
+        public static int Run(string[] commands, Func<string, string[], int, int> more, Func<Form> start = null)
         {
             extra = more;
             // bin/tests/COSFIM.Tests.dll 옆의 bin 폴더: 주 프로그램과 추가 기능(Addins)이 있는 곳
@@ -134,7 +135,7 @@ namespace COSFIM.Tests
             timer.Start();
 
             // Program.Main 과 같은 두 줄
-            main = (Form)Activator.CreateInstance(forms.GetType("COSFIM.ControlForm"), new object[] { true });
+            main = start != null ? start() : (Form)Activator.CreateInstance(forms.GetType("COSFIM.ControlForm"), new object[] { true });
             if (!main.IsDisposed)
                 Application.Run(main);
 
@@ -173,6 +174,19 @@ namespace COSFIM.Tests
                     break;
                 case "show":
                     steps.Enqueue(() => Ready() && Show(""));
+                    break;
+                case "tip":
+                    // 풍선 도움말이 있는 "수계 :" 에 마우스를 올려 두고 도움말이 떴다가 사라질 때까지 기다린다.
+                    steps.Enqueue(() =>
+                    {
+                        if (!Ready()) return false;
+                        // 창 관리자가 없는 Xvfb 에는 활성 창이 없으므로, 활성 창에서처럼 도움말이 뜨게 한다.
+                        ((ToolTip)Field(main, "toolTip")).ShowAlways = true;
+                        Label label = Find<Label>(main, l => l.Text == "수계 :");
+                        typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(label, new object[] { EventArgs.Empty });
+                        return true;
+                    });
+                    steps.Enqueue(() => StepTime.TotalSeconds > 1);
                     break;
                 case "dam":
                     {
@@ -361,7 +375,7 @@ namespace COSFIM.Tests
         public void LogsInOffLineShowsTheShippedRunSavesItAndClosesThroughTheAddIn()
         {
             string drive = EngineDrive.NewDrive();
-            string[] lines = EngineDrive.Run(typeof(MainWindowChild), drive, "login", "show", "dam", "나래댐", "open", "save", "exit");
+            string[] lines = EngineDrive.Run(typeof(MainWindowChild), drive, "login", "show", "tip", "dam", "나래댐", "open", "save", "exit");
             Assert.Equal("login OffLine", EngineDrive.Line(lines, "login"));
             Assert.StartsWith("water=시범강 dam=가람댐 ", EngineDrive.Line(lines, "water="));
             Assert.StartsWith("dam water=시범강 dam=나래댐 ", EngineDrive.Line(lines, "dam "));

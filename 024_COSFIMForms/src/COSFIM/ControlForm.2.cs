@@ -176,7 +176,7 @@ namespace COSFIM
             // toolTip
             // 
             this.toolTip.AutomaticDelay = 0;
-            this.toolTip.AutoPopDelay = 0;
+            this.toolTip.AutoPopDelay = 5000;
             this.toolTip.InitialDelay = 10;
             this.toolTip.ReshowDelay = 0;
             this.toolTip.Popup += new System.Windows.Forms.PopupEventHandler(this.toolTip_Popup);

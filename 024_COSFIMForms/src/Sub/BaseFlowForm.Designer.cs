@@ -140,7 +140,7 @@ namespace COSFIM.Forms.Sub
             // toolTip
             // 
             this.toolTip.AutomaticDelay = 0;
-            this.toolTip.AutoPopDelay = 0;
+            this.toolTip.AutoPopDelay = 5000;
             this.toolTip.InitialDelay = 10;
             this.toolTip.ReshowDelay = 0;
             // 
