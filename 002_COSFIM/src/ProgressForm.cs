@@ -37,7 +37,7 @@ namespace COSFIM
             ClientSize = new Size(320, 84);
             Controls.Add(label);
             Controls.Add(progressBar);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            FormBorderStyle = FormBorderStyle.FixedSingle;
             ControlBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
