@@ -103,6 +103,19 @@ namespace COSFIM
         }
 
         /// <summary>
+        /// 사용자가 닫으면 창을 없애지 않고 숨깁니다 (부르는 쪽은 같은 창을 다시 띄웁니다).
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
+        /// <summary>
         /// 창을 만든 스레드에서 실행합니다. 다른 스레드에서 부르면 기다리지 않고 넘깁니다.
         /// </summary>
         private void OnOwnThread(MethodInvoker method)

@@ -89,6 +89,8 @@ namespace COSFIM.Tests
                         Form progress = login == null ? null : (Form)Field(login, "pForm");
                         if (progress == null || !progress.Text.StartsWith("로그인 실패", StringComparison.Ordinal)) return false;
                         Print("message {0} login-open={1}", progress.Text, login.Visible);
+                        // 사용자가 창의 × 로 닫듯이 닫는다 (Mono 에서 둘 다 WM_CLOSE, CloseReason.UserClosing).
+                        progress.Close();
                         return true;
                     });
                     break;
