@@ -21,13 +21,13 @@ namespace COSFIMSimulator
         {
             if (data.Period.DataSet == null)
             {
+                // ResultManager 가 매시 이 파일을 기간 자료로 다시 쓰므로, 시나리오 자료는 처음에 끝 시각까지 한 번 읽어 두고
+                // 기간 자료는 그 빈 틀에서 아래 Extend 로 자란다.
                 var provider = new FileProviderWrapper(COSFIM.Define.ApplicationData + "\\",
-                    start, current, timeInterval,
+                    start, data.EndTime, timeInterval,
                     PeriodCalc.ReadDBCode(data), data.FileCode);
-                data.Period.DataSet = provider.DataSet;
-                // ResultManager 가 매시 이 파일을 기간 자료로 다시 쓰므로, 다음 시각들의 시나리오 자료는 처음에 끝 시각까지 읽어 둔다.
-                data.Period.DataSet.ExtendedProperties[typeof(SimulProcess)] = new FileProviderWrapper(COSFIM.Define.ApplicationData + "\\",
-                    start, data.EndTime, timeInterval, PeriodCalc.ReadDBCode(data), data.FileCode).DataSet;
+                data.Period.DataSet = provider.DataSet.Clone();
+                data.Period.DataSet.ExtendedProperties[typeof(SimulProcess)] = provider.DataSet;
             }
             // 기간 자료는 매시 모의 시각까지 자란다 (SubDatSave 가 끝 시각을 넘기는 모의운영 수행에서도 그 뒤는 넣지 않는다).
             Extend(data.Period.DataSet, (int)((data.CurrentTime.Date - start.Date).TotalMinutes / timeInterval) + 1, 0);
