@@ -66,6 +66,13 @@ namespace DRARODOR.Controls.Default
 			this.items.Clear();
 		}
 
+		public new void RemoveAt(int index)
+		{
+			this.List.RemoveAt(index);
+			this.items.RemoveAt(index);
+			this.OnCollectionUpdated(new EventArgs());
+		}
+
 		public void Add(DefaultComboBoxItem data)
 		{
 			this.List.Add(data);
