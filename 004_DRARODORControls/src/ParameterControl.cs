@@ -183,10 +183,11 @@ namespace DRARODOR.Controls
 
 		private void textBox_ValueChanged(object sender, System.EventArgs e)
 		{
-			float width = System.Convert.ToSingle(this.textBox.Maximum);
-			// The percentage is taken against Maximum only, so it is exact only when Minimum is 0;
-			// e.g. 2.5 of 10 gives 25.
-			this.progressBar.Value = (int)(System.Convert.ToSingle(this.textBox.Value) / width * 100f);
+			float min = System.Convert.ToSingle(this.textBox.Minimum);
+			float width = System.Convert.ToSingle(this.textBox.Maximum) - min;
+			// The percentage is taken against the Minimum..Maximum range;
+			// e.g. 2.5 of 0..10 gives 25.
+			this.progressBar.Value = (int)((System.Convert.ToSingle(this.textBox.Value) - min) / width * 100f);
 			this.progressBar.Text = "";
 			
 			if(valueChangedHandler != null) {
