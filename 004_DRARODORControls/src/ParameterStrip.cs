@@ -47,7 +47,10 @@ namespace DRARODOR.Controls
             this.SuspendLayout();
             for (int i = 0; i < this.Items.Count; i++)
             {
-                this.Controls.SetChildIndex(this.Items[i], i);
+                if (this.Controls.Contains(this.Items[i]))
+                {
+                    this.Controls.SetChildIndex(this.Items[i], i);
+                }
             }
             this.ResumeLayout(false);
             this.Invalidate(true);
@@ -129,7 +132,7 @@ namespace DRARODOR.Controls
             this.Invalidate(true);
         }
 
-        [Editor("namespace DRARODOR.Controls.ParameterCollectionEditor", "System.Drawing.Design.UITypeEditor"), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), RefreshProperties(RefreshProperties.All), Description("파라미터 컨트롤 아이템 컬렉션을 편집 합니다.")]
+        [Editor("DRARODOR.Controls.ParameterCollectionEditor", "System.Drawing.Design.UITypeEditor"), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), RefreshProperties(RefreshProperties.All), Description("파라미터 컨트롤 아이템 컬렉션을 편집 합니다.")]
         public ParameterCollection Items
         {
             get
