@@ -196,9 +196,9 @@ namespace FarPoint.Win.Spread.CellType
     }
 
     /// <summary>
-    /// 콤보 셀에 저장되는 값: 항목 글자 또는 ItemData.
+    /// 콤보 셀에 저장되는 값: 항목 글자, 항목 번호 또는 ItemData.
     /// </summary>
-    public enum EditorValue { String, ItemData }
+    public enum EditorValue { String, Index, ItemData }
 
     /// <summary>
     /// 콤보 셀: 목록에서 고른다. EditorValue가 ItemData면 셀 값은 고른 항목의 ItemData다.
@@ -219,6 +219,11 @@ namespace FarPoint.Win.Spread.CellType
                 int i = Array.IndexOf(ItemData, value.ToString());
                 if (i >= 0 && i < Items.Length) return Items[i];
             }
+            if (value != null && EditorValue == EditorValue.Index && Items != null)
+            {
+                int i = Convert.ToInt32(value);
+                if (i >= 0 && i < Items.Length) return Items[i];
+            }
             return FormatGeneral(value);
         }
 
@@ -228,6 +233,11 @@ namespace FarPoint.Win.Spread.CellType
             {
                 int i = Array.IndexOf(Items, text);
                 if (i >= 0 && i < ItemData.Length) return ItemData[i];
+            }
+            if (EditorValue == EditorValue.Index && Items != null)
+            {
+                int i = Array.IndexOf(Items, text);
+                if (i >= 0) return i;
             }
             return text;
         }

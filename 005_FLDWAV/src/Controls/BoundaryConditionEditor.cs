@@ -30,11 +30,13 @@ namespace FLDWAV.Controls
 
 		private void DataBinding()
 		{
-			// Both handlers are detached while the controls are filled, so loading values does not
-			// write them straight back into the stream. The finally block reattaches them even
-			// when binding throws.
+			// The grid, spinner and text-box handlers are detached while the controls are filled, so
+			// loading values does not write them straight back into the stream. The finally block
+			// reattaches them even when binding throws.
 			sheet_Sheet1.CellChanged -= new SheetViewEventHandler(sheet_CellChanged);
 			this.numericUpDown.ValueChanged -= new EventHandler(this.numericUpDown_ValueChanged);
+			this.textBox_WaterLevel.TextChanged -= new EventHandler(this.textBox_WaterLevel_TextChanged);
+			this.textBox_Flux.TextChanged -= new EventHandler(this.textBox_Flux_TextChanged);
 			try
 			{
 				this.textBox_WaterLevel.Text = (this.stream.WaterLevel).ToString("0.00");
@@ -74,6 +76,8 @@ namespace FLDWAV.Controls
 			{
 				sheet_Sheet1.CellChanged += new SheetViewEventHandler(sheet_CellChanged);
 				this.numericUpDown.ValueChanged += new EventHandler(this.numericUpDown_ValueChanged);
+				this.textBox_WaterLevel.TextChanged += new EventHandler(this.textBox_WaterLevel_TextChanged);
+				this.textBox_Flux.TextChanged += new EventHandler(this.textBox_Flux_TextChanged);
 			}
 		}
 
@@ -149,12 +153,11 @@ namespace FLDWAV.Controls
 				}
 				else
 				{
-					// The loop only counts how many rows to drop; each pass removes the entry at
-					// index Value - 1. For example, Count 5 and Value 2 removes index 1 three
-					// times, so the shrink depends on this counter.
+					// The loop removes trailing entries from the last index down to index Value.
+					// For example, Count 5 and Value 2 removes indexes 4, 3 and 2.
 					for (int i = fc.Count - 1; i > (int)numericUpDown.Value - 1; i--)
 					{
-						fc.RemoveAt((int)numericUpDown.Value - 1);
+						fc.RemoveAt(i);
 					}
 				}
 				// Rebinding redraws the grid from the collection after it was resized. DataBinding
@@ -203,7 +206,10 @@ namespace FLDWAV.Controls
 			if(stream == null)
 				return;
 
-			((IStream)this.stream).Number = Convert.ToInt32(this.textBox_SectionNumber.Text);
+			int number;
+			if (!int.TryParse(this.textBox_SectionNumber.Text, out number))
+				return;
+			((IStream)this.stream).Number = number;
 		}
 
 		private void textBox_WaterLevel_TextChanged(object sender, System.EventArgs e)
@@ -211,7 +217,10 @@ namespace FLDWAV.Controls
 			if(stream == null)
 				return;
 
-			((IStream)this.stream).WaterLevel = Convert.ToDouble(this.textBox_WaterLevel.Text);
+			double waterLevel;
+			if (!double.TryParse(this.textBox_WaterLevel.Text, out waterLevel))
+				return;
+			((IStream)this.stream).WaterLevel = waterLevel;
 		}
 
 		DRARODOR.Controls.Default.DefaultTextBox textBox_SectionNumber;
@@ -221,7 +230,10 @@ namespace FLDWAV.Controls
 			if(stream == null)
 				return;
 
-			((IStream)this.stream).Flux = Convert.ToDouble(this.textBox_Flux.Text);
+			double flux;
+			if (!double.TryParse(this.textBox_Flux.Text, out flux))
+				return;
+			((IStream)this.stream).Flux = flux;
 		}
 
 		#endregion
@@ -493,7 +505,7 @@ namespace FLDWAV.Controls
 			this.sheet_Sheet1.ColumnHeader.DefaultStyle.Parent = "HeaderDefault";
 			this.sheet_Sheet1.Columns.Default.Resizable = false;
 			comboBoxCellType1.ButtonAlign = FarPoint.Win.ButtonAlign.Right;
-			comboBoxCellType1.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.String;
+			comboBoxCellType1.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.Index;
 			comboBoxCellType1.Items = new string[] {
 													   "+",
 													   "-"};
@@ -501,7 +513,7 @@ namespace FLDWAV.Controls
 			this.sheet_Sheet1.Columns.Get(0).Label = "부호";
 			this.sheet_Sheet1.Columns.Get(0).Width = 80F;
 			comboBoxCellType2.ButtonAlign = FarPoint.Win.ButtonAlign.Right;
-			comboBoxCellType2.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.String;
+			comboBoxCellType2.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.Index;
 			comboBoxCellType2.Items = new string[] {
 													   "하도",
 													   "소유역"};
@@ -516,7 +528,7 @@ namespace FLDWAV.Controls
 			this.sheet_Sheet1.Columns.Get(2).Label = "유역번호(명)";
 			this.sheet_Sheet1.Columns.Get(2).Width = 100F;
 			comboBoxCellType3.ButtonAlign = FarPoint.Win.ButtonAlign.Right;
-			comboBoxCellType3.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.String;
+			comboBoxCellType3.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.Index;
 			comboBoxCellType3.Items = new string[] {
 													   "유입량",
 													   "유출량"};
