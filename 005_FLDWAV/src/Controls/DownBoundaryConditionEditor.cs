@@ -250,7 +250,7 @@ namespace FLDWAV.Controls
 
         private void comboBox_DamName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.stream == null) return;
+            if (this.stream == null || this.comboBox_DamName.SelectedItem == null) return;
             this.stream.Name = this.comboBox_DamName.SelectedItem.ToString();
             this.textBox_Name.Text = this.stream.Name;
         }
