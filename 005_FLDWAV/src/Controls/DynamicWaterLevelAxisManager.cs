@@ -37,11 +37,11 @@ namespace FLDWAV.Controls
 		{
 			if (Math.Abs(minValue) > 1)
 			{
-				minValue = Round(minValue, 0);
+				minValue = Math.Floor(minValue);
 			}
 			else
 			{
-				minValue = Round(minValue, 1);
+				minValue = Math.Floor(minValue * 10) / 10;
 			}
 
 			return minValue;
