@@ -100,6 +100,11 @@ namespace FLDWAV.Data
 			foreach (IKRCHTData krcht in data)
 			{
 				// LAD must lie in 1..sectionCount. Sections without an entry are written as 0.
+				if (krcht.LAD < 1)
+				{
+					continue;
+				}
+
 				cache[krcht.LAD - 1] = krcht.State;
 			}
 
