@@ -92,8 +92,8 @@ namespace FLDWAV.Data
             if (!System.IO.File.Exists(path))
             {
                 System.Diagnostics.Trace.WriteLine(path + "파일이 존재하지 않습니다.");
-                this.TotalHour = DEFAULT_TOTAL_HOUR;
                 this.TimeUnit = DEFAULT_TIMEUNIT;
+                this.TotalHour = DEFAULT_TOTAL_HOUR;
                 DateTime start = this.Start;
                 this.End = start.AddHours(this.TotalHour);
                 return;
@@ -139,6 +139,7 @@ namespace FLDWAV.Data
                         case 30:
                         case 60:
                             this.TimeUnit = newTimeUnit;
+                            this.TotalHour = Convert.ToInt32(strings[0]);
                             this.End = this.Start.AddHours(this.TotalHour);
                             return;
                         default:
@@ -221,7 +222,7 @@ namespace FLDWAV.Data
             this.dxm.Count = sectionCount - 1;
             this.krcht.SectionCount = sectionCount - 1;
             this.streamSet.NgsCount = Convert.ToInt32(this.conditionCollection["NGAGE"].Value);
-            this.streamSet.Count = this.TotalHour;
+            this.streamSet.Count = this.TotalHour * (DEFAULT_TIMEUNIT / this.TimeUnit);
             this.sectionSet.Count = sectionCount;
             this.realSectionSet.Count = sectionCount;
             this.sectionSet.ArrayCount = Convert.ToInt32(this.conditionCollection["NCS"].Value);
