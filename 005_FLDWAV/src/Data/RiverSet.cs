@@ -110,9 +110,9 @@ namespace FLDWAV.Data
 				int index = this.GetRiverIndex(readRiver.Name);
 
 				rivers[index] = readRiver;
-				// Assigns the field directly, so unlike the CurrentRiver setter this never clears
-				// the upstream result caches.
-				currentRiver = rivers[index];
+				// Goes through the CurrentRiver setter so the upstream result caches are cleared
+				// when the parent file code changes.
+				this.CurrentRiver = rivers[index];
 
 				return index;
 			}
