@@ -34,7 +34,7 @@ namespace FLDWAV.Forms
             {
                 for (int i = 0; i < base.Count; i++)
                 {
-                    if (base[i].Text == text)
+                    if (base[i].Text == text && !ReferenceEquals(base[i], value))
                     {
                         System.Drawing.Point p = base[i].Location;
                         base[i].Dispose();
