@@ -55,9 +55,12 @@ namespace FLDWAV.Forms
                     comboBox_inner.Items.Add(item.Name);
                 }
 
-                // Throws if the stream set is empty; the catch below traces it, and the upstream
-                // and downstream editors are then left unbound.
-                comboBox_inner.SelectedIndex = 0;
+                // An empty stream set leaves nothing to select, so the first item is selected only
+                // when one exists.
+                if (comboBox_inner.Items.Count > 0)
+                {
+                    comboBox_inner.SelectedIndex = 0;
+                }
                 comboBox_inner.EndUpdate();
 
                 // The up and down editors are bound only after the combo selection, so a failure
