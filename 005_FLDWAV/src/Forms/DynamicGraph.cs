@@ -64,6 +64,7 @@ namespace FLDWAV.Forms
                 if (this.point == null)
                 {
                     this.Title = string.Format("{0} 지점 {1} 동적결과", river.Name, sectionNumber.ToString());
+                    this.chart.ClearStaticLines(DRARODOR.Component.StaticLineMode.Local);
                     this.comboBox_LeftAxis.Visible = false;
                 }
                 else
@@ -313,7 +314,10 @@ namespace FLDWAV.Forms
         /// </summary>
         private void playControl_Stop(object sender, EventArgs e)
         {
-            this.comboBox_Time.SelectedIndex = 0;
+            if (this.comboBox_Time.Items.Count > 0)
+            {
+                this.comboBox_Time.SelectedIndex = 0;
+            }
         }
 
         #endregion
