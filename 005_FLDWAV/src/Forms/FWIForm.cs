@@ -180,9 +180,9 @@ namespace FLDWAV.Forms
 
             if( manager.Load() )
             {
-                // Only the file name is kept; UpLoad always looks for it in the WRKSPACE folder,
-                // whichever folder was chosen.
-                this.TextBox_FilePath.Text = System.IO.Path.GetFileName( manager.FileName );
+                // The full path is kept; UpLoad uses it as is, while a bare file name is looked
+                // for in the WRKSPACE folder.
+                this.TextBox_FilePath.Text = manager.FileName;
             }
         }
 
@@ -212,6 +212,11 @@ namespace FLDWAV.Forms
         private void DownLoad()
         {
             if( this.CellClickEventArgs == null )
+            {
+                return;
+            }
+
+            if( this.CellClickEventArgs.Row >= this.Sheet_List.ActiveSheet.RowCount )
             {
                 return;
             }
@@ -251,7 +256,7 @@ namespace FLDWAV.Forms
                             }
                             //파일의 업로드 시간으로 지정하기 위함.
                             this.time = DateTime.Now;
-                            if( ZipWrapper.Compress( new string[] { @"C:\COSFIM\WRKSPACE\" + this.TextBox_FilePath.Text }, @"C:\COSFIM\GUI\TEMP\temp.ZIP" ) )
+                            if( ZipWrapper.Compress( new string[] { System.IO.Path.Combine( @"C:\COSFIM\WRKSPACE\", this.TextBox_FilePath.Text ) }, @"C:\COSFIM\GUI\TEMP\temp.ZIP" ) )
                             {
                                 //아이디가 반환 됨.
                                 string id = Connector.FldWavFWIFileUpLoad( this.CreateFileData() );
