@@ -221,7 +221,7 @@ namespace FLDWAV.Forms
 					// row's start.
 					if(i == ((FpSpread) sheet_Section).ActiveSheet.RowCount - 1) 
 					{
-						if( i < ncmSet.Ncms.Length - 1 )
+						if( i < ncmSet.Ncms.Length )
 						{
 							((FpSpread) sheet_Section).ActiveSheet.Cells[i, 1].Text = String.Format( "{0} ~ {1}" ,
 								ncmSet.Numbers[i].ToString(), 
