@@ -264,11 +264,11 @@ namespace FLDWAV.Forms
             }
             else
             {
-                // Shrinking repeatedly removes at index Value-1, so with 5 points and Value 2,
-                // indices 1, 2, 3 and 4 are removed one by one in turn.
+                // Shrinking repeatedly removes the last point, so with 5 points and Value 2,
+                // indices 4, 3 and 2 are removed one by one in turn.
                 for (int i = primaryPointList.Count - 1; i > (int)numericUpDown.Value - 1; i--)
                 {
-                    primaryPointList.RemoveAt((int)numericUpDown.Value - 1);
+                    primaryPointList.RemoveAt(primaryPointList.Count - 1);
                 }
             }
 
@@ -314,7 +314,14 @@ namespace FLDWAV.Forms
             switch (e.Column)
             {
                 case 0:
-                    int tempSectionNumber = Convert.ToInt32(sheet.ActiveSheet.Cells[e.Row, e.Column].Value);
+                    int tempSectionNumber;
+                    if (int.TryParse(Convert.ToString(sheet.ActiveSheet.Cells[e.Row, e.Column].Value), out tempSectionNumber) == false)
+                    {
+                        sheet.ActiveSheet.CellChanged -= new FarPoint.Win.Spread.SheetViewEventHandler(sheet_CellChanged);
+                        sheet.ActiveSheet.Cells[e.Row, e.Column].Value = primaryPoint.SectionNumber.ToString();
+                        sheet.ActiveSheet.CellChanged += new FarPoint.Win.Spread.SheetViewEventHandler(sheet_CellChanged);
+                        break;
+                    }
                     // The list is keyed by section number, so a changed number means removing the
                     // point and adding it back under the new key.
                     if (primaryPointList.ContainsKey(tempSectionNumber) == false)
@@ -323,6 +330,7 @@ namespace FLDWAV.Forms
                         primaryPointList.Remove(primaryPoint);
                         primaryPoint.SectionNumber = tempSectionNumber;
                         primaryPointList.Add(primaryPoint);
+                        this.DataBinding();
                     }
                     else
                     {
