@@ -223,6 +223,11 @@ namespace FLDWAV.Forms
                 return;
             }
 
+            if (this.CellClickEventArgs.Row >= this.Sheet_List.ActiveSheet.RowCount)
+            {
+                return;
+            }
+
             lock (this)
             {
                 string seqno = this.Sheet_List.ActiveSheet.Cells[this.CellClickEventArgs.Row, 3].Value.ToString();
