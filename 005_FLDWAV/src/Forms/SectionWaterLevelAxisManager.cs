@@ -86,11 +86,11 @@ namespace FLDWAV.Forms
             // Magnitudes up to 1 keep one decimal, so small levels do not collapse to zero.
             if (Math.Abs(minValue) > 1)
             {
-                minValue = this.Round(minValue, 0);
+                minValue = Math.Floor(minValue);
             }
             else
             {
-                minValue = this.Round(minValue, 1);
+                minValue = Math.Floor(minValue * 10) / 10;
             }
 
             return minValue;
