@@ -368,7 +368,7 @@ namespace FLDWAV.Forms
 					{
 						if (isEmpty)
 						{
-							if (Convert.ToDouble(table.Rows[i][j]) == 0)
+							if (!(table.Rows[i][j] is DBNull) && Convert.ToDouble(table.Rows[i][j]) == 0)
 							{
 								table.Rows[i][j] = DBNull.Value;
 							}
