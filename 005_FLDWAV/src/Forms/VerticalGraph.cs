@@ -258,9 +258,10 @@ namespace FLDWAV.Forms
 				th.IsBackground = true;
 				th.Start();
 
-				// Set while the handler is still detached, so the axis recalculation for discharge
-				// has already been done above.
+				// Set while the handler is still detached, so the handler is called directly to
+				// apply the discharge titles and series visibility.
 				comboBox_RightAxis.SelectedIndex = 0;
+				comboBox_RightAxis_SelectedIndexChanged(null, null);
 
 				if (tabControl.SelectedIndex == 1)
 				{
@@ -546,15 +547,15 @@ namespace FLDWAV.Forms
 			switch (comboBox_RightAxis.SelectedIndex)
 			{
 				case 0:
-					// The last series is the peak-stage line and is shown only in discharge mode.
-					// The series before it takes the title of the current right-axis quantity.
-					chart[chart.Series.Count - 1].Visible = true;
-					chart[chart.Series.Count - 2].Title = "유량";
+					// The observed-discharge points are shown only in discharge mode.
+					// The discharge line takes the title of the current right-axis quantity.
+					chart[관측유량].Visible = true;
+					chart[유량].Title = "유량";
 					chart.Axes.Right.Title.Caption = "유량(㎥/s)";
 					break;
 				case 1:
-					chart[chart.Series.Count - 1].Visible = false;
-					chart[chart.Series.Count - 2].Title = "유속";
+					chart[관측유량].Visible = false;
+					chart[유량].Title = "유속";
 					chart.Axes.Right.Title.Caption = "유속(m/sec)";
 					break;
 			}
@@ -660,7 +661,10 @@ namespace FLDWAV.Forms
 		private void playControl_Stop(object sender, EventArgs e)
 		{
 			// Stopping rewinds the player to the first time step.
-			comboBox_Time.SelectedIndex = 0;
+			if (comboBox_Time.Items.Count > 0)
+			{
+				comboBox_Time.SelectedIndex = 0;
+			}
 		}
 
 		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
