@@ -200,7 +200,7 @@ namespace FLDWAV.Forms
             if (this.chart.IsAxisFix)
             {
                 this.LeftAxis.SetData(this.chart.Axes.Left);
-                this.RightAxis.SetData(this.chart.Axes.Right);
+                this.RightAxis.SetData(this.chart.Axes.Bottom);
             }
 
             if (this.point == null)
@@ -214,11 +214,14 @@ namespace FLDWAV.Forms
                 this.chart[0].DataSource = data;
                 this.chart[0].XValues.DataMember = "유량(㎥/s)";
                 this.chart[0].YValues.DataMember = "수위(EL.m)";
-                // This binding assumes chart[1] exists; it is added above only when FLDData is
+                // chart[1] is bound only when it exists; it is added above only when FLDData is
                 // present.
-                this.chart[1].DataSource = fldData;
-                this.chart[1].XValues.DataMember = "관측유량(㎥/s)";
-                this.chart[1].YValues.DataMember = "관측수위(EL.m)";
+                if (this.chart.Series.Count == 2)
+                {
+                    this.chart[1].DataSource = fldData;
+                    this.chart[1].XValues.DataMember = "관측유량(㎥/s)";
+                    this.chart[1].YValues.DataMember = "관측수위(EL.m)";
+                }
             }
 
             // Setting index 0 raises the combo handler, which redraws the flood lines and
@@ -605,19 +608,19 @@ namespace FLDWAV.Forms
             /// <returns>구한 최소값</returns>
             protected override double CalcMin(double minValue)
             {
-                // Larger values are rounded more coarsely: whole metres above 10, tenths above 1,
+                // Larger values are rounded down more coarsely: whole metres above 10, tenths above 1,
                 // hundredths otherwise.
                 if (minValue > 10)
                 {
-                    minValue = Math.Round(minValue, 0);
+                    minValue = Math.Floor(minValue);
                 }
                 else if (minValue > 1)
                 {
-                    minValue = Math.Round(minValue, 1);
+                    minValue = Math.Floor(minValue * 10) / 10;
                 }
                 else
                 {
-                    minValue = Math.Round(minValue, 2);
+                    minValue = Math.Floor(minValue * 100) / 100;
                 }
                 return minValue;
             }
