@@ -56,12 +56,10 @@ namespace COSFIM.IO
                             value = Convert.ToDouble(row[1]);
                         builder.AppendFormat("{0,11} ", value.ToString("0.0000"));
 
-                        if (!(row[2] is DBNull))
-                            value = Convert.ToDouble(row[2]);
+                        value = row[2] is DBNull ? 0 : Convert.ToDouble(row[2]);
                         builder.AppendFormat("{0,11} ", value.ToString("0.000"));
 
-                        if (!(row[3] is DBNull))
-                            value = Convert.ToDouble(row[3]);
+                        value = row[3] is DBNull ? 0 : Convert.ToDouble(row[3]);
                         builder.AppendFormat("{0,11} ", value.ToString("0.000"));
                     }
                     builder.AppendLine();
