@@ -21,6 +21,7 @@ namespace COSFIM.IO.SPEC
             string[] words = null;
 
             int index = 0;
+            int prevWaterSystem = 0;
 
             while (this.EntryPoint != Lines.Length)
             {
@@ -29,11 +30,12 @@ namespace COSFIM.IO.SPEC
 
                 RORDamSpecData data = new RORDamSpecData();
 
-                // data was just created, so WaterSystem is always 0 here and index never resets.
-                // Index is therefore the position in the whole file.
-                if (data.WaterSystem != 0)
+                // Index restarts at 0 whenever the water system changes.
+                int waterSystem = Int32.Parse(words[0]);
+                if (waterSystem != prevWaterSystem)
                 {
                     index = 0;
+                    prevWaterSystem = waterSystem;
                 }
 
                 data.WaterSystem = Int32.Parse(words[0]);
