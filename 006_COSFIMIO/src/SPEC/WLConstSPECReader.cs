@@ -74,8 +74,8 @@ namespace COSFIM.IO.SPEC
             Date endDate = new Date(end.Month, end.Day);
 
 
-            // The last boundary date is never checked in either loop.
-            for (int i = 0; i < this.dateList.Count - 1; i++)
+            // Every boundary date, including the last, is checked in this loop.
+            for (int i = 0; i < this.dateList.Count; i++)
             {
                 Date refDate = dateList[i];
                 if (startDate <= refDate && refDate <= endDate)
