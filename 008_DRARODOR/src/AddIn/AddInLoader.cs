@@ -81,9 +81,10 @@ namespace AddIn
             menuItem.Text = txt;
             menuItem.Click += cmdHandler;
             // Only top-level items are searched, by exact text; the first match wins.
-            foreach (ToolStripMenuItem item in this.mainMenu.Items)
+            foreach (ToolStripItem topItem in this.mainMenu.Items)
             {
-                if (item.Text == parentText)
+                ToolStripMenuItem item = topItem as ToolStripMenuItem;
+                if (item != null && item.Text == parentText)
                 {
                     item.DropDownItems.Add(menuItem);
                     return;
