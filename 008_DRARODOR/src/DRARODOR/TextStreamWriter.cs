@@ -12,8 +12,8 @@ namespace DRARODOR
         private string fileName;
         private string filePath;
         /// <summary>
-        /// Stored and exposed, but neither write method consults it; both always overwrite the
-        /// whole file.
+        /// Stored and exposed; both write methods append to an existing file when it is set and
+        /// overwrite the whole file otherwise.
         /// </summary>
         private bool append;
         /// <summary>
@@ -37,9 +37,13 @@ namespace DRARODOR
         /// <param name="lines">라인</param>
         public void WriteLines(string[] lines)
         {
-            // Replaces any existing file; each element becomes one line with a line break after
-            // it, and an empty array leaves an empty file.
-            System.IO.File.WriteAllLines(this.filePath, lines, this.encoding);
+            // Replaces any existing file unless append is set; each element becomes one line with a
+            // line break after it, and an empty array leaves an empty file (or the file as it was
+            // when appending).
+            if (this.append)
+                System.IO.File.AppendAllLines(this.filePath, lines, this.encoding);
+            else
+                System.IO.File.WriteAllLines(this.filePath, lines, this.encoding);
         }
         /// <summary>
         /// 파일 씀
@@ -47,8 +51,12 @@ namespace DRARODOR
         /// <param name="line">라인</param>
         public void Write(string line)
         {
-            // Writes the string as is, adding no line break, and replaces any existing file.
-            System.IO.File.WriteAllText(this.filePath, line, this.encoding);
+            // Writes the string as is, adding no line break, and replaces any existing file unless
+            // append is set.
+            if (this.append)
+                System.IO.File.AppendAllText(this.filePath, line, this.encoding);
+            else
+                System.IO.File.WriteAllText(this.filePath, line, this.encoding);
         }
         /// <summary>
         /// 파일 인코딩
