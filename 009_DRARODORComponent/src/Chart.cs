@@ -91,8 +91,8 @@ namespace DRARODOR.Component
             this.ClickTitle += new MouseEventHandler(Chart_Click);
             this.ClickAxis += new MouseEventHandler(Chart_ClickAxis);
             this.ClickSeries += new TChart.SeriesEventHandler(Chart_ClickSeries);
-            // ChartLabel.FontChanged is a static event. This handler is never removed, so the
-            // event keeps each chart reachable.
+            // ChartLabel.FontChanged is a static event. This handler is removed again in
+            // Dispose.
             ChartLabel.FontChanged += new EventHandler(ChartLabel_FontChanged);
 
 
@@ -443,7 +443,7 @@ namespace DRARODOR.Component
 
                 // A DataTable source gets the same value, with column 0 holding X and column 1
                 // holding Y. The row index is assumed to equal the point index.
-                if (selectSeries.DataSource != null)
+                if (selectSeries.DataSource is DataTable)
                 {
                     DataTable dt = selectSeries.DataSource as DataTable;
 
@@ -672,6 +672,9 @@ namespace DRARODOR.Component
             // is torn down.
             if (descript != null)
                 descript.Dispose();
+
+            if (disposing)
+                ChartLabel.FontChanged -= new EventHandler(ChartLabel_FontChanged);
 
             if (disposing && components != null)
             {
