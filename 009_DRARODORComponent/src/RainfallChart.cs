@@ -140,7 +140,7 @@ namespace DRARODOR.Component
 			// Despite the name, this holds the full legend width, halved below to centre it.
 			int halfWidth = Legend.Right - Legend.Left;
 			// Keeps the legend 10 pixels above the bottom, keeping its height.
-			Legend.Top = Bottom - 10 - (Legend.Bottom - Legend.Top);
+			Legend.Top = Height - 10 - (Legend.Bottom - Legend.Top);
 			Legend.Left = Width/2 - halfWidth/2;
 
 			if (Height < 150) {
