@@ -164,6 +164,10 @@ namespace COSFIMSimulator.Data
                 builder.Append(item);
                 builder.Append(",");
             }
+            if (damCodeList.Count == 0)
+            {
+                builder.Append(",");
+            }
             // The sixth field appears only when a file sequence number is set, and Parse reads it
             // only when more than five tokens exist.
             if (fileSeqNo != null)
