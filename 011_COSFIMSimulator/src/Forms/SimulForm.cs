@@ -414,7 +414,7 @@ namespace COSFIMSimulator.Forms
                     {
                         // Counts the digits directly before "mm"; a '~' right before them means a
                         // range, and the digits before the '~' are counted as backNum.
-                        for (int i = 1; i < currentLine.Length; i++)
+                        for (int i = 1; i <= findLocation; i++)
                         {
                             if (char.IsDigit(currentLine[findLocation - i]))
                             {
@@ -425,7 +425,7 @@ namespace COSFIMSimulator.Forms
                             {
                                 if (currentLine[findLocation - i] == '~')
                                 {
-                                    for (int j = i + 1; j < currentLine.Length; j++)
+                                    for (int j = i + 1; j <= findLocation; j++)
                                     {
                                         if (char.IsDigit(currentLine[findLocation - j]))
                                         {
@@ -444,6 +444,11 @@ namespace COSFIMSimulator.Forms
                         // The number right before "mm" is replaced first; it lies after the
                         // range's first number, so replacing it leaves that number's start index
                         // unchanged.
+                        if (forNum == 0)
+                        {
+                            offset = 1;
+                            continue;
+                        }
                         int startIndex = findLocation - forNum;
                         string originString = currentLine.Substring(startIndex, forNum);
                         double value = double.Parse(originString);
