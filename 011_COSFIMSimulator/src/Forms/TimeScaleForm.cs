@@ -96,6 +96,10 @@ namespace COSFIMSimulator.Forms
                         // The end flag is checked before messages and Tick so a session ended on
                         // the server does not show another hour.
                         IsEnd();
+                        if (IsDisposed)
+                        {
+                            return;
+                        }
                         MessageInvoke();
                         OnTick(e2);
                         // Resynchronising last lets RunTick raise the hours skipped relative to
