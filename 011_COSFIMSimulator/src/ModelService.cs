@@ -81,7 +81,15 @@ namespace COSFIMSimulator
 				//
 				this.currentTime = new SimpleDateTime(river.CurrentTime);
 				//
-				ReadServiceData(river);
+				try
+				{
+					ReadServiceData(river);
+				}
+				catch
+				{
+					Restore(river);
+					throw;
+				}
 			}
 			
 			/// <summary>
@@ -516,15 +524,30 @@ namespace COSFIMSimulator
 					int no = riverSet.CurrentRiver.DamCount + 1;
 					ModelServiceHelper[] helper = new ModelServiceHelper[no];
 					// backup;
-					for (int i = 0; i < helper.Length-1; i++)
+					try
 					{
-						riverSet.CurrentRiver.CurrentData = riverSet.CurrentRiver.Data[i] as BaseOptionData;
-						helper[i] = new ModelServiceHelper();
-						helper[i].BackUp(riverSet.CurrentRiver);
+						for (int i = 0; i < helper.Length-1; i++)
+						{
+							riverSet.CurrentRiver.CurrentData = riverSet.CurrentRiver.Data[i] as BaseOptionData;
+							helper[i] = new ModelServiceHelper();
+							helper[i].BackUp(riverSet.CurrentRiver);
+						}
+						riverSet.CurrentRiver.CurrentData = riverSet.CurrentRiver.HData;
+						helper[helper.Length - 1] = new ModelServiceHelper();
+						helper[helper.Length - 1].BackUp(riverSet.CurrentRiver);
 					}
-					riverSet.CurrentRiver.CurrentData = riverSet.CurrentRiver.HData;
-					helper[helper.Length - 1] = new ModelServiceHelper();
-					helper[helper.Length - 1].BackUp(riverSet.CurrentRiver);
+					catch
+					{
+						// The dams backed up before the failing one are put back too, last first, so the
+						// river-wide values end as helper[0] found them.
+						for (int i = helper.Length - 1; i >= 0; i--)
+						{
+							if (helper[i] == null) continue;
+							riverSet.CurrentRiver.CurrentData = i == helper.Length - 1 ? riverSet.CurrentRiver.HData : riverSet.CurrentRiver.Data[i] as BaseOptionData;
+							helper[i].Restore(riverSet.CurrentRiver);
+						}
+						throw;
+					}
 
 					//3. 옵션입력으로 모의모드 변경
 					riverSet.NData.Mode = ImitationMode.Input;
