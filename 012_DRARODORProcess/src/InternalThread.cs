@@ -89,7 +89,7 @@ namespace DRARODOR.Process
 			{
 				try
 				{
-					if (thread.ThreadState == ThreadState.Running)
+					if (thread.IsAlive)
 					{
 						thread.Abort();
 						thread.Join();
