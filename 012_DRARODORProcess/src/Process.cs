@@ -74,6 +74,10 @@ namespace DRARODOR.Process
 			
 				PreProcess();
 				this.Start();
+				if(StartInfo.RedirectStandardOutput)
+					BeginOutputReadLine();
+				if(StartInfo.RedirectStandardError)
+					BeginErrorReadLine();
 				WaitForExit();
 				isRunning = false;
 				// A nonzero exit code throws before AfterProcess and PostProcess, so those only
