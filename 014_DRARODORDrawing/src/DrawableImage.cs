@@ -122,13 +122,22 @@ namespace DRARODOR.Drawing
 		/// <returns>数据块首地址</returns>
 		public IntPtr GetDataPtr(PixelFormat format){
 			IntPtr pFormat = IntPtr.Zero;
+			// The bits stay locked until the next GetDataPtr, CopyData or Dispose call.
+			ReleaseLock();
 			BitmapData dataBmp = innerBmp.LockBits(
 				new Rectangle(0,0,innerBmp.Width,innerBmp.Height),
 				ImageLockMode.ReadOnly,
 				format);
 			pFormat = dataBmp.Scan0;
-			innerBmp.UnlockBits(dataBmp);
+			lockedData = dataBmp;
 			return pFormat;
+		}
+
+		private void ReleaseLock(){
+			if(lockedData!=null){
+				innerBmp.UnlockBits(lockedData);
+				lockedData = null;
+			}
 		}
 
 		/// <summary>
@@ -136,6 +145,7 @@ namespace DRARODOR.Drawing
 		/// </summary>
 		/// <returns></returns>
 		public unsafe byte[] CopyData(){
+			ReleaseLock();
 			// 锁定从位图获取BitmapData。
 			BitmapData dataBmp = innerBmp.LockBits(
 				new Rectangle(0,0,innerBmp.Width,innerBmp.Height),
@@ -178,12 +188,14 @@ namespace DRARODOR.Drawing
 		public void Dispose(){
 			// The finalizer also calls Dispose, so a null bitmap must be tolerated.
 			if(innerBmp!=null){
+				ReleaseLock();
 				innerBmp.Dispose();
 			}
 			GC.SuppressFinalize(this);
 		}
 
 		private Bitmap innerBmp;
+		private BitmapData lockedData;
 	}
 
 
