@@ -164,19 +164,19 @@ namespace DRARODOR.COSFIM
 		}
 
 		/// <summary>
-		/// Reads forward until a line contains the key. Returns an empty string once the cursor
-		/// reaches the end of the lines.
+		/// Reads forward until a line contains the key. Returns an empty string if no line up to
+		/// the end of the lines contains it.
 		/// </summary>
 		protected string GetLine(string key)
 		{
 			string line = String.Empty;
 			while (line.IndexOf(key) == -1)
 			{
-				line = this.GetLine();
-				if (this.EntryPoint == this.Lines.Length)
+				if (this.EntryPoint >= this.Lines.Length)
 				{
 					return String.Empty;
 				}
+				line = this.GetLine();
 			}
 			return line;
 		}
