@@ -97,7 +97,7 @@ namespace Visual.Core.Data
                 imgageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
                 // The layer is drawn at y = 15, below the timestamp strip.
-                g.DrawImage(temp, new Rectangle(0, 15, temp.Width, temp.Height + 15), 0, 0, temp.Width, temp.Height, GraphicsUnit.Pixel, imgageAttributes);
+                g.DrawImage(temp, new Rectangle(0, 15, temp.Width, temp.Height), 0, 0, temp.Width, temp.Height, GraphicsUnit.Pixel, imgageAttributes);
                 imgageAttributes.Dispose();
                 // Outlines are drawn last, so they sit on top of the radar spots.
                 DrawPoint(g, isDrawPoint);
