@@ -135,12 +135,12 @@ namespace COSFIM.Controls
 			}
 			else
 			{
-				// Each pass removes the element at index Value-1, so the list shrinks from Count
+				// Each pass removes the element at index Value, so the list shrinks from Count
 				// to Value. For example, Count 10 and Value 4 runs six removals and leaves four
 				// values.
 				for(int i = data[comboBox_Smallbasin.SelectedIndex].Data.Count - 1, j = (int)numericUpDown.Value - 1; j < i; j++)
 				{
-					data[comboBox_Smallbasin.SelectedIndex].Data.RemoveAt((int)numericUpDown.Value - 1);			
+					data[comboBox_Smallbasin.SelectedIndex].Data.RemoveAt((int)numericUpDown.Value);			
 				}
 			}    
 
