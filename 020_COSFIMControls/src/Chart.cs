@@ -101,6 +101,7 @@ namespace COSFIM.Controls
 
                 for (int i = 0; i < this.Series.Count; i++)
                 {
+                    this.Series[i].Clear();
                     foreach (System.Data.DataRow row in value.Rows)
                     {
                         DateTime dateTime = Convert.ToDateTime(row[0]);
