@@ -70,7 +70,7 @@ namespace COSFIM.Controls.DischargePattern
             0,
             0,
             0});
-            this.numericUpDown.Click += new System.EventHandler(this.numericUpDown_ValueChanged);
+            this.numericUpDown.ValueChanged += new System.EventHandler(this.numericUpDown_ValueChanged);
             // 
             // button_Connection
             // 
