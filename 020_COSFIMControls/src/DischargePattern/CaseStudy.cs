@@ -169,19 +169,38 @@ namespace COSFIM.Controls.DischargePattern
         private void button_Connection_Click(object sender, EventArgs e)
         {
 
-            caseStudy.GenerationQ.Clear();
-            caseStudy.SpillQ1.Clear();
-
             // The path is built from a fixed folder plus the file code, e.g. file code "X" gives
             // C:\COSFIM\FCO_IN\X_FCO.IN.
             string filename = string.Format("{0}{1}_FCO.IN", "C:\\COSFIM\\FCO_IN\\", (this[0] as OptionData).FileCode);
-            // If the file is missing, the method returns after the two Clear calls above. Those
-            // lists stay cleared.
+            // If the file is missing, the method returns before any list is cleared.
             if (!File.Exists(filename))
             {
                 System.Windows.Forms.MessageBox.Show("파일이 존재 하지 않습니다.");
                 return;
             }
+
+            caseStudy.SelectOperation.Clear();
+            caseStudy.GenerationQ.Clear();
+            caseStudy.SpillQ1.Clear();
+            caseStudy.SpillQ2.Clear();
+            caseStudy.SpillQ3.Clear();
+            caseStudy.SpillQ4.Clear();
+            caseStudy.SpillQ5.Clear();
+            caseStudy.SpillQ6.Clear();
+            caseStudy.SpillQ7.Clear();
+            caseStudy.SpillQ8.Clear();
+            caseStudy.SpillQ9.Clear();
+            caseStudy.SpillQ10.Clear();
+            caseStudy.SpillQ11.Clear();
+            caseStudy.SpillQ12.Clear();
+            caseStudy.SpillQ13.Clear();
+            caseStudy.SpillQ14.Clear();
+            caseStudy.SpillQ15.Clear();
+            caseStudy.SpillQ16.Clear();
+            caseStudy.SpillQ17.Clear();
+            caseStudy.SpillQ18.Clear();
+            caseStudy.SpillQ19.Clear();
+            caseStudy.SpillQ20.Clear();
 
             INReader tempReader = new INReader(filename);
             // TimeUnit is in minutes, and each step's duration is stored in hours. For example, a
@@ -951,36 +970,36 @@ namespace COSFIM.Controls.DischargePattern
             }
             else
             {
-                // A larger drop repeatedly removes the item at index Value - 1, and the later
-                // items shift down into that slot. There are Count - Value removals. For example,
-                // going from Count 5 to Value 2 gives max 4, with i running over 1, 2 and 3: three
-                // removals, leaving 2.
+                // A larger drop repeatedly removes the item at index Value, and the later items
+                // shift down into that slot. There are Count - Value removals. For example, going
+                // from Count 5 to Value 2 gives max 4, with i running over 1, 2 and 3: three
+                // removals of items 2, 3 and 4, leaving the first 2.
                 int max = caseStudy.GenerationQ.Count - 1;
                 for (int i = (int)numericUpDown.Value - 1; i < max; i++)
                 {
-                    caseStudy.SelectOperation.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.GenerationQ.RemoveAt((int)numericUpDown.Value - 1);
+                    caseStudy.SelectOperation.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.GenerationQ.RemoveAt((int)numericUpDown.Value);
 
-                    caseStudy.SpillQ1.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ2.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ3.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ4.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ5.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ6.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ7.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ8.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ9.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ10.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ11.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ12.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ13.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ14.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ15.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ16.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ17.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ18.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ19.RemoveAt((int)numericUpDown.Value - 1);
-                    caseStudy.SpillQ20.RemoveAt((int)numericUpDown.Value - 1);
+                    caseStudy.SpillQ1.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ2.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ3.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ4.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ5.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ6.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ7.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ8.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ9.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ10.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ11.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ12.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ13.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ14.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ15.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ16.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ17.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ18.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ19.RemoveAt((int)numericUpDown.Value);
+                    caseStudy.SpillQ20.RemoveAt((int)numericUpDown.Value);
                 }
             }
             DataBinding();
