@@ -128,7 +128,8 @@ namespace COSFIM.Controls.DischargePattern
 				data = this[0] as  COSFIM.Data.DecisionTime;
 				// Setting the editor value can raise ValueChanged, which writes the same Time back
 				// into the bound object.
-				textBox.Value = data.Time;
+				if( data != null )
+					textBox.Value = data.Time;
 			}
 		}
 
