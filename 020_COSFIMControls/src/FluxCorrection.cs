@@ -131,12 +131,13 @@ namespace COSFIM.Controls
                 }
                 else
                 {
-                    // Larger drops remove repeatedly at the same index, so later entries shift
-                    // into it; the counter value is read each pass.
+                    // Larger drops remove repeatedly at index Value, so later entries shift
+                    // into it and the first Value entries stay; the counter value is read each
+                    // pass.
                     int iCnt = this.data.Count - 1; 
                     for (int i=(int)this.numericUpDown.Value - 1;i<iCnt;i++)
                     {
-                        this.data.RemoveAt((int)this.numericUpDown.Value - 1);
+                        this.data.RemoveAt((int)this.numericUpDown.Value);
                     }
                 }
                 // Rebinding after any count change keeps the grid rows equal to the data entries.
@@ -352,10 +353,10 @@ namespace COSFIM.Controls
 				isLocked, 
 				zoomFactor); 
 
-			if (this.ImageList != null) 
+			if (this.ImageList != null && (value is int || value is Enum)) 
 			{
-				// The cell value must be an int usable as an index into the image list, or the
-				// cast or lookup throws.
+				// Only an int or enum cell value is used as an index into the image list; other
+				// values draw no image.
 				int index = (int) value; 
 
 				g.DrawImage(
