@@ -92,7 +92,7 @@ namespace COSFIM.Controls
 																		0,
 																		0,
 																		0});
-			this.numericUpDown.Click += new System.EventHandler(this.numericUpDown_ValueChanged);
+			this.numericUpDown.ValueChanged += new System.EventHandler(this.numericUpDown_ValueChanged);
 			// 
 			// sheet
 			// 
@@ -294,8 +294,9 @@ namespace COSFIM.Controls
 				return;
 			}
 
-			// -1 means no row has been clicked yet, and row 0 cannot be removed.
-			if(this.lastSelRow != -1 && lastSelRow != 0)
+			// -1 means no row has been clicked yet, and row 0 cannot be removed. The last
+			// remaining entry is never removed, because the spinner cannot go below 1.
+			if(this.lastSelRow != -1 && lastSelRow != 0 && this.numericUpDown.Value != 1)
 			{				
 				// Grid row 0 is the fixed current-time row, so grid row n maps to collection index
 				// n - 1.
@@ -368,12 +369,12 @@ namespace COSFIM.Controls
 				{
 					if(numericUpDown.Value == 0 || (numericUpDown.Value - 1) < 0) return;
 					// This trims down to the spinner value. With 5 entries and a value of 2, it
-					// removes index 1 three times, leaving 2.
+					// removes the last entry three times, leaving 2.
 					int removeCount = this.lavaCollection.Count - 1;
 					int downValue = (int)this.numericUpDown.Value - 1;
 					for(int i = downValue; i < removeCount; i++)
 					{
-						this.lavaCollection.RemoveAt((int)this.numericUpDown.Value - 1);
+						this.lavaCollection.RemoveAt(this.lavaCollection.Count - 1);
 					}
 				}
 			}
