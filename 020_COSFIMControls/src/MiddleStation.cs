@@ -87,6 +87,17 @@ namespace COSFIM.Controls
                     subbasin = new IO.SPEC.SubBasinSPECReader("C:\\COSFIM\\GUI\\SUBBASIN.SPEC");
                 }
 
+                toolTip.RemoveAll();
+                for (int j = this.Controls.Count - 1; j >= 0; j--)
+                {
+                    if (this.Controls[j] is Button)
+                    {
+                        Control old = this.Controls[j];
+                        this.Controls.RemoveAt(j);
+                        old.Dispose();
+                    }
+                }
+
                 Font _font = new Font("굴림체", 8);
 
                 for (int i = 0; i < middleStationCount; i++)
