@@ -92,7 +92,7 @@ namespace COSFIM.Controls
 
         private void NumericUpDown_ValueChanged(object sender, EventArgs e)
         {
-            if (null == data)
+            if (null == data || comboBox_Channel.SelectedIndex < 0)
                 return;
 
             // Growing pads the channel with zeros, e.g. 3 values and a spinner of 5 adds two 0.0
@@ -113,12 +113,11 @@ namespace COSFIM.Controls
             else
             {
                 int last = data[comboBox_Channel.SelectedIndex].DataList.Count - 1;
-                // Larger decreases remove repeatedly at index Value - 1, so the tail shifts into
-                // that slot; e.g. 6 values and a spinner of 2 removes index 1 four times, leaving
-                // 2 values.
+                // Larger decreases remove repeatedly from the end of the list; e.g. 6 values and a
+                // spinner of 2 removes the last value four times, leaving the first 2 values.
                 for (int i = (int)numericUpDown.Value - 1; i < last; i++)
                 {
-                    data[comboBox_Channel.SelectedIndex].DataList.RemoveAt((int)numericUpDown.Value - 1);
+                    data[comboBox_Channel.SelectedIndex].DataList.RemoveAt(data[comboBox_Channel.SelectedIndex].DataList.Count - 1);
                 }
             }
 
