@@ -95,7 +95,7 @@ namespace COSFIM.Controls
                 int remain = this.data.Count - 1;
                 for (int i = Convert.ToInt32(this.numericUpDown.Value - 1); i < remain; i++)
                 {
-                    this.data.RemoveAt(Convert.ToInt32(this.numericUpDown.Value - 1));
+                    this.data.RemoveAt(Convert.ToInt32(this.numericUpDown.Value));
                 }
             }
 
