@@ -264,11 +264,11 @@ namespace COSFIM.Controls
             else
             {
 
-                // Removes rows at index Value-1 until Value rows remain. For example, going from 5
-                // rows to 2 removes index 1 three times, leaving rows 0 and 1.
+                // Removes the last row until Value rows remain. For example, going from 5
+                // rows to 2 removes rows 4, 3 and 2, leaving rows 0 and 1.
                 for (int i = data.Count - 1, loop = (int)numericUpDown.Value - 1; loop < i; loop++)
                 {
-                    data.RemoveAt((int)numericUpDown.Value - 1);
+                    data.RemoveAt(data.Count - 1);
                 }
             }
             DataBinding();
