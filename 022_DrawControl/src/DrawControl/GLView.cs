@@ -326,6 +326,8 @@ namespace DrawControl
 		{
 			base.OnSizeChanged (e);
 			items.Size = this.Size;
+			if(Width <= 0 || Height <= 0)
+				return;
 			if(innerImage != null)
 				innerImage.Dispose();
 			InnerImage = new Bitmap(Width, Height);
@@ -503,7 +505,8 @@ namespace DrawControl
 
 						// Records the start location for the undo entry pushed in OnMouseUp.
 						movePointList.Clear();
-						movePointList.Add(tmpObj.Location);
+						if(items.SelectItems.Count > 0)
+							movePointList.Add(items.SelectItems[0].Location);
 						mouseDownMode = mode.Move;
 					}
 					else
@@ -1031,7 +1034,8 @@ namespace DrawControl
 		internal DrawObject CreateObject(Point location)
 		{
 			DrawObject createObject = CreateObject(createObjectType, location);
-			this.Items.SelectItems.Add(createObject);
+			if(this.Items.SelectItems.Contains(createObject) == false)
+				this.Items.SelectItems.Add(createObject);
 			OnCreatedObject();
 
 			return createObject;
