@@ -241,7 +241,11 @@ namespace COSFIM.Data
             Array.Resize(ref arrivalTime, regularPointList.Count + 1);
             for (int i = 0; i < arrivalTime.Length; i++)
             {
-                // Array.Resize leaves new slots null, so this fails when the point count grows.
+                // Array.Resize leaves new slots null, so those get a fresh object when the point count grows.
+                if (arrivalTime[i] == null)
+                {
+                    arrivalTime[i] = new ArrivalTime(damCount);
+                }
                 arrivalTime[i].ReLoad(damCount);
             }
             //
@@ -736,6 +740,7 @@ namespace COSFIM.Data
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message + Environment.NewLine, "BaseOptionData - ValiDate");
+                throw;
             }
             return datum;
         }
