@@ -100,6 +100,21 @@ namespace COSFIM.Data
         {
             Baobs baobs = new Baobs(this.count, this.data.Count);
 
+            for (int i = 0; i < data.Count; i++)
+            {
+                BaobsData copy = new BaobsData(0);
+                for (int j = 0; j < data[i].Count; j++)
+                {
+                    copy.Add(data[i][j]);
+                }
+                baobs.data[i] = copy;
+            }
+
+            if (start != null)
+            {
+                baobs.start = new SimpleDateTime(start);
+            }
+
             if (numberAndCodes != null)
             {
                 baobs.numberAndCodes = new List<NumberAndCode>(numberAndCodes);
@@ -355,15 +370,15 @@ namespace COSFIM.Data
                 }
                 else
                 {
-                    // Other shrinks remove index value - 1 repeatedly. Example: 10 steps set to 4
-                    // removes index 3 seven times, leaving 3 values, one fewer than asked for.
-                    int count = DataCount - 1;
+                    // Other shrinks remove index value repeatedly. Example: 10 steps set to 4
+                    // removes index 4 six times, leaving 4 values.
+                    int count = DataCount - value;
 
-                    for (int i = value - 1; i < count; i++)
+                    for (int i = 0; i < count; i++)
                     {
                         for (int j = 0; j < Count; j++)
                         {
-                            this[j].RemoveAt(value - 1);
+                            this[j].RemoveAt(value);
                         }
                     }
                 }
