@@ -107,6 +107,7 @@ namespace COSFIM.Data
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 
