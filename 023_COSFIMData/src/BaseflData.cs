@@ -33,7 +33,9 @@ namespace COSFIM.Data
 		/// </summary>
 		public BaseflData Clone()
 		{
-			return new BaseflData(this.number);
+			BaseflData clone = new BaseflData(this.number);
+			clone.data.AddRange(this.data);
+			return clone;
 		}
 
 		/// <summary>
