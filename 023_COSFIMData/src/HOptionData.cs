@@ -281,7 +281,7 @@ namespace COSFIM.Data
 						{
 							this.ForecastRainfall[i].IsTime = true;
 						}
-						else
+						else if (this.ForecastRainfall[i].Count == 1)
 						{
 							if (this.ForecastRainfall[i][0].Time.Date != this.ForecastRainfall[i].CurrentTime.Date)
 							{
