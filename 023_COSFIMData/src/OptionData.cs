@@ -317,13 +317,12 @@ namespace COSFIM.Data
                             Int32.Parse(cols[i * 8 + 7])).AddMinutes(Int32.Parse(cols[i * 8 + 8]));
                     }
 
-                    // With a count of zero, the else branch reads element 0, so an empty event
-                    // list ends in an exception that is reported as a line error.
+                    // With a count of zero, element 0 is not read and the time flag is left as it is.
                     if (this.ForecastRainfall.Count > 1)
                     {
                         this.ForecastRainfall.IsTime = true;
                     }
-                    else if (this.ForecastRainfall[0].Time.Date != this.ForecastRainfall.CurrentTime.Date)
+                    else if (this.ForecastRainfall.Count == 1 && this.ForecastRainfall[0].Time.Date != this.ForecastRainfall.CurrentTime.Date)
                     {
                         this.ForecastRainfall.IsTime = true;
                     }
