@@ -17,9 +17,10 @@ namespace COSFIM.Data
 		private SimpleDateTime startDate;
 		private SimpleDateTime currentDate;
 		/// <summary>
-		/// -1 marks that no query has run yet. Initialize relies on this to detect the first call.
+		/// -1 marks that no query has run yet, or that the cache must be fully reloaded. Initialize relies on this to detect the first call.
 		/// </summary>
 		private int timeUnit = -1;
+		private bool fetchFailed;
 		private List<List<string[]>> codeList;
 
 		#region Property
@@ -99,6 +100,7 @@ namespace COSFIM.Data
 					// Codes are re-read from the BLC file on every query, before any fetch,
 					// because SubQuery passes them to the provider.
 					this.codeList = PeriodCalc.ReadDBCode(data);
+					this.fetchFailed = false;
 
 					ComparisonType comp;
 
@@ -210,6 +212,10 @@ namespace COSFIM.Data
 					this.startDate = new SimpleDateTime(startDate);
 					this.currentDate = new SimpleDateTime(currentDate);
 					this.timeUnit = timeUnit;
+					if (this.fetchFailed)
+					{
+						this.timeUnit = -1;
+					}
 				}
 				finally
 				{
@@ -286,6 +292,7 @@ namespace COSFIM.Data
 		{
 			this.startDate = null;
 			this.currentDate = null;
+			this.timeUnit = -1;
 		}
 
 		/// <summary>
@@ -345,6 +352,7 @@ namespace COSFIM.Data
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex.Message + Environment.NewLine, "PeriodCalc - SubQuery");
+				this.fetchFailed = true;
 			}
 
 			return dataSet;
