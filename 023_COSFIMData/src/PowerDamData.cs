@@ -123,15 +123,15 @@ namespace COSFIM.Data
         public PowerDamData Clone()
         {
             // The new object rebuilds its dams from the spec array, so per-dam values such as
-            // HPOBSOUT or a parsed ArrivalHour are not carried over. The three dates are shared,
-            // not copied, so changing one through Date affects both objects.
+            // HPOBSOUT or a parsed ArrivalHour are not carried over. The three dates are copied
+            // into the clone's own SimpleDateTime objects.
             PowerDamData clonValue = new PowerDamData(damArray);
 
             clonValue.isAHPRUL = this.isAHPRUL;
-            clonValue.preparation = preparation;
+            clonValue.preparation.Date = preparation.Date;
             clonValue.preparationDischarge = this.preparationDischarge;
-            clonValue.regulation = this.regulation;
-            clonValue.undercurrent = this.undercurrent;
+            clonValue.regulation.Date = this.regulation.Date;
+            clonValue.undercurrent.Date = this.undercurrent.Date;
             clonValue.undercurrentDischarge = this.undercurrentDischarge;
 
             return clonValue;
