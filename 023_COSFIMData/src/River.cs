@@ -246,6 +246,19 @@ namespace COSFIM.Data
             for (int i = 0; i < this.data.Length; i++)
             {
                 DamSPECData damData = damList[i];
+                if (this.data[i] == null)
+                {
+                    this.data[i] = new OptionData(this,
+                        damData.MiddleAreaCount,
+                        subCount,
+                        chanelCount,
+                        damData.FileCode,
+                        damData.IsLabaDam,
+                        damData.LabaDamHeight,
+                        damData.RegulationList.Count);
+                    //예측강우 초기값
+                    this.data[i].ForecastRainfall.Add();
+                }
                 blcFilePath = string.Format(
                     "{0}{1}MF.BLC",
                     @"C:\COSFIM\blc\",
