@@ -59,9 +59,25 @@ namespace COSFIM.Data
         /// <returns>복제본 return</returns>
         public SceData Clone()
         {
-            // Keeps only localCount; all parsed settings and table values are left at their
-            // defaults in the copy.
-            return new SceData(localCount);
+            // Copies every setting; the channel list and both tables are copied, not shared.
+            SceData clone = (SceData)MemberwiseClone();
+            clone.channelNumber = new List<int>(channelNumber);
+            clone.waterGateWaterLevel = CopyTable(waterGateWaterLevel);
+            clone.initWaterGateFlux = CopyTable(initWaterGateFlux);
+            return clone;
+        }
+
+        private static double[][] CopyTable(double[][] source)
+        {
+            if (source == null)
+                return null;
+
+            double[][] copy = new double[source.Length][];
+            for (int i = 0; i < source.Length; i++)
+            {
+                copy[i] = source[i] == null ? null : (double[])source[i].Clone();
+            }
+            return copy;
         }
 
         #region IParseable 멤버
