@@ -39,8 +39,8 @@ namespace COSFIM.Forms.Analysis
 
             PltReader pReader = new PltReader(path, CurrentData.CurrentTime.Year);
 
-            // Only series 0 of block 2 in the PLT file is bound to the sheet.
-            PltData pData = pReader[2][0];
+            // Only the series of block 2 matching this clone's index is bound to the sheet.
+            PltData pData = pReader[2][index];
 
             SetData(sheet, pData);
         }
