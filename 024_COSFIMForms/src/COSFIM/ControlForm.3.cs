@@ -525,6 +525,8 @@ namespace COSFIM
             catch (Exception exc)
             {
                 System.Windows.Forms.MessageBox.Show("업데이트 다운로드 실패. 수동으로 업데이트 바랍니다." + exc.Message);
+                helper.Dispose();
+                return;
             }
 
             helper.Dispose();
