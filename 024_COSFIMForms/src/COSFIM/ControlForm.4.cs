@@ -1103,8 +1103,8 @@ namespace COSFIM
         /// <param name="filePath">NDam.OPT 파일 경로</param>
         public ControlForm(string filePath)
         {
-            // The river set and slide forms are created and the saved data is loaded before
-            // InitializeComponent runs.
+            // The river set and slide forms are created before InitializeComponent runs. The
+            // saved data is loaded after the controls exist.
             this.riverSet = new RiverSet();
             this.controlSlideForm = new ControlSlideForm(this);
             this.controlSlideForm.IsTatalFromVisible += new ControlSlideForm.IsEventHandler(this.controlSlideForm_IsTatalFromVisible);
@@ -1121,17 +1121,17 @@ namespace COSFIM
                 BacusLoad(river);
             }
 
-            if (!string.IsNullOrEmpty(filePath))
-            {
-                NDamLoad(filePath);
-            }
-
             SetConfig();
 
             InitializeComponent();
             InitManualVersion();
 
             this.textBox_Description.Load(@".\", "history.xml");
+
+            if (!string.IsNullOrEmpty(filePath))
+            {
+                NDamLoad(filePath);
+            }
 
             AddIn.AddInLoader al = new AddInLoader(this.menuStrip);
 
