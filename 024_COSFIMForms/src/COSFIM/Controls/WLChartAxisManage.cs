@@ -50,15 +50,15 @@ namespace COSFIM.Controls
 			// negatives included, are kept unrounded.
 			if(minValue > 10)
 			{
-				minValue = Math.Round(minValue, 0);
+				minValue = Math.Floor(minValue);
 			}
 			else if(minValue > 1)
 			{
-				minValue = Math.Round(minValue, 1);
+				minValue = Math.Floor(minValue * 10) / 10;
 			}		
 			else if(minValue > 0.1)
 			{
-				minValue = Math.Round(minValue, 2);
+				minValue = Math.Floor(minValue * 100) / 100;
 			}
 			return minValue;
 		}	
