@@ -568,6 +568,7 @@ namespace COSFIM.Forms
 			}
 
 
+			this.blcDamInfo = null;
 			foreach (BLCData blcData in this.blcReader.BLCDataList)
 			{
 				if (blcData.Name == this.obsOrDamName)
@@ -581,6 +582,8 @@ namespace COSFIM.Forms
 					}
 				}
 			}
+
+			if (this.blcDamInfo == null) return;
 
             // The first column holds the time text with "_" in place of "-", so it is restored
             // before parsing.
@@ -602,6 +605,7 @@ namespace COSFIM.Forms
                 e.Column.ToString("1000"));
 
             // 사용자의 조작에 의하여 변경된 Cell(관측소)의 수정
+			lock (this.updateDictionary)
 			if (!this.updateDictionary.ContainsKey(index))
 			{
                 this.updateDictionary.Add(index, query.Query);
@@ -893,6 +897,8 @@ namespace COSFIM.Forms
 
 				List<string> queryList = new List<string>(this.updateDictionary.Count);
 
+				lock (this.updateDictionary)
+				{
 				foreach (KeyValuePair<string, string> pair in this.updateDictionary)
 				{
 					if (pair.Value.IndexOf("insert into") > -1)
@@ -908,10 +914,11 @@ namespace COSFIM.Forms
                         queryList.Add(pair.Value);
                     }
 				}
+                this.updateDictionary.Clear();
+				}
 
 				this.connector.HydroUpDateData(queryList);
 
-                this.updateDictionary.Clear();
 				queryList.Clear();
 
 				// After saving, the saved values become the new baseline, so only later edits
@@ -1026,7 +1033,7 @@ namespace COSFIM.Forms
 						{
 							if (isEmpty)
 							{
-								if (Convert.ToDouble(table.Rows[i][j]) == 0.0)
+								if (!(table.Rows[i][j] is System.DBNull) && Convert.ToDouble(table.Rows[i][j]) == 0.0)
 								{
 									table.Rows[i][j] = DBNull.Value;
 								}
