@@ -73,8 +73,8 @@ namespace COSFIM.Forms.DrawGraph
             reader = new GsbReader(path);
             List<GsbData> gsbList = (reader as GsbReader).DataList;
 
-            // If no entry matches the name, gsbIndex ends equal to the list count and the indexing
-            // below goes past the last entry.
+            // If no entry matches the name, gsbIndex ends equal to the list count and the method
+            // returns null.
             int gsbIndex = 0;
             foreach (GsbData gsb in gsbList)
             {
@@ -82,6 +82,8 @@ namespace COSFIM.Forms.DrawGraph
                     break;
                 gsbIndex++;
             }
+            if (gsbIndex == gsbList.Count)
+                return null;
 
             DateTime dt = StartTime.Date;
 
