@@ -130,7 +130,7 @@ namespace COSFIM.Forms {
         }
 
         private double GetMax(int index) {
-            double value = Convert.ToDouble(dataSource.Rows[0][index]);
+            double value = GetValue(dataSource.Rows[0][index]);
             foreach (DataRow row in dataSource.Rows) {
                 double tempData = GetValue(row[index]);
 
@@ -141,7 +141,7 @@ namespace COSFIM.Forms {
         }
 
         private double GetMin(int index) {
-            double value = Convert.ToDouble(dataSource.Rows[0][index]);
+            double value = GetValue(dataSource.Rows[0][index]);
             foreach (DataRow row in dataSource.Rows) {
                 double tempData = GetValue(row[index]);
 
