@@ -34,6 +34,8 @@ namespace COSFIM.Forms
                         data.Tables.Remove(t1);
                         data.Tables.Add(t1);
                     }
+                    while (data.Tables.Count > source.Tables.Count)
+                        data.Tables.RemoveAt(0);
 
                     if (source.Tables[0].Columns.Count == data.Tables[0].Columns.Count && source.Tables[1].Columns.Count == data.Tables[1].Columns.Count)
                     {
