@@ -1141,7 +1141,7 @@ namespace COSFIM.Forms
 
                 #region 현재 매개변수 표를 바인딩해준다.
                 /// 현재 매개변수표 처리
-                tabParameter_BasinChose_SelectedIndexChanged(null, null);
+                tabControl_ParameterSelect_SelectedIndexChanged(null, null);
                 #endregion
             }
             catch (Exception ex)
