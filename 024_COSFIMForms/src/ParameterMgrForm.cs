@@ -116,6 +116,13 @@ namespace COSFIM.Forms
 
                     /* SheetSetting */
                     this.SheetSetting();
+
+                    /* 유효우량이랑 홍수추적방법을 시트에 바인딩한다. */
+                    if (this.river.CurrentData is HOptionData)
+                    {
+                        this.SetValidityRainfallTitle(this.river.HData.ValidityRainfall);
+                        this.SetChannelTraceMethodTitle(this.river.HData.ChannelTraceMethod);
+                    }
                 }));
             }
             catch (Exception ex)
@@ -244,10 +251,16 @@ namespace COSFIM.Forms
         }
 
         /// <summary>
-        /// Holds the last clicked cell of the list. Apply and Delete use its row to find the
-        /// selected set, and both do nothing without it.
+        /// Holds the last clicked cell of the list. Delete uses its row to find the selected set,
+        /// and does nothing without it.
         /// </summary>
         CellClickEventArgs cellClickEventArgs = null;
+
+        /// <summary>
+        /// Registration time and classification code of the set last loaded by a double-click.
+        /// </summary>
+        string loadedRegdt = null;
+        string loadedSelect = null;
 
         /// <summary>
         /// sheet_paramList에서 cell을 선택하면 이벤트가 발생한다.
@@ -276,6 +289,9 @@ namespace COSFIM.Forms
 
                 string regdt = this.sheet_paramList.ActiveSheet.Cells[e.Row, 0].Value.ToString();
                 string select = this.sheet_paramList.ActiveSheet.Cells[e.Row, 1].Value.ToString();
+
+                this.loadedRegdt = regdt;
+                this.loadedSelect = select;
 
                 // The downstream code is the river code times 100000, padded to seven digits. For
                 // example, code 3 gives "0300000" and code 30 gives "3000000". CreateParameterData
@@ -564,7 +580,7 @@ namespace COSFIM.Forms
 
         /// <summary>
         /// Copies the values from the loaded sheets into the river data. The sheets must have been
-        /// filled by a double-click, and a row must be selected. Any exception, including a
+        /// filled by a double-click. Any exception, including a
         /// mismatch between the loaded set and the current mode, shows the "모의 구분이 다릅니다." message.
         /// </summary>
         void button_Apply_Click(object sender, EventArgs e)
@@ -573,7 +589,7 @@ namespace COSFIM.Forms
             try
             {
                 if (this.sheet_Parameter.ActiveSheet.DataSource != null &&
-                    this.cellClickEventArgs != null)
+                    this.loadedRegdt != null)
                 {
                     //파라메타를 구한다.
                     if (this.river.IsSingleMode())
@@ -613,8 +629,8 @@ namespace COSFIM.Forms
 
                         }
 
-                        string regdt = this.sheet_paramList.ActiveSheet.Cells[this.cellClickEventArgs.Row, 0].Value.ToString();
-                        string select = this.sheet_paramList.ActiveSheet.Cells[this.cellClickEventArgs.Row, 1].Value.ToString();
+                        string regdt = this.loadedRegdt;
+                        string select = this.loadedSelect;
 
 
                         // In multi mode the stored method types are also copied into HData, so
@@ -707,6 +723,7 @@ namespace COSFIM.Forms
 
                     // Only the grid row is removed here. The list is not queried again.
                     this.sheet_paramList.ActiveSheet.Rows.Remove(this.cellClickEventArgs.Row, 1);
+                    this.cellClickEventArgs = null;
 
                }
             }
