@@ -119,20 +119,21 @@ namespace COSFIM.Forms
             {
                 try
                 {
-                    // This detaches from SelectedValueChanged, while the designer wires
-                    // SelectedIndexChanged, so the designer handler still fires on a set from
-                    // code.
-                    this.cboChannelType.SelectedValueChanged -= new EventHandler(cboChannelType_SelectedIndexChanged);
+                    // This detaches the SelectedIndexChanged handler wired by the designer, so it
+                    // does not fire on a set from code.
+                    this.cboChannelType.SelectedIndexChanged -= new EventHandler(cboChannelType_SelectedIndexChanged);
 
                     // An index outside the item range throws and is only traced, so the selection
                     // stays as it was.
                     this.cboChannelType.SelectedIndex = value;
-
-                    this.cboChannelType.SelectedValueChanged += new EventHandler(cboChannelType_SelectedIndexChanged);
                 }
                 catch (Exception er)
                 {
                     this.TraceWriter(er);
+                }
+                finally
+                {
+                    this.cboChannelType.SelectedIndexChanged += new EventHandler(cboChannelType_SelectedIndexChanged);
                 }
             }
         }
@@ -147,16 +148,18 @@ namespace COSFIM.Forms
                 try
                 {
                     // Same pattern as ChannelIndex: the SelectedIndexChanged handler wired by the
-                    // designer stays attached.
-                    this.cboRFType.SelectedValueChanged -= new EventHandler(cboRFType_SelectedIndexChanged);
+                    // designer is detached during the set.
+                    this.cboRFType.SelectedIndexChanged -= new EventHandler(cboRFType_SelectedIndexChanged);
 
                     this.cboRFType.SelectedIndex = value;
-
-                    this.cboRFType.SelectedValueChanged += new EventHandler(cboRFType_SelectedIndexChanged);
                 }
                 catch (Exception err)
                 {
                     this.TraceWriter(err);
+                }
+                finally
+                {
+                    this.cboRFType.SelectedIndexChanged += new EventHandler(cboRFType_SelectedIndexChanged);
                 }
             }
         }
