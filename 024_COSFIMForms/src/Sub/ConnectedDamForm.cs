@@ -144,8 +144,8 @@ namespace COSFIM.Forms.Sub
         }
 
         // Row labels count from 1 so each schedule row shows its hour; the last call passes
-        // RowCount, one past the final row index.
-        for( int i = 1; i <= this.sprRPRIOR.ActiveSheet.RowCount; i++ )
+        // the final row index.
+        for( int i = 1; i < this.sprRPRIOR.ActiveSheet.RowCount; i++ )
         {
           this.sprRPRIOR.ActiveSheet.SetRowLabel( i, 0, i.ToString() );
         }
@@ -259,7 +259,7 @@ namespace COSFIM.Forms.Sub
 					// One extra row holds the decision time itself, so a largest decision time of
 					// 24 gives 25 rows.
 					this.sprRPRIOR.ActiveSheet.RowCount = this.bacus.MaxDecisionTime + 1;
-					for( int j = 1; j <= this.sprRPRIOR.ActiveSheet.RowCount; j++ )
+					for( int j = 1; j < this.sprRPRIOR.ActiveSheet.RowCount; j++ )
 					{
 						this.sprRPRIOR.ActiveSheet.SetRowLabel( j, 0, j.ToString() );
 					}
