@@ -19,8 +19,8 @@ namespace COSFIM.Forms.Sub
             axis.Maximum = ((axis.MaxYValue / 6) * 1) + axis.MaxYValue;
             axis.Increment = CalcIncrement(axis.Minimum, axis.Maximum);
             // The maximum is reset to six increments, so the top label falls on a gridline. It can
-            // land slightly below the headroom value, since the increment is rounded to the
-            // nearest step.
+            // land slightly above the headroom value, since the increment is rounded up to the
+            // next step.
             axis.Maximum = CalcMax(axis.Increment);
         }
 
@@ -29,23 +29,23 @@ namespace COSFIM.Forms.Sub
 
         protected override double CalcIncrement(double minValue, double maxValue)
         {
-            // Worked example: a range from 0 to 700 gives 116.7, which rounds to 100, so the final
-            // maximum is 600.
+            // Worked example: a range from 0 to 700 gives 116.7, which rounds up to 200, so the final
+            // maximum is 1200.
             double increment = ((maxValue - minValue) / 6);
 
             // Below 10 the step is rounded up to a whole number. Between 10 and 100 it is rounded
-            // to the nearest 10, and above that to the nearest 100.
+            // up to the next 10, and above that up to the next 100.
             if (increment < 10)
             { increment = Math.Round((increment + 0.5F), 0); }
             else if (increment < 100)
             {
-                long temp = ((long)increment + 5) / 10;
+                long temp = (long)Math.Ceiling(increment / 10);
                 temp *= 10;
                 increment = temp;
             }
             else
             {
-                long temp = ((long)increment + 50) / 100;
+                long temp = (long)Math.Ceiling(increment / 100);
                 temp *= 100;
                 increment = temp;
             }
