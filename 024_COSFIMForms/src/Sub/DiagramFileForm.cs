@@ -278,8 +278,8 @@ namespace COSFIM.Forms.Sub
             int code = this.ComboBox_WaterSystem.Items[this.ComboBox_WaterSystem.SelectedIndex].Value;
             data.HYDCD = code.ToString().PadRight(7, '0');
 
-            // This uses "hh", a 12-hour clock, while OnSearch formats with "HH".
-            data.REGDT = this.DateTimePicker.Value.ToString(@"yyyyMMddhhmm");
+            // This uses "HH", a 24-hour clock, as OnSearch does.
+            data.REGDT = this.DateTimePicker.Value.ToString(@"yyyyMMddHHmm");
 
             switch (this.ComboBox_Type.SelectedIndex)
             {
