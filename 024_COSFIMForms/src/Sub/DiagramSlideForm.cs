@@ -37,7 +37,7 @@ namespace COSFIM.Forms.Sub
         {
             try
             {
-                poOwner.Owner = this;
+                this.Owner = poOwner;
                 // All four events keep the panel against the parent's right edge. Activated also
                 // restores it when the parent comes back to the front.
                 poOwner.SizeChanged += new EventHandler(ParentFormMove);
