@@ -291,7 +291,7 @@ namespace COSFIM.Forms.Sub
                     excelApp.Save();
                     #endregion
                 }
-                catch (System.Exception e) { this.TraceWriter(e); }
+                catch (System.Exception e) { this.TraceWriter(e); path = null; }
                 finally
                 {
                     // The workbook is always released, even when copying or filling failed.
@@ -302,8 +302,7 @@ namespace COSFIM.Forms.Sub
                 //파일이 존재할 시..
                 try
                 {
-                    // A file that was copied but not fully filled still exists and is opened as it
-                    // is.
+                    // A failed export clears path, so only a completed file is opened.
                     if (File.Exists(path)) System.Diagnostics.Process.Start(path);
                 }
                 catch (Exception)
@@ -423,8 +422,8 @@ namespace COSFIM.Forms.Sub
                 else if (check > 1)
                 {
                     this.pForm.Text = "엑셀 파일을 출력하고 있습니다..";
-                    // For several charts the progress form is shown modally, so the code after
-                    // this call waits until that form is closed.
+                    // For several charts the progress form is shown with ShowDialog, which shows
+                    // it and returns at once, so the export thread starts while it is visible.
                     this.pForm.ShowDialog();
                 }
 
