@@ -172,13 +172,13 @@ namespace COSFIM.Forms.Sub
                     {
                         // 옵션편집 모드
                         DamSPECReader reader = new DamSPECReader("C:\\COSFIM\\GUI\\DAM.SPEC");
+                        targetList = new List<string>();
                         foreach (DamSPECData data in reader.GetWaterSystemDamList(river.Code))
                         {
                             if (data.Name == river.CurrentData.Name && data.Regulation == true)
                             {
                                 // If several entries match, the last match wins. If none matches,
-                                // targetList stays null and the Count below throws; the catch only
-                                // traces it and the grid keeps its previous rows.
+                                // targetList stays empty and the grid shows no rows.
                                 targetList = data.RegulationList;
                             }
                         }
