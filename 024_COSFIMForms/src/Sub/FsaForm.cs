@@ -196,7 +196,7 @@ namespace COSFIM.Forms.Sub
 						// j is bounded by each dam's own Fsa length, so rows past a shorter dam
 						// array stay locked.
 						for(int i = 0; i < data.DamCount; i++)
-							for(int j = 0; j < data.Data[i].Fsa.Length; j++)
+							for(int j = 0; j < data.Data[i].Fsa.Length && j < sheet.ActiveSheet.RowCount; j++)
 								sheet.ActiveSheet.Cells[j, i + 1].Locked = (j == 0) ? value : !value;
 					}
 					
@@ -353,7 +353,7 @@ namespace COSFIM.Forms.Sub
 
 					for(int i = 0; i < data.DamCount; i++)
 					{
-						for(int j = 0; j < data.Data[i].Fsa.Length; j++)
+						for(int j = 0; j < data.Data[i].Fsa.Length && j < sheet.ActiveSheet.RowCount; j++)
 						{
 							sheet.ActiveSheet.Cells[j, i + 1].Value = data.Data[i].Fsa[j];
 							sheet.ActiveSheet.Cells[j, i + 1].Locked = false;
