@@ -43,9 +43,11 @@ namespace COSFIM.Forms.Sub
 			sheet[39, 2] = river.CurrentTime.Date.ToString(DateFormat).Replace('-', '/');
 			sheet[40, 2] = river.EndTime.Date.ToString(DateFormat).Replace('-', '/');
 
-			// The file code comes from the chart header text cut at the first space of the title,
-			// so a title without a space makes IndexOf return -1 and Substring throw.
-			string fp = string.Format(@"{0}{1}MF.PLT", @"C:\COSFIM\WRKSPACE\", river.GetFileCode(((T)((DRARODOR.Component.Chart)view.Chart).Header).Text.Substring(0,viewCode.IndexOf(' '))));
+			// The file code comes from the chart header text cut at the first space of the title;
+			// a title without a space uses the whole header text.
+			string headerText = ((T)((DRARODOR.Component.Chart)view.Chart).Header).Text;
+			int spaceIndex = viewCode.IndexOf(' ');
+			string fp = string.Format(@"{0}{1}MF.PLT", @"C:\COSFIM\WRKSPACE\", river.GetFileCode(spaceIndex < 0 ? headerText : headerText.Substring(0,spaceIndex)));
 
 			if(!System.IO.File.Exists(fp))
 			{
