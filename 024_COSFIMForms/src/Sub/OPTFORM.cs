@@ -2247,9 +2247,8 @@ namespace COSFIM.Forms.Sub
                         }
                         else
                         {
-                            // A dam sheet sits one after its Index, because of the summary sheet
-                            // in the local layout. In this branch, though, only one sheet exists.
-                            this.sheet_Main.ActiveSheetIndex = this.river.GetDBToData(int.Parse(this.strBBSNCD)).Index + 1;
+                            // In this branch only one sheet exists, so it is the active one.
+                            this.sheet_Main.ActiveSheetIndex = 0;
                         }
 
                         this.sheet_Parameter.DataSource = this.connector.ParameterDownQuery(this.strPltNo, this.strBBSNCD);
@@ -2606,8 +2605,8 @@ namespace COSFIM.Forms.Sub
                     Util.InfoMessage("Opt 파일의 업로드를 완료 했습니다.");
 
 					string strDAMCD = null;
-					// The combo box is read through Invoke because this runs off the UI thread.
-					this.Invoke((MethodInvoker)delegate
+					// The combo box is read through BeginInvoke because this runs off the UI thread.
+					this.BeginInvoke((MethodInvoker)delegate
 					{
 						int col = this.comboBox_Type.SelectedIndex;
 						if (col == 7)
@@ -2701,7 +2700,7 @@ namespace COSFIM.Forms.Sub
 
 					this.pForm.Text = "Opt 파일을 다운로드 완료 했습니다.";
 
-					this.Invoke(new MethodInvoker(this.OnDownLoadCompleted));
+					this.BeginInvoke(new MethodInvoker(this.OnDownLoadCompleted));
 				}
 				catch (Exception)
 				{
