@@ -383,7 +383,7 @@ namespace COSFIM.Forms.Sub
                 {
                     for (int i = data.ChannelNumber.Count - 1, j = (int)NumericUpDown.Value - 1; j < i; j++)
                     {
-                        data.ChannelNumber.RemoveAt((int)NumericUpDown.Value - 1);
+                        data.ChannelNumber.RemoveAt((int)NumericUpDown.Value);
                     }
                 }
 
