@@ -177,6 +177,7 @@ namespace COSFIM.Forms
 									EscapeSql(sheet.ActiveSheet.Cells[row, 6].Text),
 									EscapeSql(sheet.ActiveSheet.Cells[row, 5].Text),
 									EscapeSql(sheet.ActiveSheet.Cells[row, 1].Value));
+								sheet.ActiveSheet.Cells[row, 9].Value = sheet.ActiveSheet.Cells[row, 5].Text.Trim();
 								sheet.ActiveSheet.Cells[row, 0].Tag = "Old";
 							}
 							else
