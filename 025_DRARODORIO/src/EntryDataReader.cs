@@ -156,7 +156,7 @@ namespace DRARODOR.IO
 					{
 						continue;
 					}
-					else if(endEntry != null && currentData.IndexOf(endEntry) != -1 )
+					else if(find && endEntry != null && currentData.IndexOf(endEntry) != -1 )
 					{
 						break;
 					}
