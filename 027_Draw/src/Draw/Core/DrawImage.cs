@@ -97,8 +97,9 @@ namespace Draw.Core
 		{
 			// The clone starts from the source's unrotated picture and then applies the same
 			// direction, so its rotation matches without turning twice.
-			this.Image = clone.tempImage.Clone() as Bitmap;
+			this.Image = clone.original ?? clone.tempImage;
 			this.Direction = clone.direction;
+			this.Size = clone.size;
 		}
 
 		/// <summary>
@@ -163,8 +164,8 @@ namespace Draw.Core
 			}
 
 			// Each corner keeps the opposite corner fixed: for the top left, a 40x20 shape at
-			// (100,100) dragged to (90,95) becomes 50x25 at (90,95). The new size is stored
-			// without swapping back, so for Left and Right the axes end up exchanged.
+			// (100,100) dragged to (90,95) becomes 50x25 at (90,95). For Left and Right the new
+			// size is swapped back afterwards, since size holds the unrotated picture size.
 			switch (this.Sizers.SizerIndex)
 			{
 				case 0: //왼쪽 상단 : 0
@@ -183,6 +184,9 @@ namespace Draw.Core
 					this.Size = new Size(width + location.X - (this.Location.X + width), height + location.Y - (this.Location.Y + height));
 					break;
 			}
+
+			if (this.direction == Direction.Left || this.direction == Direction.Right)
+				this.Size = new Size(this.size.Height, this.size.Width);
 		}
 		/// <summary>
 		/// 주어진 위치가 Sizer 객체에 포함되지 않을 시 false를 포함될 시 true를 반환합니다.
@@ -613,6 +617,15 @@ namespace Draw.Core
 				if (this.Enabled != value)
 				{
 					base.Enabled = value;
+
+					// A shape whose picture was never assigned through Image has no copies yet,
+					// so they are made here from its unrotated picture.
+					if (this.grayScale == null)
+					{
+						this.original = this.tempImage.Clone() as Bitmap;
+						this.grayScale = this.tempImage.Clone() as Bitmap;
+						ImageProcess.GrayScale(this.grayScale);
+					}
 
 					// The Image setter keeps the existing original and greyscale copies, so
 					// switching does not overwrite them.
