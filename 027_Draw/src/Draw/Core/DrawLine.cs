@@ -42,6 +42,7 @@ namespace Draw.Core
         protected DrawLine(DrawLine clone)
             : base(clone)
         {
+            this.penWidth = clone.penWidth;
             // Setting EndPoint through the property also repositions the end handle.
             this.EndPoint = clone.EndPoint;
         }
