@@ -186,6 +186,10 @@ namespace Draw.Core
             {
                 item.Select = false;
             }
+            if (this.selectItems != null)
+            {
+                this.selectItems.Clear();
+            }
         }
 
         public void SelectAll()
