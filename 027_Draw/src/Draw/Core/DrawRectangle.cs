@@ -82,7 +82,9 @@ namespace Draw.Core
 				//선택된 상태가 아닐 시 검은색
 				//선택된 상태일 시 붉은색
 
-				Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush(this.ClientRect, this.ForeColor, this.BackColor, 45);
+				Brush brush = (rect.Width > 0 && rect.Height > 0)
+					? (Brush)new System.Drawing.Drawing2D.LinearGradientBrush(rect, this.ForeColor, this.BackColor, 45)
+					: new SolidBrush(this.BackColor);
 
 				g.FillRectangle(brush, rect);
 
@@ -261,7 +263,7 @@ namespace Draw.Core
 
 			//width, height 값이 모두 존재할 시 텍스트의 크기를 변경합니다.
 			if (items["width"] != null && items["height"] != null)
-				this.size = new Size(int.Parse(items["width"].Value), int.Parse(items["height"].Value));
+				this.Size = new Size(int.Parse(items["width"].Value), int.Parse(items["height"].Value));
 
 			//align값이 존재할 시 텍스트 정렬을 변경합니다.
 			if (items["align"] != null)
