@@ -858,7 +858,7 @@ namespace COSFIM.Provider {
             query.Append("2400' and a.DELFLAG = '0' and a.DAMCD = '");
             query.Append(DAMCD);
             query.Append("' and a.CONTENTS like '%");
-            query.Append(CONTENTS);
+            query.Append(EscapeQuote(CONTENTS));
             query.Append("%' order by a.PLTNO desc");
             return this.ExecDataSet("Opt리스트", query.ToString(), DbType.OleDb);
         }
@@ -889,7 +889,7 @@ namespace COSFIM.Provider {
             query.Append("%' and a.DAMCD like '%");
             query.Append(DAMCD);
             query.Append("%' and a.HISTORY like '%");
-            query.Append(HISTORY);
+            query.Append(EscapeQuote(HISTORY));
             query.Append("%') where VAL < 0 order by flnm, applydt desc)");
 
             return this.ExecDataSet("시스템 파일 리스트", query.ToString(), DbType.OleDb);
@@ -1533,7 +1533,7 @@ namespace COSFIM.Provider {
             query.Append("000000' and REGDT <= '");
             query.Append(endDate.ToString("yyyyMMdd"));
             query.Append("240000' and TITLE like '%");
-            query.Append(TITLE);
+            query.Append(EscapeQuote(TITLE));
             query.Append("%' order by REGDT desc");
             return this.ExecDataSet("대표매개변수리스트", query.ToString(), DbType.OleDb);
         }
@@ -1672,7 +1672,7 @@ namespace COSFIM.Provider {
             query.Append("', '");
             query.Append(BBSNCD);
             query.Append("', '");
-            query.Append(TITLE);
+            query.Append(EscapeQuote(TITLE));
             query.Append("', '");
             query.Append(USRID);
             query.Append("', '");
@@ -1896,7 +1896,7 @@ namespace COSFIM.Provider {
                 string query;
                 query = string.Format("insert into {0}(SEQNO, SYSFLTYPE, HYDCD, APPLYDT, HISTORY, REGDT, FLSIZE, FLNM, FLBIN) " +
                                       "values('{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, '{8}', 'a')", DUBSYSFLDBINFL, seqNo,
-                                      fldFile.SYSFLTYPE, fldFile.HYDCD, fldFile.ApplyDate, fldFile.HISTORY,
+                                      fldFile.SYSFLTYPE, fldFile.HYDCD, fldFile.ApplyDate, EscapeQuote(fldFile.HISTORY),
                                       DateTime.Now.ToString("yyyyMMddHHmm"),
                                       data.Length, fldFile.FileName);
                 this.ExecCommand(query, DbType.OleDb);
@@ -1909,7 +1909,7 @@ namespace COSFIM.Provider {
                 fileUpLoadData.BinaryData = data;
                 this.FileUpLoad(fileUpLoadData);
                 query = string.Format("update {0} set HISTORY = '{1}' where SEQNO = {2}", DUBSYSFLDBINFL,
-                                      fldFile.HISTORY, seqNo);
+                                      EscapeQuote(fldFile.HISTORY), seqNo);
                 this.ExecCommand(query, DbType.OleDb);
 
             }
@@ -2461,6 +2461,15 @@ namespace COSFIM.Provider {
                 return null;
             }
             return result;
+        }
+
+        /// <summary>
+        /// Doubles single quotes in a value placed inside a SQL string literal.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <returns></returns>
+        private static string EscapeQuote(string value) {
+            return value == null ? null : value.Replace("'", "''");
         }
 
         public Power GetPower(string id) {
