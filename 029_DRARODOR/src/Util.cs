@@ -257,7 +257,7 @@ namespace DRARODOR
             // ShellExecuteEx checks cbSize, so Size must hold the marshalled size of the struct.
             // The field order in the struct has to follow the native SHELLEXECUTEINFO layout.
             executeInfo.Size = Marshal.SizeOf(executeInfo);
-            executeInfo.Verb = "ShellExecute";
+            executeInfo.Verb = "open";
             executeInfo.File = file;
             executeInfo.Show = SW_NORMAL;
 
