@@ -88,7 +88,7 @@ namespace DRARODOR.Excel2003
 				// 建立一個可分割的圖片。
 				DrawableImage img0 = new DrawableImage(img);
 				// 重新定義大小。
-				this.InsertRangeImage(img0.Resize(reSize), range);
+				if (!this.InsertRangeImage(img0.Resize(reSize), range)) return false;
 				
 				return true;
 			}
@@ -159,7 +159,7 @@ namespace DRARODOR.Excel2003
 		public void Copy(ExcelSheet before, ExcelSheet after)
 		{
 			// 如果雙工作表給予，則從前工作表。
-			this.sheet.Copy(before.sheet, after.sheet);
+			this.sheet.Copy(before.sheet, Missing.Value);
 		}
 
 		/// <summary>
