@@ -82,7 +82,7 @@ namespace DRARODOR.Forms
                     // the caption added to the height.
                     rectangle.Width = (rectangle.Width + SystemInformation.FrameBorderSize.Width) + 0;
                     rectangle.Height = ((rectangle.Height + SystemInformation.FrameBorderSize.Height) + SystemInformation.CaptionHeight) + 0;
-                    Rectangle workingArea = Screen.GetWorkingArea(base.ClientRectangle);
+                    Rectangle workingArea = Screen.GetWorkingArea(rectangle);
                     // Left snap: with workingArea.X = 0, any x from -15 to 15 becomes 0.
                     if ((windowpos.x >= (workingArea.X - 15)) && (windowpos.x <= (workingArea.X + 15)))
                     {
@@ -94,7 +94,7 @@ namespace DRARODOR.Forms
                     int num = bounds.Height - workingArea.Height;
                     // Top snap. With the working area pushed down, y up to num + 15 snaps;
                     // otherwise y up to 15 does.
-                    if ((windowpos.y >= -15) && ((workingArea.Y > 0) && (windowpos.y <= (num + 15))) || ((workingArea.Y <= 0) && (windowpos.y <= 15)))
+                    if ((windowpos.y >= -15) && (((workingArea.Y > 0) && (windowpos.y <= (num + 15))) || ((workingArea.Y <= 0) && (windowpos.y <= 15))))
                     {
                         if (num > 0)
                         {
