@@ -42,6 +42,8 @@ namespace COSFIMSimulatorAdmin
             // Login must come before InitMenu, because InitMenu reads Connector.Power to decide
             // which admin items appear.
             Login();
+            if (IsDisposed)
+                return;
 
             // 메뉴를 초기화합니다.
             InitMenu();
