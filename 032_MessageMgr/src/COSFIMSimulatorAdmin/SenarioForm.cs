@@ -921,11 +921,11 @@ namespace COSFIMSimulatorAdmin
         }
 
         /// <summary>
-        /// Every editable field is written back by SEQNO. TIMEUNIT is not part of this update.
+        /// Every editable field, TIMEUNIT included, is written back by SEQNO.
         /// </summary>
         private void UpDateSenario(int row)
         {
-            String updateQuery = "update {0} set HYDCD = '{1}', DAMCD = '{2}', STARTDT = '{3}', RSTARTDT = '{4}', TOTHR = '{5}', RATIO = '{6}', HISTORY = '{7}', KEYID = '{8}', ENDFLAG = '{9}' where SEQNO = '{10}'";
+            String updateQuery = "update {0} set HYDCD = '{1}', DAMCD = '{2}', STARTDT = '{3}', RSTARTDT = '{4}', TOTHR = '{5}', RATIO = '{6}', HISTORY = '{7}', KEYID = '{8}', ENDFLAG = '{9}', TIMEUNIT = '{10}' where SEQNO = '{11}'";
             String query = string.Format(updateQuery,
                                             "DUBIMTBINFL",
                                             EscapeQuote(Convert.ToString(sheet.ActiveSheet.Cells[row, 2].Value)),
@@ -937,6 +937,7 @@ namespace COSFIMSimulatorAdmin
                                             EscapeQuote(sheet.ActiveSheet.Cells[row, 9].Text),
                                             EscapeQuote(sheet.ActiveSheet.Cells[row, 10].Text),
                                             Convert.ToBoolean(sheet.ActiveSheet.Cells[row, 11].Value) ? "1" : "0",
+                                            EscapeQuote(sheet.ActiveSheet.Cells[row, 8].Text),
                                             EscapeQuote(sheet.ActiveSheet.Cells[row, SenarioForm.SEQNO_COLUMN_INDEX].Text));
             
             provider.SingleUpdateQuery(query);
@@ -950,7 +951,7 @@ namespace COSFIMSimulatorAdmin
 
             SheetView view = sheet.ActiveSheet;
 
-            String insertQuery = "insert into {0}(SEQNO, HYDCD, DAMCD, STARTDT, RSTARTDT, TOTHR, RATIO, HISTORY, REGDT) values('{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}')";
+            String insertQuery = "insert into {0}(SEQNO, HYDCD, DAMCD, STARTDT, RSTARTDT, TOTHR, RATIO, HISTORY, REGDT, TIMEUNIT) values('{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}')";
             String query = string.Format(insertQuery,
                                             "DUBIMTBINFL",
                                             EscapeQuote(seqno),
@@ -961,7 +962,8 @@ namespace COSFIMSimulatorAdmin
                                             EscapeQuote(view.Cells[row, 6].Text),
                                             EscapeQuote(view.Cells[row, 7].Text),
                                             EscapeQuote(view.Cells[row, 9].Text),
-                                            DateToString(view.Cells[row, 1].Text));
+                                            DateToString(view.Cells[row, 1].Text),
+                                            EscapeQuote(view.Cells[row, 8].Text));
 
             provider.SingleUpdateQuery(query);
 
@@ -1131,17 +1133,21 @@ namespace COSFIMSimulatorAdmin
             {
                 using (ExportMDB export = new ExportMDB(saveLoadManager.FileName))
                 {
-                    toolStripStatusLabel1.Text = "Export를 시작 합니다.";
-                    toolStripProgressBar1.Value = 0;
-
                     List<string> flSeqNoList = new List<string>();
 
-                    int index = 0, max = 0;
-                    for (int i = 0; i < sheet.ActiveSheet.RowCount; i++)
+                    int index = 0, max = 0, rowCount = 0;
+                    RunOnUI(delegate
                     {
-                        if (Convert.ToBoolean(sheet.ActiveSheet.Cells[i, 0].Value))
-                            max++;
-                    }
+                        toolStripStatusLabel1.Text = "Export를 시작 합니다.";
+                        toolStripProgressBar1.Value = 0;
+
+                        rowCount = sheet.ActiveSheet.RowCount;
+                        for (int i = 0; i < rowCount; i++)
+                        {
+                            if (Convert.ToBoolean(sheet.ActiveSheet.Cells[i, 0].Value))
+                                max++;
+                        }
+                    });
 
                     // With nothing checked, the method returns before any completion message is
                     // shown.
@@ -1156,29 +1162,37 @@ namespace COSFIMSimulatorAdmin
                     // scenario.
                     DataTable attach = provider.SingleSelectQuery(String.Format("select FLNM, SEQNO from {0}", "DUBIMTATTACHBINFL"), "newTable");
 
-                    for (int i = 0; i < sheet.ActiveSheet.RowCount; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
-                        if (Convert.ToBoolean(sheet.ActiveSheet.Cells[i, 0].Value))
+                        bool isChecked = false;
+                        String seqNo = null, wsCode = null, damCode = null, startDate = null, realStartDate = null;
+                        String toTh = null, ratio = null, timeUnit = null, history = null, toStr = null;
+                        RunOnUI(delegate
                         {
-                            String seqNo = sheet.ActiveSheet.Cells[i, SenarioForm.SEQNO_COLUMN_INDEX].Value.ToString();
-                            String wsCode = sheet.ActiveSheet.Cells[i, 2].Value.ToString();
-                            String damCode = sheet.ActiveSheet.Cells[i, 3].Value.ToString();
-                            String startDate = Convert.ToDateTime(sheet.ActiveSheet.Cells[i, 4].Value).ToString("yyyyMMddHHmm");
-                            String realStartDate = Convert.ToDateTime(sheet.ActiveSheet.Cells[i, 5].Value).ToString("yyyyMMddHHmm");
-                            String toTh = sheet.ActiveSheet.Cells[i, 6].Value.ToString().Trim();
-                            String ratio = sheet.ActiveSheet.Cells[i, 7].Value.ToString().Trim();
-                            String timeUnit = sheet.ActiveSheet.Cells[i, 8].Value.ToString().Trim();
-                            String history = sheet.ActiveSheet.Cells[i, 9].Value.ToString();
+                            isChecked = Convert.ToBoolean(sheet.ActiveSheet.Cells[i, 0].Value);
+                            if (!isChecked)
+                                return;
+                            seqNo = sheet.ActiveSheet.Cells[i, SenarioForm.SEQNO_COLUMN_INDEX].Value.ToString();
+                            wsCode = sheet.ActiveSheet.Cells[i, 2].Value.ToString();
+                            damCode = sheet.ActiveSheet.Cells[i, 3].Value.ToString();
+                            startDate = Convert.ToDateTime(sheet.ActiveSheet.Cells[i, 4].Value).ToString("yyyyMMddHHmm");
+                            realStartDate = Convert.ToDateTime(sheet.ActiveSheet.Cells[i, 5].Value).ToString("yyyyMMddHHmm");
+                            toTh = sheet.ActiveSheet.Cells[i, 6].Value.ToString().Trim();
+                            ratio = sheet.ActiveSheet.Cells[i, 7].Value.ToString().Trim();
+                            timeUnit = sheet.ActiveSheet.Cells[i, 8].Value.ToString().Trim();
+                            history = sheet.ActiveSheet.Cells[i, 9].Value.ToString();
+                            toStr = String.Format("{0}수계, {1}(SEQNO:{2})",
+                                sheet.ActiveSheet.Cells[i, 2].Text
+                                , sheet.ActiveSheet.Cells[i, 3].Text
+                                , seqNo);
+                        });
+                        if (isChecked)
+                        {
                             byte[] senarioFileBytes = provider.GetSenarioFileBytes(seqNo);
 
                             export.Insert(seqNo, wsCode, damCode, startDate, realStartDate, toTh, ratio, timeUnit, history, senarioFileBytes);
 
-                            String toStr = String.Format("{0}수계, {1}(SEQNO:{2})",
-                                sheet.ActiveSheet.Cells[i, 2].Text
-                                , sheet.ActiveSheet.Cells[i, 3].Text
-                                , seqNo);
-
-                            this.toolStripStatusLabel1.Text = toStr + " 시나리오를 Export 합니다.";
+                            RunOnUI(delegate { this.toolStripStatusLabel1.Text = toStr + " 시나리오를 Export 합니다."; });
 
                             //zip 파일 풀기
                             String tempFile = @"C:\COSFIM\GUI\TEMP\temp.zip";
@@ -1219,18 +1233,32 @@ namespace COSFIMSimulatorAdmin
 
                                 }
                             }
-                            this.toolStripProgressBar1.Value = (int)(d * (index));
-                            this.toolStripStatusLabel1.Text = string.Format("{0} 시나리오를 Export 했습니다.({1}%)", toStr, this.toolStripProgressBar1.Value);
+                            RunOnUI(delegate
+                            {
+                                this.toolStripProgressBar1.Value = (int)(d * (index));
+                                this.toolStripStatusLabel1.Text = string.Format("{0} 시나리오를 Export 했습니다.({1}%)", toStr, this.toolStripProgressBar1.Value);
+                            });
                             index++;
                             Thread.Sleep(10);
-                            sheet.ActiveSheet.Cells[i, 0].Value = false;
+                            RunOnUI(delegate { sheet.ActiveSheet.Cells[i, 0].Value = false; });
                         }
                     }
                 }
-                isAll = true;
-                this.toolStripStatusLabel1.Text = "전체 시나리오를 Export 했습니다.";
-                this.toolStripProgressBar1.Value = 100;
+                RunOnUI(delegate
+                {
+                    isAll = true;
+                    this.toolStripStatusLabel1.Text = "전체 시나리오를 Export 했습니다.";
+                    this.toolStripProgressBar1.Value = 100;
+                });
             }
+        }
+
+        private void RunOnUI(MethodInvoker action)
+        {
+            if (this.InvokeRequired)
+                this.Invoke(action);
+            else
+                action();
         }
 
         /// <summary>
