@@ -30,6 +30,7 @@ namespace MessageMgr
 
 		private string fileSeqNo;
 		private BaseProvider provider;
+		private bool upLoadFailed;
 
 		#region Dispose - Dispose에 필요한 코드를 정리합니다.
 		protected override void Dispose(bool disposing)
@@ -197,7 +198,16 @@ namespace MessageMgr
 			// description and name update below run.
 			if (this.button_UpLoad.Text == "업로드")
 			{
+				this.upLoadFailed = false;
 				this.UpLoad();
+				if (this.upLoadFailed)
+				{
+					return;
+				}
+			}
+			else
+			{
+				this.provider.SingleUpdateQuery("update DUBIMTATTACHBINFL set HISTORY = ?, FLNM = ? where SEQNO = ?", this.textBox_History.Text, System.IO.Path.GetFileName(this.textBox_FilePath.Text), this.fileSeqNo);
 			}
 			this.DialogResult = DialogResult.OK;
 			this.Close();
@@ -278,6 +288,7 @@ namespace MessageMgr
 		private void UpLoad()
 		{
 			string query = null;
+			bool inserted = false;
 			// An empty fileSeqNo means a new attachment: a SEQNO is created and a bare row
 			// inserted first, because the later upload and update both address the row by that
 			// key.
@@ -286,6 +297,7 @@ namespace MessageMgr
 				this.fileSeqNo = this.provider.CreateAddSenarioSeqNo();
 				query = string.Format("insert into {0}(SEQNO, REGDT) values('{1}', '{2}')", "DUBIMTATTACHBINFL", Quote(this.fileSeqNo), DateTime.Now.ToString("yyyyMMddHHmm"));
 				this.provider.SingleUpdateQuery(query);
+				inserted = true;
 			}
 			try
 			{
@@ -301,16 +313,27 @@ namespace MessageMgr
 						MessageBox.Show("파일의 용량이 3MB 이상 입니다.", "오류", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 						// The header row inserted above is removed again so an oversized file
 						// leaves no empty record under the new SEQNO.
-						query = string.Format("delete from {0} where SEQNO = '{1}'", "DUBIMTATTACHBINFL", Quote(this.fileSeqNo));
-						this.provider.SingleUpdateQuery(query);
+						if (inserted)
+						{
+							query = string.Format("delete from {0} where SEQNO = '{1}'", "DUBIMTATTACHBINFL", Quote(this.fileSeqNo));
+							this.provider.SingleUpdateQuery(query);
+						}
 						return;
 					}
 					this.provider.AddSenarioFileUpLoad(this.fileSeqNo, zipPath);
+				}
+				else
+				{
+					MessageBox.Show("파일 압축에 실패했습니다.", "오류", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					this.upLoadFailed = true;
+					return;
 				}
 			}
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.StackTrace);
+				this.upLoadFailed = true;
+				return;
 			}
 			//서버에 올린 위치를 쿼리문에 저장
 			query = string.Format("update {0} set HISTORY = '{1}', FLNM = '{2}' where SEQNO = '{3}'", "DUBIMTATTACHBINFL", Quote(this.textBox_History.Text), Quote(System.IO.Path.GetFileName(this.textBox_FilePath.Text)), Quote(this.fileSeqNo));
