@@ -81,15 +81,15 @@ namespace MessageMgr {
 				}
 			} else {
 				// A drop of exactly one removes only the last message. A larger drop removes items
-				// at index Value-1 repeatedly; e.g. from 5 messages to Value 2, three removals at
-				// index 1 leave 2 items.
+				// at index Value repeatedly; e.g. from 5 messages to Value 2, three removals at
+				// index 2 leave the first 2 items.
 				if((numericUpDown.Value + 1) == messageList.Count) { 
 					messageList.RemoveAt(messageList.Count - 1);
 				} else {				
 					int diffIndex = (int)numericUpDown.Value - 1;
 					int max = messageList.Count - 1;
 					for(int i = diffIndex; i < max; i++) {
-						messageList.RemoveAt(diffIndex); 
+						messageList.RemoveAt(diffIndex + 1); 
 					}
 				}
 			}
