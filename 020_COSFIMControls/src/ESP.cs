@@ -212,11 +212,11 @@ namespace COSFIM.Controls
 			}
 			else
 			{
-				// Shrinking by more removes rows at index value-1 until value rows remain. Going
-				// from 5 to 2 removes three rows. An equal value removes nothing.
+				// Shrinking by more removes rows at index value until value rows remain. Going
+				// from 5 to 2 removes the last three rows. An equal value removes nothing.
 				int eCount = espList.Count - 1;
 				for( int i = (int)this.numericUpDown.Value - 1 ; i < eCount; i ++ )
-					espList.RemoveAt( (int)this.numericUpDown.Value - 1 );
+					espList.RemoveAt( (int)this.numericUpDown.Value );
 			}
 						
 			DataBinding();

@@ -150,36 +150,36 @@ namespace COSFIM.Forms.Sub
                 }
                 else
                 {
-                    // For a larger drop, elements are removed at the fixed index Value - 1 while
-                    // the lists shrink. With 8 steps and Value set to 3, i runs from 2 to 6, so
-                    // five removals are made at index 2 and 3 elements are left.
+                    // For a larger drop, elements are removed at the fixed index Value while the
+                    // lists shrink. With 8 steps and Value set to 3, i runs from 2 to 6, so five
+                    // removals are made at index 3 and the first 3 elements are left.
                     for (int i = (int)numericUpDown.Value - 1, last = river.HData.PowerDam[powDamIndex].DamPattern.GenerationQ.Count - 1; i < last; i++)
                     {
                         // The index stays fixed because each RemoveAt shifts the following
                         // elements down. Removing at i instead would skip elements and step past
                         // the end of the list.
-                        river.HData.PowerDam[powDamIndex].DamPattern.SelectOperation.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.GenerationQ.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ1.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ2.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ3.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ4.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ5.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ6.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ7.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ8.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ9.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ10.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ11.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ12.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ13.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ14.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ15.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ16.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ17.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ18.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ19.RemoveAt((int)numericUpDown.Value - 1);
-                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ20.RemoveAt((int)numericUpDown.Value - 1);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SelectOperation.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.GenerationQ.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ1.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ2.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ3.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ4.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ5.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ6.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ7.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ8.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ9.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ10.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ11.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ12.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ13.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ14.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ15.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ16.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ17.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ18.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ19.RemoveAt((int)numericUpDown.Value);
+                        river.HData.PowerDam[powDamIndex].DamPattern.SpillQ20.RemoveAt((int)numericUpDown.Value);
                     }
                 }
 

@@ -141,12 +141,12 @@ namespace ParameterMgr
 			}
 			else
 			{
-				// Always removes at index Value-1, so rows past the new count fall off from that
-				// position. Example: count 5, Value 2 removes index 1 four times... the loop runs
-				// while index > 1, so it runs three times and leaves two sets.
+				// Always removes at index Value, so the sets past the new count fall off the end.
+				// Example: count 5, Value 2: the loop runs while index > 1, so it runs three times,
+				// removes sets 2, 3 and 4 and leaves two sets.
 				for (int index = this.parameterSet.Count - 1; index > (this.numericUpDown.Value - 1); index--)
 				{
-					this.parameterSet.RemoveAt((int)this.numericUpDown.Value - 1);
+					this.parameterSet.RemoveAt((int)this.numericUpDown.Value);
 				}
 			}
 			DataBinding();
