@@ -126,7 +126,9 @@ namespace COSFIM.Forms {
         /// SelectedIndexChanged.
         /// </summary>
         private void playControl_Stop(object sender, EventArgs e) {
-            comboBox_Time.SelectedIndex = 0;
+            if (comboBox_Time.Items.Count > 0) {
+                comboBox_Time.SelectedIndex = 0;
+            }
         }
 
         private double GetMax(int index) {
@@ -266,10 +268,10 @@ namespace COSFIM.Forms {
 
             protected override double CalcMin(double minValue) {
                 if (Math.Abs(minValue) > 1) {
-                    minValue = Round(minValue, 0);
+                    minValue = Math.Floor(minValue);
                 }
                 else {
-                    minValue = Round(minValue, 1);
+                    minValue = Math.Floor(minValue * 10) / 10;
                 }
 
                 return minValue;

@@ -34,14 +34,14 @@ namespace COSFIM.Controls
 	
 
 		/// <summary>
-		/// Values above 1 are rounded to whole numbers. Values of 1 or less keep one decimal,
+		/// Values above 1 are rounded down to whole numbers. Values of 1 or less keep one decimal,
 		/// matching the "#,##0.0" format.
 		/// </summary>
 		protected override double CalcMin(double minValue){			
 			if( minValue > 1)
-				minValue = Round(minValue, 0);
+				minValue = System.Math.Floor(minValue);
 			else
-				minValue = Round(minValue, 1);
+				minValue = System.Math.Floor(minValue * 10) / 10;
 
 			return minValue;
 		}

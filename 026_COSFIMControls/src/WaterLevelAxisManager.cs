@@ -36,9 +36,9 @@ namespace COSFIM.Controls
 
 		protected override double CalcMin(double minValue){			
 			if( minValue > 1)
-				minValue = Round(minValue, 0);
+				minValue = System.Math.Floor(minValue);
 			else
-				minValue = Round(minValue, 1);
+				minValue = System.Math.Floor(minValue * 10) / 10;
 
 			return minValue;
 		}

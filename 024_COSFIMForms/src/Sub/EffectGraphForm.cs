@@ -126,11 +126,11 @@ namespace COSFIM.Forms.Sub
             {
                 if (Math.Abs(minValue) > 1)
                 {
-                    minValue = Round(minValue, 0);
+                    minValue = Math.Floor(minValue);
                 }
                 else
                 {
-                    minValue = Round(minValue, 1);
+                    minValue = Math.Floor(minValue * 10) / 10;
                 }
 
                 return minValue;
@@ -245,7 +245,10 @@ namespace COSFIM.Forms.Sub
 
         private void playControl_Stop(object sender, EventArgs e)
         {
-            comboBox_Time.SelectedIndex = 0;
+            if (comboBox_Time.Items.Count > 0)
+            {
+                comboBox_Time.SelectedIndex = 0;
+            }
         }
 
         private void radioButton1_CheckedChanged(object sender, EventArgs e)
