@@ -108,6 +108,8 @@ namespace FLDWAV.Forms
         {
             if (this.CellClickEventArgs == null)
                 return;
+            if (this.CellClickEventArgs.Row >= this.Sheet_List.ActiveSheet.RowCount)
+                return;
 
             // 3 열이 서버 일련번호(SEQNO)입니다.
             string seqNo = this.Sheet_List.ActiveSheet.Cells[this.CellClickEventArgs.Row, 3].Value.ToString();
@@ -159,6 +161,8 @@ namespace FLDWAV.Forms
         protected override void OnDelete()
         {
             if (this.CellClickEventArgs == null)
+                return;
+            if (this.CellClickEventArgs.Row >= this.Sheet_List.ActiveSheet.RowCount)
                 return;
 
             lock (this)

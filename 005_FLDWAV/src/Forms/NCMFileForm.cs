@@ -171,6 +171,8 @@ namespace FLDWAV.Forms
 		{
 			if (CellClickEventArgs == null)
 				return;
+			if (CellClickEventArgs.Row >= Sheet_List.ActiveSheet.RowCount)
+				return;
 
 			lock(this)
 			{
