@@ -55,12 +55,13 @@ namespace COSFIM.Forms.Sub
 				river.CurrentTime.Date.ToString(DateFormat).Replace('-', '/');
 			sheet[40, 2] = 
 				river.EndTime.Date.ToString(DateFormat).Replace('-', '/');
-			// The file code comes from the header text up to the first space of the title. This
-			// throws if the title has no space or is longer than the header.
+			// The file code comes from the header text up to the first space of the title; a
+			// title without a space uses the whole header text.
+			int spaceIndex = title.IndexOf(' ');
 			string path = string.Format(@"{0}{1}MF.PLT", 
 				@"C:\COSFIM\WRKSPACE\",
-				river.GetFileCode(
-				view.Chart.Header.Text.Substring(0, title.IndexOf(' '))));
+				river.GetFileCode(spaceIndex < 0 ? view.Chart.Header.Text :
+				view.Chart.Header.Text.Substring(0, spaceIndex)));
 
 			if(!System.IO.File.Exists(path))
 			{
