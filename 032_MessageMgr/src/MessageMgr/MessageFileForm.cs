@@ -230,6 +230,11 @@ namespace MessageMgr
 
                             MessageBox.Show("파일의 업로드를 완료 했습니다.");
                         }
+                        else
+                        {
+                            // 압축하지 못해 올린 파일이 없으면 위에서 넣은 행을 지운다.
+                            this.connector.SingleUpdateQuery("delete from DUBIMTATTACHBINFL where SEQNO = ?", SEQNO);
+                        }
                     }
                     catch (Exception)
                     {
