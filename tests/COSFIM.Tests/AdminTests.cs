@@ -194,9 +194,20 @@ namespace COSFIM.Tests
             Assert.Equal("title 홍수분석 시뮬레이터 관리자용 Ver 0.0.0.0", EngineDrive.Line(lines, "title"));
             Assert.Equal(new[] { "box 저장 완료!", "box 정말 삭제 하시겠습니까?", "box 삭제 되었습니다.", "box 정말 삭제 하시겠습니까?", "box 삭제 완료!" }, Lines(lines, "box "));
             Assert.Equal("listed 1 시범강|나래댐|240|5.00|관리자 시험|False", EngineDrive.Line(lines, "listed"));
+            Assert.Equal("timeunit 60", EngineDrive.Line(lines, "timeunit"));
             Assert.Equal("result 시범강|나래댐|관리자 시험|김수문|2024-07-10 06:00", EngineDrive.Line(lines, "result"));
             Assert.Equal("deleted listed=0 server=0", EngineDrive.Line(lines, "deleted"));
             Assert.Equal("senario removed server=0", EngineDrive.Line(lines, "senario removed"));
+        }
+
+        /// <summary>
+        /// 로그인 창을 닫으면(취소) 관리자 창은 만들어지지 않고 프로그램이 끝난다.
+        /// </summary>
+        [Fact]
+        public void CancellingTheLoginEndsTheProgram()
+        {
+            string[] lines = Run("cancel");
+            Assert.DoesNotContain(lines, l => l.StartsWith("title", StringComparison.Ordinal));
         }
 
         /// <summary>
@@ -317,6 +328,12 @@ namespace COSFIM.Tests
             MainWindowChild.ResolveFromBin(Path.GetDirectoryName(Path.GetDirectoryName(typeof(AdminProgramChild).Assembly.Location)));
             On("LoginForm", login =>
             {
+                if (commands[0] == "cancel")
+                {
+                    steps.Clear();
+                    login.Close();
+                    return;
+                }
                 ((TextBox)Field(login, "textBox_ID")).Text = "master";
                 ((TextBox)Field(login, "textBox_PWD")).Text = "master";
                 Click(login, "button_Accept");
@@ -450,6 +467,7 @@ namespace COSFIM.Tests
                 Click(form, "button_Search");
                 FarPoint.Win.Spread.SheetView sheet = Sheet(form);
                 Print("listed {0} {1}", sheet.RowCount, Row(sheet, 0, 2, 3, 6, 7, 9, 11).Replace(history, "관리자 시험"));
+                Print("timeunit {0}", sheet.Cells[0, 8].Text);
                 File.WriteAllText("result.bin", "결과");
                 result = main.Connector.SenarioResultFileUpLoad("result.bin", sheet.Cells[0, 14].Text, "2002001", new DRARODOR.Data.SimpleDateTime(new DateTime(2024, 7, 10, 6, 0, 0)));
             });

@@ -266,6 +266,10 @@ NAME   6/21   7/1    8/1    9/21
             Assert.Equal(2, dates.Count);
             Assert.Equal(177.0, dates[0].Value);
             Assert.Equal(178.0, dates[1].Value);
+            // 마지막 경계일 (9/21) 만 든 기간도 그 앞 경계부터 두 값을 돌려줍니다.
+            dates = wlConst.GetDates("횡성댐", new DateTime(2026, 9, 10), new DateTime(2026, 9, 30));
+            Assert.Equal(2, dates.Count);
+            Assert.Equal(180.0, dates[1].Value);
 
             SNDamSPECReader snDam = new SNDamSPECReader(Write(folder, "SNDAM.SPEC",
 @"* SNDAM.SPEC
@@ -402,6 +406,19 @@ N
             Assert.Equal(1.10, data.Fsa[1]);
 
             Assert.Equal(Normalize(ChungjuOpt), Normalize(data.ToString()));
+        }
+
+        [Fact]
+        public void OptionDataParsesAndWritesBackDamOptWithoutForecastRainfall()
+        {
+            River river = NewRiver(new NDamData(1012, 1010, ImitationMode.SINGL, 1));
+            OptionData data = new OptionData(river, 2, 3, 2, "CJ", false, 0, 1);
+            string opt = ChungjuOpt.Replace("2 35.5 6 3 2026 7 16 9 0 20 3 4 2026 7 16 15 0", "0 ");
+
+            data.Parse(Lines(opt));
+
+            Assert.Equal(0, data.ForecastRainfall.Count);
+            Assert.Equal(Normalize(opt), Normalize(data.ToString()));
         }
 
         /// <summary>

@@ -478,6 +478,17 @@ CODE NAME
                 Edit(sheet, 1, 4, "80");
                 Assert.Equal(80.0, caseStudy.SpillQ1[0].UseWaterValume);
                 Assert.Equal(230.0, Convert.ToDouble(sheet.ActiveSheet.Cells[1, 24].Value));
+
+                // 단계 수를 3 으로 늘렸다가 1 로 줄이면 앞의 단계가 남습니다.
+                NumericUpDown steps = (NumericUpDown)Find(page, c => c is NumericUpDown && c.Name == "numericUpDown");
+                steps.Value = 3;
+                Pump();
+                Assert.Equal(3, caseStudy.GenerationQ.Count);
+                steps.Value = 1;
+                Pump();
+                Assert.Equal(1, caseStudy.GenerationQ.Count);
+                Assert.Equal(150.0, caseStudy.GenerationQ[0].UseWaterValume);
+                Assert.Equal(80.0, caseStudy.SpillQ1[0].UseWaterValume);
             }
         }
         #endregion

@@ -87,6 +87,8 @@ namespace COSFIM.Tests
             Assert.Equal("elm  0 21.500 60.000 0", EngineDrive.Line(lines, "elm "));
             Assert.Equal("spl           0          0        -20          0          0          0", EngineDrive.Line(lines, "spl "));
             Assert.Equal("point 5           시범교         16.8          19.7      20.5    22        1000", EngineDrive.Line(lines, "point "));
+            // 경계조건 창의 콤보에서 고른 항목이 식에 들어간다 (지천 +S2O → -C2I).
+            Assert.Equal("formula -C2I", EngineDrive.Line(lines, "formula "));
             // 닫힌 보(24)도 자료 묶음을 쓰므로 다시 읽을 수 있고, 열린 보(29)의 SPL 은 저장과 읽기를 거듭해도 그대로다.
             Assert.Equal("closed Close lad=3 spl=40 file=24", EngineDrive.Line(lines, "closed "));
             Assert.Equal("open Open lad=3 spl=40 file=29", EngineDrive.Line(lines, "open "));
@@ -284,12 +286,20 @@ namespace COSFIM.Tests
                             FLDWAV.Forms.PrimaryPointForm point = new FLDWAV.Forms.PrimaryPointForm();
                             point[0] = river;
                             Sheet(point, "sheet").ActiveSheet.Cells[0, 3].Value = 19.7;
+                            // 경계조건 창의 지천 식: 콤보에서 부호 "-", 유역종류 "하도", 속성 "유입량" 을 고른다.
+                            FLDWAV.Controls.BoundaryConditionEditor inner = new FLDWAV.Controls.BoundaryConditionEditor();
+                            inner[0] = (DRARODOR.Data.IDataObject)river.StreamSet.Streams[0];
+                            Sheet(inner, "sheet").ActiveSheet.Cells[0, 0].Text = "-";
+                            Sheet(inner, "sheet").ActiveSheet.Cells[0, 1].Text = "하도";
+                            Sheet(inner, "sheet").ActiveSheet.Cells[0, 3].Text = "유입량";
                             File.WriteAllText(@"C:\COSFIM\WRKSPACE\SHFW.FWI", river.ToString());
                             river.SaveFWT(@"C:\COSFIM\GUI\수리모형\E.FWT");
                             string[] fwi = File.ReadAllLines(@"C:\COSFIM\WRKSPACE\SHFW.FWI");
                             Console.WriteLine("elm " + fwi[Array.IndexOf(fwi, "SH-1") + 1]);
                             Console.WriteLine("spl " + fwi[Array.IndexOf(fwi, "다솜보") + 3]);
                             Console.WriteLine("point " + File.ReadAllLines(@"C:\COSFIM\GUI\수리모형\E.FWT").First(l => l.StartsWith("5 ", StringComparison.Ordinal)));
+                            string[] fwt = File.ReadAllLines(@"C:\COSFIM\GUI\수리모형\E.FWT");
+                            Console.WriteLine("formula " + fwt[Array.FindIndex(fwt, l => l.StartsWith("#지천", StringComparison.Ordinal)) + 5]);
                         }
                         break;
                     case "weirs":
