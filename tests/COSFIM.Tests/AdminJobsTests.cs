@@ -11,7 +11,7 @@ using static COSFIM.Tests.MainWindowChild;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 주 창의 저장, 관리, 도움말 작업(issue 14)을 사용자처럼 하는 자식 프로그램. <see cref="MainWindowChild"/> 로 시작하고,
+    /// 주 창의 저장, 관리, 도움말 작업을 사용자처럼 하는 자식 프로그램. <see cref="MainWindowChild"/> 로 시작하고,
     /// 모르는 명령은 RunChild(수행, 모식도, 그래프)와 ServerLoginChild(ws-login 등)에 넘긴다. 이 클래스의 명령:
     ///   box 답                 열린 메시지 상자의 문구를 출력하고 답(ok, yes, no)으로 닫는다
     ///   sql 쿼리               주 창의 연결로 서버에서 읽은 첫 행을 출력한다
@@ -635,7 +635,7 @@ namespace COSFIM.Tests
     }
 
     /// <summary>
-    /// 주 창의 저장, 관리, 도움말 작업(issue 14): 서버 대역에 admin/admin 으로 로그인해, 엔진 대역으로 수행한 결과를 Opt저장 으로
+    /// 주 창의 저장, 관리, 도움말 작업: 서버 대역에 admin/admin 으로 로그인해, 엔진 대역으로 수행한 결과를 Opt저장 으로
     /// 서버에 두고 다시 받으며, 사용자, 블럭파일, 모식도 관리의 고친 내용을 창을 다시 열어 읽고, 도움말 메뉴를 쓴다.
     /// </summary>
     [Collection("MainWindow")]

@@ -11,7 +11,7 @@ using static COSFIM.Tests.MainWindowChild;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 주 창의 입력 작업(issue 13): <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤, 사용자처럼 주 창의 컨트롤과 툴바의
+    /// 주 창의 입력 작업: <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤, 사용자처럼 주 창의 컨트롤과 툴바의
     /// 수문/기저유량/방류패턴/변수 창을 쓰고, 고친 값이 저장한 파일이나 서버의 표에 닿았는지 본다. 명령:
     ///   ws-login ID 비밀번호       (<see cref="ServerLoginChild"/> 의 명령) 로그인 창에서 WebService 를 고르고 확인을 누른다
     ///   tool 태그                 툴바 단추를 누른다
@@ -308,7 +308,7 @@ namespace COSFIM.Tests
     }
 
     /// <summary>
-    /// 주 창의 입력 작업(issue 13): 주 창의 컨트롤, 수문(예측강우, 보정비율, RDAPS), 기저유량, 방류패턴, 변수(대표 매개변수 포함)를
+    /// 주 창의 입력 작업: 주 창의 컨트롤, 수문(예측강우, 보정비율, RDAPS), 기저유량, 방류패턴, 변수(대표 매개변수 포함)를
     /// 사용자처럼 고치고, 저장한 {FileCode}MF.OPT/ALPA.OPT/NDAM.OPT 나 서버의 표에서 그 값을 본다.
     /// </summary>
     [Collection("MainWindow")]

@@ -366,7 +366,7 @@ namespace COSFIM.Tests
     }
 
     /// <summary>
-    /// 주 프로그램의 시작(issue 10): 로그인, 수계/댐 콤보, 최종수행읽기, 저장, 추가 기능의 닫기(&X)로 끝내기, 로그인 취소.
+    /// 주 프로그램의 시작: 로그인, 수계/댐 콤보, 최종수행읽기, 저장, 추가 기능의 닫기(&X)로 끝내기, 로그인 취소.
     /// </summary>
     [Collection("MainWindow")]
     public class MainWindowTests

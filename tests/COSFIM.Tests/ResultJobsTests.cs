@@ -17,7 +17,7 @@ using static COSFIM.Tests.MainWindowChild;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 주 창의 결과 작업(issue 14): 수행 뒤 모식도와 유역도, 객체별 결과 창(그래프, 분석, 방류량 결정, 조절효과, 저수지 단면),
+    /// 주 창의 결과 작업: 수행 뒤 모식도와 유역도, 객체별 결과 창(그래프, 분석, 방류량 결정, 조절효과, 저수지 단면),
     /// 통합/ESP 슬라이드 창, 창 배치, 출력 메뉴(평가결과, 파일 보기, 엑셀 파일, 모든댐 분석결과)를 사용자처럼 누르고 본 것을 출력한다.
     /// <see cref="RunChild"/> 의 명령(run, diagram, click, graph, mode, ...)은 그대로 넘긴다.
     /// </summary>

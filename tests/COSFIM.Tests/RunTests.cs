@@ -14,7 +14,7 @@ using static COSFIM.Tests.MainWindowChild;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 주 프로그램의 모형 수행(issue 12): <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤, 사용자처럼 파일 > 수행을 누르고,
+    /// 주 프로그램의 모형 수행: <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤, 사용자처럼 파일 > 수행을 누르고,
     /// 모식도의 객체를 눌러 열린 결과 그래프와 분석 창의 값을 엔진이 쓴 결과 파일과 비교한다.
     /// </summary>
     public static class RunChild

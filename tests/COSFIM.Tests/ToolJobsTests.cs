@@ -11,7 +11,7 @@ using static COSFIM.Tests.MainWindowChild;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 주 창의 입력 작업(issue 13)을 새 사용자처럼 해 보는 자식 프로그램: <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤
+    /// 주 창의 입력 작업을 새 사용자처럼 해 보는 자식 프로그램: <see cref="MainWindowChild"/> 처럼 시작해 로그인한 뒤
     /// 메뉴와 툴바로 창을 열고, 창의 표와 칸을 출력하고, 사용자처럼 고친 값이 저장이나 수행으로 쓴 파일에 닿는지 출력한다.
     /// MainWindowChild 가 모르는 명령 (ws-login, period, search 는 <see cref="ServerLoginChild"/> 의 것을 쓴다):
     ///   tool 항목               도구 메뉴의 항목을 누른다
@@ -325,7 +325,7 @@ namespace COSFIM.Tests
     }
 
     /// <summary>
-    /// 주 창의 입력 작업(issue 13): 연계, 조절효과, 도구 메뉴의 창들, 검색 창의 그래프와 엑셀 출력/읽기.
+    /// 주 창의 입력 작업: 연계, 조절효과, 도구 메뉴의 창들, 검색 창의 그래프와 엑셀 출력/읽기.
     /// 작업마다 새 드라이브에서 프로그램을 시작해 로그인하고(OffLine, 검색은 웹서비스의 admin), 창에 수계의 값이 보이는지,
     /// 고친 값이 저장이나 수행이 쓴 파일 또는 다시 연 창에 닿는지 본다.
     /// </summary>
