@@ -31,7 +31,7 @@ drive() {
     export COSFIM_DRIVE_C="${COSFIM_DRIVE_C:-$here/bin/C}"
     rm -rf "$COSFIM_DRIVE_C"
     mkdir -p "$COSFIM_DRIVE_C"
-    cp -r "$here/002_COSFIM/drive/COSFIM" "$COSFIM_DRIVE_C/"
+    cp -r "$here/COSFIM/drive/COSFIM" "$COSFIM_DRIVE_C/"
     mkdir -p "$COSFIM_DRIVE_C/COSFIM/"{BIN,OUT_ZERO,FCO_IN,GUI/TEMP,GUI/ACCESS}
     # The engines with their execute bit (command: the system's install, not the function above).
     command install -m 755 "$here/bin/cosfim.exe" "$COSFIM_DRIVE_C/COSFIM/BIN/cosfim.exe"
@@ -44,9 +44,9 @@ drive() {
 # The simulator's users and scenarios are loaded afresh each time: a scenario runs from its load.
 # The download hosts (manuals, updates) are reached through the file server stand-in (http_proxy).
 server() {
-    eval "$(COSFIM_WS_FILES="$here/002_COSFIM/drive/COSFIM/GUI:$here/002_COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
+    eval "$(COSFIM_WS_FILES="$here/COSFIM/drive/COSFIM/GUI:$here/COSFIM/drive/COSFIM/blc" "$here/stubs/WebService/start.sh")"
     eval "$("$here/stubs/FileServer/start.sh")"
-    cat "$here/028_COSFIMProvider/sql/"{admin,simulator,fldwav}.sql |
+    cat "$here/COSFIMProvider/sql/"{admin,simulator,fldwav}.sql |
         mariadb --host=127.0.0.1 --port="${COSFIM_DB_PORT:-13306}" --user=root cosfim
 }
 

@@ -1,7 +1,7 @@
 // Stand-in for the Excel 2003 interop (Microsoft.Office.Interop.Excel): Application, Workbooks,
 // Workbook and Sheets as DRARODORExcel2003 uses them. There is no Excel process: a workbook is an
 // .xls file opened into memory with NPOI (HSSF) and written back by Save/SaveAs.
-// Written from the project's callers (030_DRARODORExcel2003).
+// Written from the project's callers (DRARODORExcel2003).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 // Stand-in for the Excel 2003 interop (Microsoft.Office.Interop.Excel): Worksheet, Range,
 // Interior and Shapes as DRARODORExcel2003 uses them, working on an NPOI (HSSF) sheet: cell values,
 // copying, deleting and renaming sheets, merging, borders, fill colour and pictures.
-// Written from the project's callers (030_DRARODORExcel2003).
+// Written from the project's callers (DRARODORExcel2003).
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

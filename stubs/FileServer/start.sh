@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the stand-in for the program's download hosts (002_COSFIM Define.cs: COSFIM_URL
+# Starts the stand-in for the program's download hosts (COSFIM Define.cs: COSFIM_URL
 # http://cosfim.example/BBS/pds/program/{COSFIM.zip,cosfimmanual.ZIP} and
 # http://update.example/COSFIM.UpDater.zip): FileServer.exe on 127.0.0.1:$COSFIM_FILES_PORT (default
 # 18180), serving $COSFIM_FILES_HOME/www (default /tmp/cosfim-files), laid out afresh each start:

@@ -69,7 +69,7 @@ namespace DRARODOR.WebServices
         /// 폴더의 파일을 시스템 파일 테이블(DUBSYSBINFL)에 넣습니다. 파일 이름이 FLNM 이 되고,
         /// 적용 일시(APPLYDT)는 200001010000 이므로 그 뒤의 어느 날짜로 찾아도 이 파일이 나옵니다.
         /// BLC 파일은 SYSFLTYPE '00', 그 밖(SPEC 등)은 '02'(기타) 이며 HYDCD, DAMCD 는 '9999' 입니다
-        /// (024 BLCMgrForm 의 '기타' 와 같음).
+        /// (COSFIMForms BLCMgrForm 의 '기타' 와 같음).
         /// </summary>
         /// <param name="folder">파일이 있는 폴더</param>
         /// <param name="connectionString">MariaDB 연결 문자열</param>

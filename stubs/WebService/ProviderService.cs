@@ -1,5 +1,5 @@
 // Stand-in for the COSFIM web service (Provider.asmx, namespace DRARODOR.WebServices) that
-// COSFIM.Provider.WebServiceProvider calls through 019 WebServiceWrapper: the six operations,
+// COSFIM.Provider.WebServiceProvider calls through WebServiceWrapper: the six operations,
 // run on MariaDB in sql_mode=ORACLE in place of the original Oracle database.
 using System;
 using System.Data;
@@ -11,7 +11,7 @@ namespace DRARODOR.WebServices
 {
     #region 열거형 : LoginCheck, Power
     /// <summary>
-    /// 로그인 결과 (019 WebServiceWrapper.LoginCheck 와 같은 이름과 값)
+    /// 로그인 결과 (WebServiceWrapper.LoginCheck 와 같은 이름과 값)
     /// </summary>
     public enum LoginCheck
     {
@@ -24,7 +24,7 @@ namespace DRARODOR.WebServices
     }
 
     /// <summary>
-    /// 사용자 권한 (019 WebServiceWrapper.Power 와 같은 이름과 값)
+    /// 사용자 권한 (WebServiceWrapper.Power 와 같은 이름과 값)
     /// </summary>
     public enum Power
     {
@@ -37,7 +37,7 @@ namespace DRARODOR.WebServices
 
     #region 클래스 : LoginSet, FileData
     /// <summary>
-    /// Login 의 결과 (019 WebServiceWrapper.LoginSet)
+    /// Login 의 결과 (WebServiceWrapper.LoginSet)
     /// </summary>
     public class LoginSet
     {
@@ -51,7 +51,7 @@ namespace DRARODOR.WebServices
     }
 
     /// <summary>
-    /// FileDownLoad 의 결과 (019 WebServiceWrapper.FileData)
+    /// FileDownLoad 의 결과 (WebServiceWrapper.FileData)
     /// </summary>
     public class FileData
     {
@@ -118,7 +118,7 @@ namespace DRARODOR.WebServices
 
         #region 메서드 : Login(string id, string password)
         /// <summary>
-        /// DUBUSRIF 에서 사용자를 찾아 로그인 결과를 돌려 줍니다 (028 DataBaseProvider.Login 과 같은 판정).
+        /// DUBUSRIF 에서 사용자를 찾아 로그인 결과를 돌려 줍니다 (DataBaseProvider.Login 과 같은 판정).
         /// </summary>
         /// <param name="id">사용자ID</param>
         /// <param name="password">사용자Password</param>

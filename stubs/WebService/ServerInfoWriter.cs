@@ -1,5 +1,5 @@
 // Stand-in for the tool that wrote C:\COSFIM\GUI\SYSTEMFILE\ServerInfo.txt: the BinaryFormatter
-// stream of a COSFIM.Provider.DataSourceList (028 DataSourceList.cs) as WebServiceProvider reads it,
+// stream of a COSFIM.Provider.DataSourceList (DataSourceList.cs) as WebServiceProvider reads it,
 // written without loading the COSFIMProvider assembly.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the ASMX host of the COSFIM web service: takes the SOAP 1.1 document/literal
-// requests that 019 WebServiceWrapper (SoapHttpClientProtocol) posts to
+// requests that WebServiceWrapper (SoapHttpClientProtocol) posts to
 // http://{ServiceIP}/COSFIMWebService/Provider.asmx and answers them as ASMX would.
 using System;
 using System.Data;

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the stand-in for the COSFIM web service (Provider.asmx on Oracle) on this machine:
 #   1. a private MariaDB (datadir under $COSFIM_WS_HOME, default /tmp/cosfim-ws) on 127.0.0.1:$COSFIM_DB_PORT
-#      (default 13306), created with 028_COSFIMProvider/sql/schema.sql and data.sql when the database is new
+#      (default 13306), created with COSFIMProvider/sql/schema.sql and data.sql when the database is new
 #      (or when COSFIM_WS_RESET=1), plus the files of each folder in $COSFIM_WS_FILES (':'-separated) in DUBSYSBINFL;
 #   2. COSFIMWebService on http://127.0.0.1:$COSFIM_WS_PORT/COSFIMWebService/Provider.asmx (default port 18080);
 #   3. if $COSFIM_WS_SERVERINFO names a file, writes there the ServerInfo.txt that points the program at it.
@@ -47,8 +47,8 @@ if [ "${COSFIM_WS_RESET:-0}" = 1 ]; then
 fi
 if [ -z "$(sql -N -e "SHOW DATABASES LIKE 'cosfim'")" ]; then
     sql -e "CREATE DATABASE cosfim CHARACTER SET utf8mb4 COLLATE utf8mb4_bin"
-    sql cosfim <"$root/028_COSFIMProvider/sql/schema.sql"
-    sql cosfim <"$root/028_COSFIMProvider/sql/data.sql"
+    sql cosfim <"$root/COSFIMProvider/sql/schema.sql"
+    sql cosfim <"$root/COSFIMProvider/sql/data.sql"
     IFS=: read -ra folders <<<"${COSFIM_WS_FILES:-}"
     for folder in "${folders[@]}"; do
         [ -d "$folder" ] && mono "$exe" --load-files "$folder" "$connection" >&2

@@ -1,7 +1,7 @@
 // Stand-in for the COSFIM engine (C:\COSFIM\BIN\cosfim.exe): the readers of its inputs. It reads
 // the SPEC files in C:\COSFIM\GUI, NDAM.OPT, each {FC}MF.OPT and {FC}MF.DAT in C:\COSFIM\WRKSPACE,
 // {FC}MF.DAM for the downstream power dams and C:\COSFIM\blc\{FC}MF.BLC, in the layouts the GUI
-// writes them (006 DataWriter/DamWriter, 023 NDamData/OptionData/HOptionData).
+// writes them (COSFIMIO DataWriter/DamWriter, COSFIMData NDamData/OptionData/HOptionData).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -63,7 +63,7 @@ namespace COSFIM.Engine
         }
 
         /// <summary>
-        /// SPEC 파일의 자료 줄: 빈 줄을 뺀 처음 네 줄은 머리글입니다 (006 BaseSPECReader 와 같음).
+        /// SPEC 파일의 자료 줄: 빈 줄을 뺀 처음 네 줄은 머리글입니다 (COSFIMIO BaseSPECReader 와 같음).
         /// </summary>
         public static List<string[]> SpecRows(string fileName)
         {
@@ -173,7 +173,7 @@ namespace COSFIM.Engine
         }
 
         /// <summary>
-        /// 번호(NDAM 또는 WSC)로 댐이나 하류를 찾습니다. 하류를 먼저 봅니다 (023 River.GetData 와 같은 순서).
+        /// 번호(NDAM 또는 WSC)로 댐이나 하류를 찾습니다. 하류를 먼저 봅니다 (COSFIMData River.GetData 와 같은 순서).
         /// </summary>
         public Unit Find(int number)
         {
@@ -193,7 +193,7 @@ namespace COSFIM.Engine
     }
 
     /// <summary>
-    /// NDAM.OPT : 첫 줄 번호, 둘째 줄 모의 방식 (023 NDamData.ToString).
+    /// NDAM.OPT : 첫 줄 번호, 둘째 줄 모의 방식 (COSFIMData NDamData.ToString).
     /// </summary>
     internal class NDamOption
     {
@@ -216,7 +216,7 @@ namespace COSFIM.Engine
     /// <summary>
     /// {FC}MF.OPT 에서 모형이 쓰는 값: 시작, 현재 시각, 전체 시간과 시간 간격, 댐이면 Case Study 방류.
     /// 시작과 현재는 "년 월 일 시 분" 다섯 수의 연이은 두 줄, 한 줄(RDS) 뒤에 "TotalHour TimeUnit" 입니다.
-    /// 그 뒤 기저유량, 예측강우 줄 다음이 방류패턴 줄이고, 패턴 1(Case Study)이면 023 CaseStudy.ToString 의
+    /// 그 뒤 기저유량, 예측강우 줄 다음이 방류패턴 줄이고, 패턴 1(Case Study)이면 COSFIMData CaseStudy.ToString 의
     /// 블럭(개수, 방류구분, 발전, 수문 1~20, 지속시간)이 이어집니다.
     /// </summary>
     internal class RunOption
@@ -361,7 +361,7 @@ namespace COSFIM.Engine
             {
                 throw new InputException(3, path + ": 형식이 잘못되었습니다. " + ex.Message);
             }
-            // 댐 유역 블럭의 마지막 수위관측소는 댐 자신이다 (006 BLCReader).
+            // 댐 유역 블럭의 마지막 수위관측소는 댐 자신이다 (COSFIMIO BLCReader).
             if (isDam && block.WlStations.Count > 0)
             {
                 block.WlStations.RemoveAt(block.WlStations.Count - 1);

@@ -1,5 +1,5 @@
 // Stand-in for the COSFIM engine (C:\COSFIM\BIN\cosfim.exe): the writers of its outputs, in the
-// layouts the 006 COSFIMIO readers parse: {FC}MF.OUT (OutReader / HnOutReader), CHA-Q.OUT
+// layouts the COSFIMIO readers parse: {FC}MF.OUT (OutReader / HnOutReader), CHA-Q.OUT
 // (CHA_QReader), SUB-Q.OUT (SUB_QReader), CHANN1.OU (OuReader / HnOuReader), MF.GRP (HnGrpReader),
 // MF.GSB (GsbReader), PDAMOP.OU1/OU2 (HNPDAMOPReader), MF.PLT (PltReader, PltDSSInfoReader,
 // PltResultReader) and DAMINF.OUT (DamInfReader). Text is written with Encoding.Default, the

@@ -1,5 +1,5 @@
 // Stand-in for the COSFIM engine, C:\COSFIM\BIN\cosfim.exe: the numerical rainfall-runoff and
-// reservoir model that COSFIM.Process.Process (003) starts with no arguments after writing its
+// reservoir model that COSFIM.Process.Process starts with no arguments after writing its
 // inputs. It is a separate host program that is not in the project; this plain stand-in lets the
 // project's code run. It reads NDAM.OPT (number and mode), the SPEC files, and for each dam or
 // downstream reach of the run {FC}MF.OPT, {FC}MF.DAT (and {FC}MF.DAM) in C:\COSFIM\WRKSPACE\ and

@@ -1,6 +1,6 @@
 // Stand-in for the FLDWAV engine (C:\COSFIM\BIN\FLDWAV.EXE): the reader of its input. It reads
 // C:\COSFIM\WRKSPACE\FLDWAV.OPT (line 0: file code, line 1: the FWI name) and that FWI in the layout
-// FLDWAV's River.ToString writes (005 River.cs, DefaultData, ConditionCollection, XT, KRCHT, the
+// FLDWAV's River.ToString writes (FLDWAV River.cs, DefaultData, ConditionCollection, XT, KRCHT, the
 // streams, ModelSectionSet, NCMSet).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the FLDWAV engine, C:\COSFIM\BIN\FLDWAV.EXE: the one-dimensional unsteady-flow model
-// that FLDWAV.Process (005) starts with no arguments after writing WRKSPACE\{FC}.FWI and
+// that FLDWAV.Process starts with no arguments after writing WRKSPACE\{FC}.FWI and
 // WRKSPACE\FLDWAV.OPT. It is a separate host program that is not in the project; this plain
 // stand-in lets the project's code run. It reads FLDWAV.OPT and the FWI it names (Input.cs),
 // computes by the plain rule in Model.cs, and writes C:\COSFIM\WRKSPACE\{FC}.OWL, .OQT, .OVT (read by

@@ -237,7 +237,7 @@ namespace COSFIM.Tests
     }
 
     /// <summary>
-    /// 관리자 프로그램을 Program.Main 처럼 시작하는 자식 프로그램: ControlForm 을 만들고(명령줄 인자가 없으므로 011 의 로그인 창이 뜬다)
+    /// 관리자 프로그램을 Program.Main 처럼 시작하는 자식 프로그램: ControlForm 을 만들고(명령줄 인자가 없으므로 COSFIMSimulator 의 로그인 창이 뜬다)
     /// 닫히지 않았으면 Application.Run 한다. 먼저 만든 타이머가 로그인 창에 master 를 넣고, 명령(senario, message, parameter)의 일을
     /// 시나리오 메뉴의 창에서 사용자처럼 차례로 하며 본 것을 한 줄씩 출력한다.
     /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 020+026 COSFIMControls 의 입력 편집기를 Xvfb 위에서 시험합니다. 각 편집기는 직접 만든 한강 수계
+    /// COSFIMControls 의 입력 편집기를 Xvfb 위에서 시험합니다. 각 편집기는 직접 만든 한강 수계
     /// (충주댐, 횡성댐, 하류) 의 자료를 보이고, 시트 (또는 입력 상자) 의 편집은 그 자료 객체를 바꿉니다.
     /// </summary>
     [Collection("WinForms")]

@@ -15,7 +15,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 009 의 Sheet 와 Chart (Spread, TeeChart 대체품 위), 031 의 SlideForm 을 Xvfb 위에서 확인한다.
+    /// DRARODORComponent 의 Sheet 와 Chart (Spread, TeeChart 대체품 위), DRARODORForms 의 SlideForm 을 Xvfb 위에서 확인한다.
     /// </summary>
     [Collection("WinForms")]
     public class ComponentTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 프로젝트 코드가 설치 트리(002_COSFIM/drive/COSFIM, C:\COSFIM 에 놓임)를 C:\ 경로로 읽고 쓰는 일을
+    /// 프로젝트 코드가 설치 트리(COSFIM/drive/COSFIM, C:\COSFIM 에 놓임)를 C:\ 경로로 읽고 쓰는 일을
     /// 드라이브 대체본 아래 자식 프로세스(<see cref="EngineDrive"/>)로 본다.
     /// </summary>
     public class DriveTreeTests

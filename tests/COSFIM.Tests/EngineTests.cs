@@ -13,7 +13,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 설치 트리(002_COSFIM/drive/COSFIM)와 엔진 대체본(stubs/cosfim)을 C: 드라이브 대체본 아래에서 돌리는 도우미.
+    /// 설치 트리(COSFIM/drive/COSFIM)와 엔진 대체본(stubs/cosfim)을 C: 드라이브 대체본 아래에서 돌리는 도우미.
     /// libdrivec.so 를 빌드하고, 이 검사 어셈블리의 <see cref="EngineChild"/> 를
     /// LD_PRELOAD 와 COSFIM_DRIVE_C 를 준 자식 mono 프로세스로 실행합니다.
     /// </summary>
@@ -45,7 +45,7 @@ static class Launcher
         /// </summary>
         public static string Tree
         {
-            get { return Path.Combine(TestPaths.Root, "002_COSFIM", "drive", "COSFIM"); }
+            get { return Path.Combine(TestPaths.Root, "COSFIM", "drive", "COSFIM"); }
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ static class Launcher
                         break;
                     case "run":
                         {
-                            // 003/012 처럼 입력을 쓰고 C:\COSFIM\BIN\cosfim.exe 를 인자 없이 실행한다.
+                            // COSFIMProcess/DRARODORProcess 처럼 입력을 쓰고 C:\COSFIM\BIN\cosfim.exe 를 인자 없이 실행한다.
                             COSFIM.Process.Process process = new COSFIM.Process.Process(@"C:\COSFIM\WRKSPACE\", set, connector);
                             try
                             {
@@ -362,7 +362,7 @@ static class Launcher
     }
 
     /// <summary>
-    /// 엔진 대체본(stubs/cosfim): 드라이브 대체본 아래에서 003/012 의 방식으로 실행되어, 입력에서 계산한 결과를
+    /// 엔진 대체본(stubs/cosfim): 드라이브 대체본 아래에서 COSFIMProcess/DRARODORProcess 의 방식으로 실행되어, 입력에서 계산한 결과를
     /// COSFIMIO 의 읽개가 읽는 모양으로 쓰는지, 댐이 Case Study 의 방류를 하는지 검사한다.
     /// </summary>
     public class EngineTests

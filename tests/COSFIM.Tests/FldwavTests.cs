@@ -12,7 +12,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 수리모형(005_FLDWAV)과 Hec-2 변환기(007_Data)를 확인한다. 수계 자료(FLDWAV.SPEC, FWI, FWT, FWV)는
+    /// 수리모형(FLDWAV)과 Hec-2 변환기(Data)를 확인한다. 수계 자료(FLDWAV.SPEC, FWI, FWT, FWV)는
     /// 고정된 C:\COSFIM 경로에서 읽으므로 드라이브 대체본 아래의 자식 프로세스(<see cref="FldwavChild"/>)에서 다룬다.
     /// </summary>
     [Collection("WinForms")]

@@ -17,7 +17,7 @@ using Xunit;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// 004 DRARODORControls, 022 DrawControl 과 DRARODOR 의 ZipWrapper 를 Xvfb 위에서 확인한다.
+    /// DRARODORControls, DrawControl 과 DRARODOR 의 ZipWrapper 를 Xvfb 위에서 확인한다.
     /// 창을 쓰는 검사들은 한 묶음으로 차례로 돈다.
     /// </summary>
     [Collection("WinForms")]

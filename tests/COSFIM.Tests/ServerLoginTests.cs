@@ -114,7 +114,7 @@ namespace COSFIM.Tests
                         if (!MainWindowChild.Ready()) return false;
                         // bin/tests/COSFIM.Tests.dll 에서 저장소의 설치 트리로
                         string root = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(typeof(ServerLoginChild).Assembly.Location)));
-                        string tree = Path.Combine(root, "002_COSFIM", "drive", "COSFIM");
+                        string tree = Path.Combine(root, "COSFIM", "drive", "COSFIM");
                         foreach (string[] place in new[] { new[] { @"C:\COSFIM\GUI\", "GUI", "*.SPEC" }, new[] { @"C:\COSFIM\blc\", "blc", "*.BLC" } })
                         {
                             string[] written = Directory.GetFiles(place[0], place[2])

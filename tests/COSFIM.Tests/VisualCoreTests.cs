@@ -17,7 +17,7 @@ using View = Visual.Core.Controls.View;
 namespace COSFIM.Tests
 {
     /// <summary>
-    /// VisualCore (017): 구름 그리기와 중간 시간 보간, .vp 저장/열기, 레이더 영상, 유역 평균 강우량.
+    /// VisualCore: 구름 그리기와 중간 시간 보간, .vp 저장/열기, 레이더 영상, 유역 평균 강우량.
     /// </summary>
     public class VisualCoreTests
     {
