@@ -68,8 +68,7 @@ namespace COSFIM.Forms
             if (Count == 0)
                 return;
 
-            int count = Count;
-            int index = count - 1;
+            int index = Count - 1;
             // Removing from the end keeps the index valid as the list shrinks; each form is
             // disposed before it is dropped from the list.
             do

@@ -231,8 +231,7 @@ namespace COSFIM.Forms
 				// The base stores the object first, then the typed field is cached. Index 1
 				// triggers binding, so index 0 must be assigned earlier.
 				base[index] = value;
-				int i = index;
-                switch (i)
+                switch (index)
                 {
                     case 0:
                         this.connector = value as BaseProvider;

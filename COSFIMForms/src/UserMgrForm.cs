@@ -114,8 +114,7 @@ namespace COSFIM.Forms
 		{
 			string searchText = textBox_Search.Text.Trim();
 			StringBuilder queryBuilder = new StringBuilder(256);
-			int len = searchText.Length;
-			if (len == 0)
+			if (searchText.Length == 0)
 			{
 				queryBuilder.AppendFormat(
 					"select 'NULL', ORGCD, DEPT, DUTY, USRNM, RTRIM(EMPNO), USRPW, POWER, 'NULL', USRID from {0}",

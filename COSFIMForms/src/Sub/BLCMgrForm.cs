@@ -216,8 +216,7 @@ namespace COSFIM.Forms.Sub
 				return;
 			}
 
-			int opt = comboBox_Type.SelectedIndex;
-			switch(opt)
+			switch(comboBox_Type.SelectedIndex)
 			{
 				case 0:
                     DamSPECReader damReader = new DamSPECReader(@"C:\COSFIM\GUI\DAM.SPEC");

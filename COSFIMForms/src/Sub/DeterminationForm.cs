@@ -309,9 +309,9 @@ namespace COSFIM.Forms.Sub
             bool check = (sender as CheckBox).Checked;
             // Toggles every series together, regardless of the legend checkboxes' individual
             // states.
-            foreach (Steema.TeeChart.Styles.Series lint in this.chart.Series)
+            foreach (Steema.TeeChart.Styles.Series series in this.chart.Series)
             {
-                lint.Visible = check;
+                series.Visible = check;
             }
         }
 

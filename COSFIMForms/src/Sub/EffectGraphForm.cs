@@ -108,12 +108,12 @@ namespace COSFIM.Forms.Sub
                 axis.Maximum = Math.Max(axis.Maximum, maxValue);
                 axis.Minimum = Math.Min(axis.Minimum, minValue);
 
-                double mestanceRange = axis.Maximum - axis.Minimum;
+                double range = axis.Maximum - axis.Minimum;
 
                 // Padding by a sixth of the range at each end keeps the filled areas clear of the
                 // chart edges.
-                axis.Maximum += mestanceRange / 6;
-                axis.Minimum -= mestanceRange / 6;
+                axis.Maximum += range / 6;
+                axis.Minimum -= range / 6;
 
                 axis.Minimum = CalcMin(axis.Minimum);
                 axis.Increment = CalcIncrement(axis.Minimum, axis.Maximum);
@@ -138,8 +138,7 @@ namespace COSFIM.Forms.Sub
 
             protected override double CalcMax(double increment)
             {
-                double s = increment * 6;
-                return s;
+                return increment * 6;
             }
 
             protected override double CalcIncrement(double minValue, double maxValue)

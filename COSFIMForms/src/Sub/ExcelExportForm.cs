@@ -155,10 +155,10 @@ namespace COSFIM.Forms.Sub
                 string path = null;
 
                 //출력 양식 파일 경로
-                var path2 = "C:\\COSFIM\\GUI\\EXCEL\\출력양식.xls";
+                var templatePath = "C:\\COSFIM\\GUI\\EXCEL\\출력양식.xls";
 
                 //출력 양식 파일이 존재하지 않으면..
-                if (!File.Exists(path2))
+                if (!File.Exists(templatePath))
                 {
                     DRARODOR.Util.InfoMessage("출력양식 파일이 존재하지 않습니다.");
                     return;
@@ -196,7 +196,7 @@ namespace COSFIM.Forms.Sub
                         path = this.txtFilePath.Text + "\\" + this.txtFileName.Text;
 
                     //파일 복사
-                    File.Copy(path2, path);
+                    File.Copy(templatePath, path);
 
                     //엑셀 파일 열기
                     excelApp = new ExcelObject(path);

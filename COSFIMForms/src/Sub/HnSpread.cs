@@ -91,15 +91,15 @@ namespace COSFIM.Forms.Sub
 
             if (river.HData.PowerDam.Dam != null)
             {
-                int num2 = 0;
+                int powDamIndex = 0;
                 // Power-dam links follow directly after the dam links in row 2.
                 for (int i = river.DamCount + 2; i < river.DamCount + 2 + river.HData.PowerDam.Dam.Length; i++)
                 {
                     HyperLinkCellType c = new HyperLinkCellType();
-                    c.Text = river.HData.PowerDam[num2].Name;
+                    c.Text = river.HData.PowerDam[powDamIndex].Name;
                     spr_Hn.Cells[2, i].CellType = c;
                     spr_Hn.Cells[2, i].BackColor = System.Drawing.SystemColors.Control;
-                    num2++;                    
+                    powDamIndex++;                    
                 }
             }
 

@@ -890,12 +890,12 @@ namespace COSFIM.Forms.Sub
                         return;
                     }
 
-                    FolderBrowserDialog save2 = new FolderBrowserDialog();
-                    save2.Description = "추가 첨부 파일을 다운로드할 폴더를 지정 해주십시오.";
+                    FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+                    folderDialog.Description = "추가 첨부 파일을 다운로드할 폴더를 지정 해주십시오.";
 
-                    if (save2.ShowDialog() == DialogResult.OK)
+                    if (folderDialog.ShowDialog() == DialogResult.OK)
                     {
-                        this.connector.AddFileDownLoad(pltno, save2.SelectedPath);
+                        this.connector.AddFileDownLoad(pltno, folderDialog.SelectedPath);
                         Util.InfoMessage("다운로드 완료.");
                     }
                     break;
@@ -1902,14 +1902,12 @@ namespace COSFIM.Forms.Sub
         {
             // Spaces are turned into zeros so that padded fields such as " 5" become "05" after
             // the year prefix.
-            string value = strYear + obj.Replace(" ", "0");
-            return value;
+            return strYear + obj.Replace(" ", "0");
         }
 
         private string ReplaceDateString(string obj)
         {
-            string value = obj.Replace("-", string.Empty).Replace(":", string.Empty).Replace(" ", string.Empty);
-            return value;
+            return obj.Replace("-", string.Empty).Replace(":", string.Empty).Replace(" ", string.Empty);
         }
 
         private string SheetReturnToDate(string strDate)
@@ -2608,8 +2606,7 @@ namespace COSFIM.Forms.Sub
 					// The combo box is read through BeginInvoke because this runs off the UI thread.
 					this.BeginInvoke((MethodInvoker)delegate
 					{
-						int col = this.comboBox_Type.SelectedIndex;
-						if (col == 7)
+						if (this.comboBox_Type.SelectedIndex == 7)
 						{
 							strDAMCD = string.Empty;
 						}

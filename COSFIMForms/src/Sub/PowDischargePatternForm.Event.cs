@@ -75,8 +75,7 @@ namespace COSFIM.Forms.Sub
 						river.HData.PowerDam[powDamIndex].DamPattern.SpillQ20[e.Row - 1].ContinuanceTime = fValue;
                         // The dam's HPOBSOUT is handed to AddDateTime, which runs only for
                         // duration edits and only after all 22 lists hold the new duration.
-                        var chkval = river.HData.PowerDam[powDamIndex].HPOBSOUT;
-                        AddDateTime(chkval);
+                        AddDateTime(river.HData.PowerDam[powDamIndex].HPOBSOUT);
 						break;
 					// The SelectOperation volume is only stored. It is not part of the column 24
 					// total, so no total is rebuilt for this column.
