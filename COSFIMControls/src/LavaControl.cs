@@ -319,7 +319,7 @@ namespace COSFIM.Controls
 				return;
 
 			this.lastSelRow = e.Row;
-			double cellValue = (double)Convert.ToDouble(((FarPoint.Win.Spread.SheetView)this.sheet.ActiveSheet).Cells[e.Row, e.Column].Value);			
+			double cellValue = Convert.ToDouble(this.sheet.ActiveSheet.Cells[e.Row, e.Column].Value);			
 
 			switch ( e.Column )
 			{

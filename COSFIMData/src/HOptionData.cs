@@ -385,11 +385,11 @@ namespace COSFIM.Data
 				strBuilder.Append(" ");
 				strBuilder.AppendFormat("{0} {1} {2}\r\n", (int)this.validityRainfall, (int)this.channelTraceMethod, (this.isRainfallBureau == true) ? "Y" : "N");
 
-				foreach (double[] erps in this.Parameter)
+				foreach (double[] parameters in this.Parameter)
 				{
-					for (int i = 0; i < erps.Length; i++)
+					for (int i = 0; i < parameters.Length; i++)
 					{
-						strBuilder.Append(erps[i].ToString("0.00"));
+						strBuilder.Append(parameters[i].ToString("0.00"));
 
 						// Spaces go only after the first 7 values, matching the 8 values per row
 						// that Parse reads.

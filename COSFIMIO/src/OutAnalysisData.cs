@@ -8,7 +8,7 @@ namespace COSFIM.IO
         /// <summary>
         /// Backing field for Total; the property exposes it under that name.
         /// </summary>
-        private double tatal;
+        private double total;
         private double real;
         private double rate;
 
@@ -18,8 +18,8 @@ namespace COSFIM.IO
         public double Total
         {
             // Plain pass-through with no range check, so Rate may hold any double.
-            get { return tatal; }
-            set { tatal = value; }
+            get { return total; }
+            set { total = value; }
         }
 
         /// <summary>

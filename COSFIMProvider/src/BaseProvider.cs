@@ -430,13 +430,13 @@ namespace COSFIM.Provider {
         private List<DataTable> GetDamStationMinuteData(SimpleDateTime startDate, SimpleDateTime endDate, int timeUnit, string[][] code) {
             StringBuilder query = new StringBuilder(256);
             string damCode = null;
-            string testCode = null;
+            string damName = null;
 
             List<DataTable> results = new List<DataTable>(code.Length);
 
             if (code.Length == 1 && IsDam(code[0][1])) {
                 damCode = code[0][0];
-                testCode = code[0][1];
+                damName = code[0][1];
                 query.Length = 0;
                 query.Append("select OBSDHM \"월일시분\"");
                 query.Append(",SUM(RWL) \"댐수위\"");
@@ -459,12 +459,12 @@ namespace COSFIM.Provider {
                 query.Append("' AND '");
                 query.Append(endDate.ToString("yyyyMMddHHmm"));
                 query.Append("' group by OBSDHM order by OBSDHM asc");
-                results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
             }
             else {
                 foreach (string[] item in code) {
                     damCode = item[0];
-                    testCode = item[1];
+                    damName = item[1];
                     query.Length = 0;
                     query.Append("select OBSDHM \"월일시분\"");
                     query.Append(",SUM(RWL) \"댐수위\"");
@@ -479,7 +479,7 @@ namespace COSFIM.Provider {
                     query.Append("' AND '");
                     query.Append(endDate.ToString("yyyyMMddHHmm"));
                     query.Append("' group by OBSDHM order by OBSDHM asc");
-                    results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                    results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
 
                 }
             }
@@ -569,12 +569,12 @@ namespace COSFIM.Provider {
             StringBuilder query = new StringBuilder(256);
 
             string damCode = null;
-            string testCode = null;
+            string damName = null;
 
             List<DataTable> results = new List<DataTable>(code.Length);
             if (code.Length == 1 && IsDam(code[0][1])) {
                 damCode = code[0][0];
-                testCode = code[0][1];
+                damName = code[0][1];
                 query.Length = 0;
 
                 query.Append("select OBSDH \"월일시분\"");
@@ -597,12 +597,12 @@ namespace COSFIM.Provider {
                 query.Append(endDate.ToString("yyyyMMddHH"));
                 query.Append("' group by OBSDH ");
                 query.Append("order by OBSDH asc");
-                results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
             }
             else {
                 foreach (string[] item in code) {
                     damCode = item[0];
-                    testCode = item[1];
+                    damName = item[1];
                     query.Length = 0;
                     query.Append("select OBSDH \"월일시분\"");
                     query.Append(",SUM(RWL) \"댐수위\"");
@@ -616,7 +616,7 @@ namespace COSFIM.Provider {
                     query.Append(endDate.ToString("yyyyMMddHH"));
                     query.Append("' group by OBSDH ");
                     query.Append("order by OBSDH asc");
-                    results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                    results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
                 }
             }
 
@@ -705,13 +705,13 @@ namespace COSFIM.Provider {
         private List<DataTable> GetDamStationDayData(SimpleDateTime startDate, SimpleDateTime endDate, string[][] code) {
             StringBuilder query = new StringBuilder(256);
             string damCode = null;
-            string testCode = null;
+            string damName = null;
 
             List<DataTable> results = new List<DataTable>(code.Length);
 
             if (code.Length == 1 && IsDam(code[0][1])) {
                 damCode = code[0][0];
-                testCode = code[0][1];
+                damName = code[0][1];
                 query.Length = 0;
                 query.Append("select OBSYMD || '12' \"월일시분\"");
                 query.Append(",SUM(RWL) \"댐수위\"");
@@ -733,12 +733,12 @@ namespace COSFIM.Provider {
                 query.Append(endDate.ToString("yyyyMMdd"));
                 query.Append("' group by OBSYMD ");
                 query.Append("order by OBSYMD asc");
-                results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
             }
             else {
                 foreach (string[] item in code) {
                     damCode = item[0];
-                    testCode = item[1];
+                    damName = item[1];
                     query.Length = 0;
                     query.Append("select OBSYMD || '12' \"월일시분\"");
                     query.Append(",SUM(RWL) \"댐수위\"");
@@ -752,7 +752,7 @@ namespace COSFIM.Provider {
                     query.Append(endDate.ToString("yyyyMMdd"));
                     query.Append("' group by OBSYMD ");
                     query.Append("order by OBSYMD asc");
-                    results.Add(this.ExecDataSet(testCode, query.ToString(), DbType.OleDb));
+                    results.Add(this.ExecDataSet(damName, query.ToString(), DbType.OleDb));
                 }
             }
 
@@ -1801,8 +1801,7 @@ namespace COSFIM.Provider {
         /// <returns></returns>
         public string Rdaps_update_SelectQuery() {
             string query = string.Format("select TM_UPDATE from KPPM_COSFIM_UPDATE");
-            string str = this.ExecDataSet("version", query, DbType.OleDb).Rows[0]["TM_UPDATE"].ToString();
-            return str;
+            return this.ExecDataSet("version", query, DbType.OleDb).Rows[0]["TM_UPDATE"].ToString();
         }
 
         /// <summary>
@@ -2310,15 +2309,15 @@ namespace COSFIM.Provider {
         /// <param name="filePath"></param>
         /// <param name="senarioSeqno"></param>
         /// <param name="damCode"></param>
-        /// <param name="pregressTime"></param>
+        /// <param name="progressTime"></param>
         /// <returns></returns>
-        public string SenarioResultFileUpLoad(string filePath, string senarioSeqno, string damCode, SimpleDateTime pregressTime) {
+        public string SenarioResultFileUpLoad(string filePath, string senarioSeqno, string damCode, SimpleDateTime progressTime) {
             string newSeqNo = this.CreateSenarioResultSeqNo();
             try {
                 var data = File.ReadAllBytes(filePath);
                 string query;
                 query = string.Format("insert into {0}(USRID, SEQNO, SENARIONO, DAMCD, PTIME, REGDT) values('{1}', '{2}', '{3}', '{4}', '{5}', '{6}')",
-                    BaseProvider.DUBIMTRBINFL, this.ID, newSeqNo, senarioSeqno, damCode, pregressTime.Date.ToString("yyyyMMddHHmm"), DateTime.Now.ToString("yyyyMMddHHmm"));
+                    BaseProvider.DUBIMTRBINFL, this.ID, newSeqNo, senarioSeqno, damCode, progressTime.Date.ToString("yyyyMMddHHmm"), DateTime.Now.ToString("yyyyMMddHHmm"));
                 this.ExecCommand(query, DbType.OleDb);
 
                 var fileUpLoadData = new FileUpLoadData();
@@ -2410,8 +2409,7 @@ namespace COSFIM.Provider {
             var query = string.Format("select SEQNO, applydt from ( select SEQNO, applydt, VAL from ( select SEQNO, applydt, " +
                 "to_number((to_date('{0}' ,'YYYYMMddHH24mi')) - to_date(applydt ,'YYYYMMddHH24mi')) as VAL " +
                 "from {1} where FLNM = '{2}') where VAL > 0 order by applydt desc) where rownum = 1", acceptDate, BaseProvider.DUBSYSBINFL, fileName);
-            var result = this.ExecDataSet("table", query, DbType.OleDb);
-            return result;
+            return this.ExecDataSet("table", query, DbType.OleDb);
         }
 
         public DataTable GetFldSPECTable(string acceptDate, string fileName)
@@ -2419,8 +2417,7 @@ namespace COSFIM.Provider {
             var query = string.Format("select SEQNO, applydt from ( select SEQNO, applydt, VAL from ( select SEQNO, applydt, " +
                 "to_number((to_date('{0}' ,'YYYYMMddHH24mi')) - to_date(applydt ,'YYYYMMddHH24mi')) as VAL " +
                 "from {1} where FLNM = '{2}') where VAL > 0 order by applydt desc) where rownum = 1", acceptDate, BaseProvider.DUBSYSFLDBINFL, fileName);
-            var result = this.ExecDataSet("table", query, DbType.OleDb);
-            return result;
+            return this.ExecDataSet("table", query, DbType.OleDb);
         }
 
         /// <summary>
@@ -2434,8 +2431,7 @@ namespace COSFIM.Provider {
             var query = string.Format("select SEQNO, REGDT from ( select SEQNO, REGDT, VAL from ( select SEQNO, REGDT, " +
                 "to_number((to_date('{0}' ,'YYYYMMddHH24mi')) - to_date(REGDT ,'YYYYMMddHH24mi')) as VAL " +
                 "from {1} where DAMCD = '{2}' and TYPE = '{3}') where VAL > 0 order by REGDT desc) where rownum = 1", acceptDate, BaseProvider.DUBDIABINFL, damCode, ((int)type).ToString());
-            var result = this.ExecDataSet("table", query, DbType.OleDb);
-            return result;
+            return this.ExecDataSet("table", query, DbType.OleDb);
         }
 
         /// <summary>
@@ -2481,8 +2477,7 @@ namespace COSFIM.Provider {
             if (result.Rows[0][0] is DBNull) {
                 return Power.SubNormal;
             }
-            var p = (Power)Enum.Parse(typeof(Power), result.Rows[0]["POWER"].ToString());
-            return p;
+            return (Power)Enum.Parse(typeof(Power), result.Rows[0]["POWER"].ToString());
         }
 
         /// <summary>

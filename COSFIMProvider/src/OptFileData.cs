@@ -20,7 +20,7 @@ namespace COSFIM.Provider
 		public string BBSNCD;
 		public string BBSNNM;
 
-		public OptFileData(string optFilePath, string picFilePath, string etcFilePath, SimpleDateTime currnet)
+		public OptFileData(string optFilePath, string picFilePath, string etcFilePath, SimpleDateTime current)
 		{	
 			this.optFilePath = optFilePath;
 			this.optFileName = Path.GetFileName(optFilePath);
@@ -38,7 +38,7 @@ namespace COSFIM.Provider
                 this.etcFileName = " ";
             }
 			
-			this.currentDate = currnet.ToString();
+			this.currentDate = current.ToString();
 
 			BBSNCD = null;
 			BBSNNM = null;
