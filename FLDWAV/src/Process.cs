@@ -53,7 +53,7 @@ namespace FLDWAV
         {
             River river = this.riverSet.CurrentRiver;
             string fileName = river.FileCode + ".FWI";
-            string workSpace = DRARODOR.IO.CdsfimPathReference.WorkSpace;
+            string workSpace = DRARODOR.IO.CosfimPathReference.WorkSpace;
 
             if (this.createInputFile)
             {

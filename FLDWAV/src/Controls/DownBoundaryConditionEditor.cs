@@ -218,8 +218,7 @@ namespace FLDWAV.Controls
             this.groupBox_Fldwav.Visible = (this.stream.DownStreamType == DownStreamType.FldwavResult);
             this.groupBox_Cosfim.Visible = (this.stream.DownStreamType == DownStreamType.CosfimResult);
 
-            DownStreamType downStreamType = this.stream.DownStreamType;
-            switch (downStreamType)
+            switch (this.stream.DownStreamType)
             {
                 case DownStreamType.Forecast:
                 case DownStreamType.ForecastReal:

@@ -116,7 +116,7 @@ namespace FLDWAV.Data
 			int i;
 			for (i = 0; i < this.sectionCount; i++)
 			{
-				result.Append(((int)cache[i]).ToString().PadLeft(11));
+				result.Append(((int)cache[i]).ToString().PadLeft(River.PAD_VALUE));
 
 				if (River.IsNewLineInsert(i))
 				{

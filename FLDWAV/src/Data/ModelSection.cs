@@ -48,7 +48,7 @@ namespace FLDWAV.Data
 			str.AppendLine("HS");
 			for (int i = 0; i < hs.Length; i++)
 			{
-				str.Append(hs[i].ToString("0.00").PadLeft(11));
+				str.Append(hs[i].ToString("0.00").PadLeft(River.PAD_VALUE));
 				// Line breaks inside each table follow River's layout rule so the output matches
 				// the file format Parse reads.
 				if (River.IsNewLineInsert(i) == true)
@@ -60,7 +60,7 @@ namespace FLDWAV.Data
 			str.AppendLine("BS");
 			for (int i = 0; i < bs.Length; i++)
 			{
-				str.Append(bs[i].ToString("0.00").PadLeft(11));
+				str.Append(bs[i].ToString("0.00").PadLeft(River.PAD_VALUE));
 				if (River.IsNewLineInsert(i) == true)
 					str.AppendLine();
 			}
@@ -70,7 +70,7 @@ namespace FLDWAV.Data
 			str.AppendLine("BSS");
 			for (int i = 0; i < bss.Length; i++)
 			{
-				str.Append(bss[i].ToString("0.00").PadLeft(11));
+				str.Append(bss[i].ToString("0.00").PadLeft(River.PAD_VALUE));
 				if (River.IsNewLineInsert(i) == true)
 					str.AppendLine();
 			}

@@ -126,7 +126,7 @@ namespace FLDWAV.Data
             {
                 // Fixed width of 11 characters per value, with line breaks as River decides, so
                 // the output keeps the column layout the parser accepts.
-                sb.Append(this.cm[i].ToString("0.0000").PadLeft(11));
+                sb.Append(this.cm[i].ToString("0.0000").PadLeft(River.PAD_VALUE));
                 if (River.IsNewLineInsert(i))
                 {
                     sb.AppendLine();
@@ -139,7 +139,7 @@ namespace FLDWAV.Data
             sb.AppendLine("YQCM");
             for (int i = 0; i < this.yqcm.Length; i++)
             {
-                sb.Append(this.yqcm[i].ToString("0.000").PadLeft(11));
+                sb.Append(this.yqcm[i].ToString("0.000").PadLeft(River.PAD_VALUE));
                 if (River.IsNewLineInsert(i))
                 {
                     sb.AppendLine();

@@ -82,7 +82,7 @@ namespace FLDWAV.Data
 			foreach (int number in numbers)
 			{
 				// Each number is right-aligned in an 11-character field.
-				builder.Append(number.ToString().PadLeft(11));
+				builder.Append(number.ToString().PadLeft(River.PAD_VALUE));
 			}
 			builder.AppendLine();
 			foreach(NCM ncm in ncms)

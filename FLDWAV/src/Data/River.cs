@@ -86,7 +86,7 @@ namespace FLDWAV.Data
             // The options file is named from the parent file code, so every river that shares a
             // parent reads the same MF.OPT.
             string path = string.Format(@"{0}{1}MF.OPT",
-                    DRARODOR.IO.CdsfimPathReference.WorkSpace, this.parentFileCode);
+                    DRARODOR.IO.CosfimPathReference.WorkSpace, this.parentFileCode);
             // When the options file is missing, defaults of 240 hours at 60-minute steps are used,
             // and End is recomputed from the existing Start.
             if (!System.IO.File.Exists(path))
@@ -400,7 +400,7 @@ namespace FLDWAV.Data
         {
             // Result files are looked up in the workspace folder as the file code followed by the
             // extension, for example OWL, OQT or OVT.
-            string path = string.Format(@"{0}{1}.{2}", DRARODOR.IO.CdsfimPathReference.WorkSpace, this.fileCode, fileExt);
+            string path = string.Format(@"{0}{1}.{2}", DRARODOR.IO.CosfimPathReference.WorkSpace, this.fileCode, fileExt);
             if (!System.IO.File.Exists(path))
             {
                 throw new System.IO.FileNotFoundException(exception, path);
@@ -416,7 +416,7 @@ namespace FLDWAV.Data
             // The inundation file is keyed on the first two characters of the file code, so a file
             // code shorter than 2 characters throws here; when the file is missing the method
             // simply returns.
-            string path = string.Format(@"{0}{1}MF.FLD", DRARODOR.IO.CdsfimPathReference.WorkSpace, this.fileCode.Substring(0, 2));
+            string path = string.Format(@"{0}{1}MF.FLD", DRARODOR.IO.CosfimPathReference.WorkSpace, this.fileCode.Substring(0, 2));
             if (!System.IO.File.Exists(path)) return;
 
             if (this.resultCache.FLDData == null)
@@ -455,8 +455,7 @@ namespace FLDWAV.Data
 
         internal River Clone()
         {
-            River newClone = new River(this);
-            return newClone;
+            return new River(this);
         }
 
         /// <summary>

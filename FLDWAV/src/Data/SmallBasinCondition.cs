@@ -37,7 +37,7 @@ namespace FLDWAV.Data
         {
             if (ResultCache == null)
             {
-                string path = string.Format("{0}{1}SUB-Q.OUT", DRARODOR.IO.CdsfimPathReference.WorkSpace, fileCode);
+                string path = string.Format("{0}{1}SUB-Q.OUT", DRARODOR.IO.CosfimPathReference.WorkSpace, fileCode);
 
                 if (!File.Exists(path))
                 {

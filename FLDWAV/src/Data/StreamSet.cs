@@ -350,7 +350,7 @@ namespace FLDWAV.Data
 
                     // Each value takes a fixed width of 11 characters with 2 decimals. Line breaks
                     // follow River's rule per index.
-                    e.StringBuilder.Append(nextValue.ToString("0.00").PadLeft(11));
+                    e.StringBuilder.Append(nextValue.ToString("0.00").PadLeft(River.PAD_VALUE));
 
                     if (River.IsNewLineInsert(i))
                     {

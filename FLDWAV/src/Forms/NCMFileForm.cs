@@ -217,7 +217,7 @@ namespace FLDWAV.Forms
 						fileName = RiverSet.CurrentRiver.FileCode + ".FWR";
 						time = DateTime.Now;
 
-						//해당 파일을 FliWave Option 폴더에 저장
+						//해당 파일을 FLDWAV Option 폴더에 저장
 						RiverSet.CurrentRiver.SaveFWR(FLDWAV_OPTION_PATH + fileName);
 
 						string rougCode = Connector.FldWavRougFileUpLoad(CreateFileData());

@@ -72,9 +72,9 @@ namespace FLDWAV.Forms
                     chart[0].Add((DateTime)row[0], (double)row[1]);
                 }
 
-                COSFIM.Controls.WLChartAxisManage managor = new COSFIM.Controls.WLChartAxisManage();
+                COSFIM.Controls.WLChartAxisManage manager = new COSFIM.Controls.WLChartAxisManage();
                 // The left axis range is worked out only after every point has been added.
-                managor.Calc(chart.Axes.Left);
+                manager.Calc(chart.Axes.Left);
 
                 chart.AutoRepaint = true;
 

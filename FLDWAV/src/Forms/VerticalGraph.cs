@@ -209,7 +209,7 @@ namespace FLDWAV.Forms
 				river.ReadResult();
 				for (int i = 0; i < river.SectionSet.Count; i++)
 				{
-					IRealSection rs = (IRealSection)river.RealSectionSet[i];
+					IRealSection rs = river.RealSectionSet[i];
 					BaseXT xt = river.XT;
 					rs.CalcValue();
 					chart[좌측제방고].Add(xt[i], rs.MaximumLeft);

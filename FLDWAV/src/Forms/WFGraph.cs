@@ -508,7 +508,7 @@ namespace FLDWAV.Forms
             /// <returns>구한 최대값</returns>
             protected override double CalcMax(double increment)
             {
-                return (double)increment * 6;
+                return increment * 6;
             }
 
             /// <summary>
@@ -632,7 +632,7 @@ namespace FLDWAV.Forms
             /// <returns>구한 최대값</returns>
             protected override double CalcMax(double increment)
             {
-                return (double)increment * 6;
+                return increment * 6;
             }
 
             /// <summary>

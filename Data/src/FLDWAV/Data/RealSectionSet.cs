@@ -53,7 +53,7 @@ namespace FLDWAV.Data
                     section.Count = Convert.ToInt32(splits[0]);
                     valueList = new List<double>();
                     // Leaves index on the last data line read.
-                    NewMethod(lines, ref index, ref splits, section, valueList);
+                    ReadValues(lines, ref index, ref splits, section, valueList);
 
                     // Values alternate depth and width. With Count 3, the six values h0 b0 h1 b1
                     // h2 b2 fill HS[0..2] and BS[0..2].
@@ -79,7 +79,7 @@ namespace FLDWAV.Data
             sections = sectionList.ToArray();
         }
 
-        private void NewMethod(string[] lines, ref int index, ref string[] splits, RealSection section, List<double> valueList)
+        private void ReadValues(string[] lines, ref int index, ref string[] splits, RealSection section, List<double> valueList)
         {
             while (true)
             {
