@@ -1294,11 +1294,11 @@ namespace COSFIM.Forms.Sub
             {
                 FileInfo fileInfo = new FileInfo(save.FileName);
 
-                // 2097152 bytes = 2 × 1024 × 1024, which the message shows as "2MB". Larger files
+                // ADDFILELENGTH = 2 × 1024 × 1024 bytes, which the message shows as "2MB". Larger files
                 // are rejected and the text box is left unchanged.
-                if (fileInfo.Length > 2097152L)
+                if (fileInfo.Length > Define.ADDFILELENGTH)
                 {
-                    Util.InfoMessage((2097152L / 1024d / 1024d).ToString() + "MB 이하의 파일만 첨부할 수 있습니다.");
+                    Util.InfoMessage((Define.ADDFILELENGTH / 1024d / 1024d).ToString() + "MB 이하의 파일만 첨부할 수 있습니다.");
                     return;
                 }
 
