@@ -148,7 +148,7 @@ namespace COSFIMSimulator
                 {
                     // Parses into a clone so that a failed parse leaves the river's own outerrel
                     // untouched.
-                    Outerrel outer = river.Outerrel.Clone() as Outerrel;
+                    Outerrel outer = river.Outerrel.Clone();
                     outer.Parse(StreamReader.Open(outerrelFilename).ReadLines());
                     return outer;
                 }
@@ -360,7 +360,7 @@ namespace COSFIMSimulator
 				DamSPECReader damSpecReader = new DamSPECReader("C:\\COSFIM\\GUI\\DAM.SPEC");
 				// The storage value is written to column 6 for discharge type 3 and to column 4
 				// otherwise.
-				int num = damSpecReader[data.Name].DischargeType != 3 ? 4 : 6;
+				int storageColumn = damSpecReader[data.Name].DischargeType != 3 ? 4 : 6;
 				DataRow row = table.Rows[index];
 				try
 				{
@@ -369,7 +369,7 @@ namespace COSFIMSimulator
 					//release flow
 					row[2] = outReader[0][index][5];
 					//res index
-					row[num] = outReader[0][index][6];
+					row[storageColumn] = outReader[0][index][6];
 				}
 				catch (Exception e)
 				{

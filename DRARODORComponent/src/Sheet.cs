@@ -193,7 +193,7 @@ namespace DRARODOR.Component
                 ActiveSheet.DrawingContainer.AddShape(shape);
             }
             int count = 0;
-            int count2 = 0;
+            int numericCount = 0;
             double sum = 0;
             double avg = 0;
             for (int i = r; i < r + rc; i++)
@@ -202,23 +202,23 @@ namespace DRARODOR.Component
                 {
                     object value = this.ActiveSheet.Cells[i, k].Value;
                     double result;
-                    // Cells whose text parses as a double are added up; count2 counts them, while
+                    // Cells whose text parses as a double are added up; numericCount counts them, while
                     // count counts every cell, empty ones too.
                     if (value != null && double.TryParse(value.ToString(), out result))
                     {
                         sum += result;
-                        count2++;
+                        numericCount++;
                     }
                     count++;
                 }
             }
-            // When the sum is zero the average stays 0, which also keeps count2 = 0 from dividing
+            // When the sum is zero the average stays 0, which also keeps numericCount = 0 from dividing
             // by zero.
             if (sum != 0)
             {
-                avg = sum / count2;
+                avg = sum / numericCount;
             }
-            shape.Text = string.Format("합계:{0}, 평균:{1}, 전체/유효 개수:{2}/{3}", sum.ToString("0.###"), avg.ToString("0.###"), count, count2);
+            shape.Text = string.Format("합계:{0}, 평균:{1}, 전체/유효 개수:{2}/{3}", sum.ToString("0.###"), avg.ToString("0.###"), count, numericCount);
             // Width is a guess of about 9 pixels for each character.
             shape.Width = shape.Text.Length * 9;
             // Start on a running timer does not reset it, so the box may clear sooner than five
@@ -326,32 +326,31 @@ namespace DRARODOR.Component
         #region 스프레드 셀 타입에 관한 메쏘드
         public static NumberCellType NumberCellType(int decimalPlace)
         {
-            NumberCellType num = new NumberCellType();
-            num.DecimalPlaces = decimalPlace;
-            return num;
+            NumberCellType cellType = new NumberCellType();
+            cellType.DecimalPlaces = decimalPlace;
+            return cellType;
         }
         public static PercentCellType PercentCellType(int decimalPlace)
         {
-            PercentCellType num = new PercentCellType();
-            num.DecimalPlaces = decimalPlace;
-            return num;
+            PercentCellType cellType = new PercentCellType();
+            cellType.DecimalPlaces = decimalPlace;
+            return cellType;
         }
         public static ButtonCellType ButtonCellType(string text)
         {
-            ButtonCellType num = new ButtonCellType();
-            num.Text = text;
-            return num;
+            ButtonCellType cellType = new ButtonCellType();
+            cellType.Text = text;
+            return cellType;
         }
         public static ComboBoxCellType ComboBoxCellType(string[] items)
         {
-            ComboBoxCellType num = new ComboBoxCellType();
-            num.Items = items;
-            return num;
+            ComboBoxCellType cellType = new ComboBoxCellType();
+            cellType.Items = items;
+            return cellType;
         }
         public static CheckBoxCellType CheckBoxCellType()
         {
-            CheckBoxCellType num = new CheckBoxCellType();
-            return num;
+            return new CheckBoxCellType();
         } 
         #endregion
     }

@@ -173,10 +173,10 @@ namespace DRARODOR.Controls
 		{
 			float min = System.Convert.ToSingle(this.textBox.Minimum);
 			float max = System.Convert.ToSingle(this.textBox.Maximum);
-			float num2 = max - min;
+			float offset = max - min;
 			
-			num2 = num2 * System.Convert.ToSingle(e.X) / System.Convert.ToSingle(progressBar.Width);
-			this.textBox.Value = System.Convert.ToDecimal(num2 + min);
+			offset = offset * System.Convert.ToSingle(e.X) / System.Convert.ToSingle(progressBar.Width);
+			this.textBox.Value = System.Convert.ToDecimal(offset + min);
 			
 			this.textBox.Focus();
 		}

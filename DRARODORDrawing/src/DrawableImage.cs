@@ -173,7 +173,7 @@ namespace DRARODOR.Drawing
 					rgbValues[nIdx] = red;
 					rgbValues[nIdx+1] = green;
 					rgbValues[nIdx+2] = blue;
-					current = (byte*)(current+3);
+					current = current+3;
 					nIdx+= 3;
 				}
 				current += nOffset;
@@ -234,7 +234,7 @@ namespace DRARODOR.Drawing
 					*(current++) = green;
 					*(current++) = blue;
 					// Steps past the alpha byte, which is left unchanged.
-					current = (byte*)(current+pixelFormatSize-3);
+					current = current+pixelFormatSize-3;
 				}
 				current += nOffset;
 			}

@@ -84,19 +84,19 @@ namespace DRARODOR.Forms
                     rectangle.Height = ((rectangle.Height + SystemInformation.FrameBorderSize.Height) + SystemInformation.CaptionHeight) + 0;
                     Rectangle workingArea = Screen.GetWorkingArea(rectangle);
                     // Left snap: with workingArea.X = 0, any x from -15 to 15 becomes 0.
-                    if ((windowpos.x >= (workingArea.X - 15)) && (windowpos.x <= (workingArea.X + 15)))
+                    if ((windowpos.x >= (workingArea.X - snapOffset)) && (windowpos.x <= (workingArea.X + snapOffset)))
                     {
                         windowpos.x = workingArea.X + 0;
                     }
                     Rectangle bounds = Screen.GetBounds(Screen.PrimaryScreen.Bounds);
                     // This is the screen height not covered by the working area. For example, 1080
                     // - 1040 = 40.
-                    int num = bounds.Height - workingArea.Height;
-                    // Top snap. With the working area pushed down, y up to num + 15 snaps;
+                    int uncoveredHeight = bounds.Height - workingArea.Height;
+                    // Top snap. With the working area pushed down, y up to uncoveredHeight + 15 snaps;
                     // otherwise y up to 15 does.
-                    if ((windowpos.y >= -15) && (((workingArea.Y > 0) && (windowpos.y <= (num + 15))) || ((workingArea.Y <= 0) && (windowpos.y <= 15))))
+                    if ((windowpos.y >= -snapOffset) && (((workingArea.Y > 0) && (windowpos.y <= (uncoveredHeight + snapOffset))) || ((workingArea.Y <= 0) && (windowpos.y <= snapOffset))))
                     {
-                        if (num > 0)
+                        if (uncoveredHeight > 0)
                         {
                             windowpos.y = workingArea.Y + 0;
                         }
@@ -106,11 +106,11 @@ namespace DRARODOR.Forms
                         }
                     }
                     // Right snap uses the outer width plus one more frame border.
-                    if (((windowpos.x + rectangle.Width) <= (workingArea.Right + 15)) && ((windowpos.x + rectangle.Width) >= (workingArea.Right - 15)))
+                    if (((windowpos.x + rectangle.Width) <= (workingArea.Right + snapOffset)) && ((windowpos.x + rectangle.Width) >= (workingArea.Right - snapOffset)))
                     {
                         windowpos.x = (workingArea.Right - (rectangle.Width + SystemInformation.FrameBorderSize.Width)) + 0;
                     }
-                    if (((windowpos.y + rectangle.Height) <= (workingArea.Bottom + 15)) && ((windowpos.y + rectangle.Height) >= (workingArea.Bottom - 15)))
+                    if (((windowpos.y + rectangle.Height) <= (workingArea.Bottom + snapOffset)) && ((windowpos.y + rectangle.Height) >= (workingArea.Bottom - snapOffset)))
                     {
                         windowpos.y = (workingArea.Bottom - (rectangle.Height + SystemInformation.FrameBorderSize.Height)) + 0;
                     }

@@ -27,11 +27,11 @@ namespace DRARODOR.Forms
             this.path = new GraphicsPath();
             // Corner arcs are 20 px across, inset 5 px from each edge. On the 253x168 client area
             // the right arcs start at x = 253 - 20 - 5 = 228.
-            int num = 20;
-            this.path.AddArc(displayRectangle.X + 5, displayRectangle.Y + 5, num, num, 180f, 90f);
-            this.path.AddArc((displayRectangle.X + displayRectangle.Width) - num - 5, displayRectangle.Y + 5, num, num, 270f, 90f);
-            this.path.AddArc((displayRectangle.X + displayRectangle.Width) - num - 5, (displayRectangle.Y + displayRectangle.Height) - num - 5, num, num, 0f, 90f);
-            this.path.AddArc(displayRectangle.X + 5, (displayRectangle.Y + displayRectangle.Height) - num - 5, num, num, 90f, 90f);
+            int diameter = 20;
+            this.path.AddArc(displayRectangle.X + 5, displayRectangle.Y + 5, diameter, diameter, 180f, 90f);
+            this.path.AddArc((displayRectangle.X + displayRectangle.Width) - diameter - 5, displayRectangle.Y + 5, diameter, diameter, 270f, 90f);
+            this.path.AddArc((displayRectangle.X + displayRectangle.Width) - diameter - 5, (displayRectangle.Y + displayRectangle.Height) - diameter - 5, diameter, diameter, 0f, 90f);
+            this.path.AddArc(displayRectangle.X + 5, (displayRectangle.Y + displayRectangle.Height) - diameter - 5, diameter, diameter, 90f, 90f);
             this.path.CloseFigure();
             // The region clips the window to the rounded path. The 3 px pen is centred on that
             // path, so only its inner half shows.

@@ -137,8 +137,7 @@ namespace COSFIMSimulator.Data
             string[] data = null;
             try
             {
-                string temp = fileData[index];
-                data = temp.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                data = fileData[index].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if ((count != 0) && (data.Length < count))
                     throw new Exception(string.Format("{0} 개의 데이터가 부족 합니다.", (count - data.Length)));
                 index++;

@@ -53,7 +53,7 @@ namespace COSFIMSimulator.Forms
         /// Last PTIME taken per entry of multiDamList, at the same index; null means nothing has
         /// been merged yet for that dam.
         /// </summary>
-        private string[] szArgProgressTimes;
+        private string[] progressTimes;
         private System.ComponentModel.IContainer components;
 
         #endregion
@@ -333,12 +333,12 @@ namespace COSFIMSimulator.Forms
 
                 try
                 {
-                    var outereRel = river.Outerrel.Clone();
+                    var outerRel = river.Outerrel.Clone();
                     // outerrel.dat is read into a clone, so the river's own Outerrel stays
                     // untouched.
-                    outereRel.Parse(DRARODOR.IO.StreamReader.Open(path).ReadLines());
+                    outerRel.Parse(DRARODOR.IO.StreamReader.Open(path).ReadLines());
 
-                    foreach (var outerRelItem in outereRel)
+                    foreach (var outerRelItem in outerRel)
                     {
                         for (int i = 0; i < outerRelItem.Count; i++)
                         {
@@ -346,7 +346,7 @@ namespace COSFIMSimulator.Forms
                             outerRelItem[i][1] = hc;
                         }
                     }
-                    DRARODOR.IO.StreamWriter.Open(path).Write(outereRel.ToString());
+                    DRARODOR.IO.StreamWriter.Open(path).Write(outerRel.ToString());
                 }
                 catch (Exception e)
                 {
@@ -960,7 +960,7 @@ namespace COSFIMSimulator.Forms
             {
                 // One progress slot per list entry, all null, so every linked dam starts without a
                 // PTIME filter.
-                szArgProgressTimes = new string[multiDamList.Count];
+                progressTimes = new string[multiDamList.Count];
             }
         }
 
@@ -1033,7 +1033,7 @@ namespace COSFIMSimulator.Forms
 
                     // The first query takes all results since the real start; later ones only
                     // those newer than the last merged PTIME.
-                    if (szArgProgressTimes[i] == null)
+                    if (progressTimes[i] == null)
                     {
                         sql = string.Format("select SEQNO, SENARIONO, PTIME, USRID from DUBIMTRBINFL where DAMCD = {0} and REGDT >= '{1}' order by REGDT",
                             instantData.DBCode, QuoteValue(initData.RealStart));
@@ -1041,7 +1041,7 @@ namespace COSFIMSimulator.Forms
                     else
                     {
                         sql = string.Format("select SEQNO, SENARIONO, PTIME, USRID from DUBIMTRBINFL where DAMCD = {0} and REGDT >= '{1}' and PTIME > '{2}' order by REGDT",
-                                        instantData.DBCode, QuoteValue(initData.RealStart), QuoteValue(szArgProgressTimes[i]));
+                                        instantData.DBCode, QuoteValue(initData.RealStart), QuoteValue(progressTimes[i]));
                     }
 
                     DataTable result = Connector.SingleSelectQuery(sql, "newTable");
@@ -1072,7 +1072,7 @@ namespace COSFIMSimulator.Forms
                         // On the first merge, when the user already has a saved result for this
                         // river and start time, the user's own MF.DAT is kept and the downloaded
                         // one is not copied.
-                        if (szArgProgressTimes[i] == null && authResult.Rows.Count > 0)
+                        if (progressTimes[i] == null && authResult.Rows.Count > 0)
                         {
                             Trace.Write("temp.zip Download [NO]");
                         }
@@ -1084,7 +1084,7 @@ namespace COSFIMSimulator.Forms
                         }
                         // Recorded before the options are read, so the same decision is not
                         // fetched again on the next tick.
-                        szArgProgressTimes[i] = decideInfo["PTIME"].ToString();
+                        progressTimes[i] = decideInfo["PTIME"].ToString();
                         ReadConnectionDamOptFile(instantData);
                         Application.DoEvents();
                     }

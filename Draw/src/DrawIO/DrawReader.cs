@@ -70,9 +70,9 @@ namespace DrawIO
 					for(int i=0; i<col.Count; i++)
 					{
 						key = childKeys[i];
-						if ( (key != null) && ((DrawObject)col[i] is Draw.Core.IConnectable) )
+						if ( (key != null) && (col[i] is Draw.Core.IConnectable) )
 						{ 
-							((DrawObject)col[i] as Draw.Core.IConnectable).Child = col.GetObjectByIndex(Convert.ToInt32(key));
+							(col[i] as Draw.Core.IConnectable).Child = col.GetObjectByIndex(Convert.ToInt32(key));
 						}
 					}
 					childKeys.Clear();

@@ -510,10 +510,10 @@ namespace Draw.Core
 		{
 			// Each sizer is a 5x5 square centred on a corner: an offset of 2 puts the corner pixel
 			// in the middle.
-			this.Sizers[0].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y - 2, 5, 5);
-			this.Sizers[1].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y + height - 2, 5, 5);
-			this.Sizers[2].ClientRect = new Rectangle(this.Location.X + width - 2, this.Location.Y - 2, 5, 5);
-			this.Sizers[3].ClientRect = new Rectangle(this.Location.X + width - 2, this.Location.Y + height - 2, 5, 5);
+			this.Sizers[0].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
+			this.Sizers[1].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y + height - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
+			this.Sizers[2].ClientRect = new Rectangle(this.Location.X + width - 2, this.Location.Y - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
+			this.Sizers[3].ClientRect = new Rectangle(this.Location.X + width - 2, this.Location.Y + height - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
 		}
 		/// <summary>
 		/// 객체의 중점 위치를 반환합니다.

@@ -81,7 +81,7 @@ namespace Draw.Core
         {
             // The active handle index decides which end follows the mouse; any other index leaves
             // the line unchanged.
-            switch ((int)Sizers.SizerIndex)
+            switch (Sizers.SizerIndex)
             {
                 //시작 포인트
                 case 0:

@@ -422,12 +422,12 @@ namespace Draw.Core
 		/// </summary>
 		protected void SubSize()
 		{
-			this.Sizers[0].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y - 2, 5, 5);
+			this.Sizers[0].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
 			// Sizers follow the raw, possibly negative, size, so with a negative size they stay at
 			// the dragged corners.
-			this.Sizers[1].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y + this.Size.Height - 2, 5, 5);
-			this.Sizers[2].ClientRect = new Rectangle(this.Location.X + this.Size.Width - 2, this.Location.Y - 2, 5, 5);
-			this.Sizers[3].ClientRect = new Rectangle(this.Location.X + this.Size.Width - 2, this.Location.Y + this.Size.Height - 2, 5, 5);
+			this.Sizers[1].ClientRect = new Rectangle(this.Location.X - 2, this.Location.Y + this.Size.Height - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
+			this.Sizers[2].ClientRect = new Rectangle(this.Location.X + this.Size.Width - 2, this.Location.Y - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
+			this.Sizers[3].ClientRect = new Rectangle(this.Location.X + this.Size.Width - 2, this.Location.Y + this.Size.Height - 2, Sizer.SIZER_SIZE, Sizer.SIZER_SIZE);
 		}
 		/// <summary>
 		/// 객체의 중점 위치를 반환합니다.
