@@ -350,7 +350,9 @@ namespace COSFIM.Tests
                 "click", "ControlForm", "button_Year", "values", "ControlForm", "comboBox_DamName", "numberBox_TotalHour", ";",
                 "click", "ControlForm", "button_Expand", "values", "ControlForm", "textBox_Description.Multiline", ";",
                 "tool", "변수", "forms", "key", "ControlForm", "comboBox_DamName", "F4", "wait", "1", "forms",
-                "mouse", "ControlForm", "Right", "wait", "5", "exit");
+                "mouse", "ControlForm", "Right", "wait", "5",
+                "set", "ControlForm", "timePicker_Start", "2024070100", "set", "ControlForm", "timePicker_Current", "2024070200",
+                "set", "ControlForm", "timePicker_Start", "2024070300", "values", "ControlForm", "timePicker_Current", ";", "exit");
             // 전체/중권역별 콤보는 읽은 수계의 값(전체)을 보인다.
             Assert.Equal("values ControlForm comboBox_Is=0:전체", EngineDrive.Line(lines, "values ControlForm comboBox_Is"));
             // 분석유형 자동보정(O), 시작/끝 시각, 설명, 중권역별(Y), 총연산시간과 시간간격
@@ -370,6 +372,8 @@ namespace COSFIM.Tests
             Assert.DoesNotContain("ParameterForm", forms[1]);
             // 주 창의 바탕을 오른쪽 단추로 누르면 수행한다.
             Assert.Contains(lines, l => l.StartsWith("COSFIM: 모형 수행이 끝났습니다", StringComparison.Ordinal));
+            // 시작 시각을 현재 시각 뒤로 옮기면 현재 시각도 시작 시각으로 옮겨진다.
+            Assert.Equal("values ControlForm timePicker_Current=2024-07-03 00:00", EngineDrive.Line(lines, "values ControlForm timePicker_Current"));
             Assert.Equal("ended disposed=True steps left=0", EngineDrive.Line(lines, "ended"));
         }
 

@@ -39,10 +39,10 @@ namespace COSFIM
             if (Math.Abs(SimpleDateTime.Compare(this.riverSet.CurrentRiver.StartTime.Date, this.timePicker_Start.SimpleDateTime.Date).Days) >= 1)
                 this.riverSet.CurrentRiver.IsDownLoadFlag = false;
 
+            this.riverSet.CurrentRiver.StartTime = this.timePicker_Start.SimpleDateTime;
+
             if (this.riverSet.CurrentRiver.StartTime.Date >= this.riverSet.CurrentRiver.CurrentTime.Date)
                 this.timePicker_Current.SimpleDateTime = this.riverSet.CurrentRiver.StartTime;
-
-            this.riverSet.CurrentRiver.StartTime = this.timePicker_Start.SimpleDateTime;
         }
 
         void timePicker_Start_ControlChanged(object sender, EventArgs e)
