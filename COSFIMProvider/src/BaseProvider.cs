@@ -2053,14 +2053,14 @@ namespace COSFIM.Provider {
 
                 query = string.Format("insert into {0}(PLTNO, HYDCD, PLTTYPE, CONTENTS, REGDT, PLTDT, FLSIZE, FLNM, FLBIN, PICSIZE, PICNM, PICBIN, ETCSIZE, ETCNM, ETCBIN, USRID, DAMCD) " +
                                       "values('{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, '{8}', 'a', {9} , '{10}', 'a', {11}, '{12}', 'a', '{13}', '{14}')", DUBOPTBINFL, this.pltNo, optFile.HYDCD, optFile.PLTTYPE,
-                                      optFile.CONTENTS, DateTime.Now.ToString("yyyyMMddHHmm"),
+                                      EscapeQuote(optFile.CONTENTS), DateTime.Now.ToString("yyyyMMddHHmm"),
                                       optFile.CurrentDate, data.Length.ToString(), optFile.OptFileName, pic.Length.ToString(), optFile.PicFileName, etc.Length.ToString(), optFile.EtcFileName,
                                       this.ID,
                                       optFile.DAMCD);
 
                 if (this.ExecCommand(query, DbType.OleDb) == -1) {
                     this.RemoveData();
-                    return;
+                    throw new InvalidOperationException("Opt 파일의 정보를 저장하지 못했습니다.");
                 }
                 var fileUpLoadData = new FileUpLoadData();
                 fileUpLoadData.TableName = DUBOPTBINFL;
@@ -2079,9 +2079,10 @@ namespace COSFIM.Provider {
                 this.FileUpLoad(fileUpLoadData);
 
                 query = string.Format("update {0} set CONTENTS = '{1}' where pltNo = '{2}'", DUBOPTBINFL,
-                                     optFile.CONTENTS, this.pltNo);
+                                     EscapeQuote(optFile.CONTENTS), this.pltNo);
                 if (this.ExecCommand(query, DbType.OleDb) == -1) {
                     this.RemoveData();
+                    throw new InvalidOperationException("Opt 파일의 정보를 저장하지 못했습니다.");
                 }
             }
             catch {
@@ -2104,7 +2105,7 @@ namespace COSFIM.Provider {
                 query = string.Format("insert into {0}(SEQNO, TYPE, HYDCD, DAMCD, HISTORY, REGDT, FLBIN) " +
                                       "values('{1}', '{2}', {3}, {4}, '{5}', '{6}', 'a')", DUBDIABINFL, seqNo,
                                       (int)diaFile.ModelType, diaFile.HYDCD, diaFile.DAMCD,
-                                      diaFile.CONTENTS, diaFile.REGDT);
+                                      EscapeQuote(diaFile.CONTENTS), diaFile.REGDT);
                 this.ExecCommand(query, DbType.OleDb);
 
                 var fileUpLoadData = new FileUpLoadData();
@@ -2114,7 +2115,7 @@ namespace COSFIM.Provider {
                 fileUpLoadData.IndexColumnValue = seqNo;
                 fileUpLoadData.BinaryData = data;
                 this.FileUpLoad(fileUpLoadData);
-                query = string.Format("update {0} set HISTORY = '{1}' where SEQNO = {2}", DUBDIABINFL, diaFile.CONTENTS, seqNo);
+                query = string.Format("update {0} set HISTORY = '{1}' where SEQNO = {2}", DUBDIABINFL, EscapeQuote(diaFile.CONTENTS), seqNo);
                 this.ExecCommand(query, DbType.OleDb);
             }
             catch {

@@ -666,7 +666,8 @@ namespace COSFIM.Tests
         [Fact]
         public void OptSaveStoresARunOnTheServerListsPreviewsAppliesAndDeletesIt()
         {
-            string subject = Unique("시험저장");
+            // 주제의 따옴표도 그대로 저장된다.
+            string subject = Unique("시험'저장");
             string[] lines = Run("run", "diagram", "click", "가람댐", "left", "opt", "opt-save", "-", "box", "ok",
                 "opt-save", subject, "box", "ok", "close", "OptForm", "opt", "opt-list", "opt-pick", subject, "opt-image", "opt-apply",
                 "opt-delete", "box", "yes", "opt-list");
