@@ -212,14 +212,29 @@ namespace COSFIM.Tests
 
         /// <summary>
         /// 메시지 관리: 두 메시지(종류, 시각, 제목, 내용 창에서 쓴 내용)를 message.txt 로 저장하고 새 창에서 불러오면 같다.
+        /// 내용의 구분자(;)와 % 도 그대로 돌아온다.
         /// </summary>
         [Fact]
         public void MessagesSavedAreLoadedBackEqual()
         {
             string[] lines = Run("message");
             string saved = EngineDrive.Line(lines, "messages saved ");
-            Assert.Equal("messages saved 2;2024-07-10 03:00;호우주의보 발령;Empty;0000000|1;2024-07-10 06:00;방류 통보;나래댐 300 m3/s 방류;0000000", saved);
+            Assert.Equal("messages saved 2;2024-07-10 03:00;호우주의보 발령;Empty;0000000|1;2024-07-10 06:00;방류 통보;나래댐 300 m3/s 방류; 수문 50% 개방;0000000", saved);
             Assert.Equal(saved.Replace("saved", "loaded"), EngineDrive.Line(lines, "messages loaded "));
+        }
+
+        /// <summary>
+        /// 메시지 관리의 첨부파일 목록: 파일을 열어 둔 뒤 목록의 행을 눌러 그 이름이 경로 칸에 오면, 저장해도 열어 둔 파일이 그 이름으로
+        /// 올라가지 않는다.
+        /// </summary>
+        [Fact]
+        public void AListedAttachmentClickedAfterOpeningAFileIsNotUploadedAgain()
+        {
+            string[] lines = Run("attach");
+            Assert.Equal("clicked NR_plan.txt", EngineDrive.Line(lines, "clicked "));
+            string[] listed = Lines(lines, "listed NR_plan.txt ");
+            Assert.Equal(2, listed.Length);
+            Assert.Equal(listed[0], listed[1]);
         }
 
         /// <summary>
@@ -363,7 +378,7 @@ namespace COSFIM.Tests
                     On("MessageForm", form => ClickCell(form, 1, 3));
                     On("DescForm", form =>
                     {
-                        ((RichTextBox)Field(form, "richTextBox1")).Text = "나래댐 300 m3/s 방류";
+                        ((RichTextBox)Field(form, "richTextBox1")).Text = "나래댐 300 m3/s 방류; 수문 50% 개방";
                         Click(form, "button1");
                     });
                     On("MessageForm", form =>
@@ -377,6 +392,40 @@ namespace COSFIM.Tests
                     On("MessageForm", form => Click(form, "button_Load"));
                     Dialog(Path.Combine(folder, "message.txt"));
                     On("MessageForm", form => Print("messages loaded {0}", Messages(form)));
+                    break;
+                case "attach":
+                    {
+                        // 첨부파일 목록: 파일을 열어 둔 뒤 목록의 0000011 행을 누르고 저장한다.
+                        string file = Path.Combine(folder, "open.txt");
+                        File.WriteAllText(file, "열어 둔 파일");
+                        Menu("메시지 관리");
+                        On("MessageForm", form => Click(form, "button_List"));
+                        On("MessageFileForm", form =>
+                        {
+                            ((DateTimePicker)Field(form, "dateTimePicker")).Value = new DateTime(2023, 1, 1);
+                            Click(form, "button_Search");
+                            Click(form, "button_FileOpen");
+                        });
+                        Dialog(file);
+                        On("MessageFileForm", form =>
+                        {
+                            FarPoint.Win.Spread.SheetView list = AdminJobsChild.Sheet(form, "sheet_List");
+                            Print("listed NR_plan.txt {0}", Enumerable.Range(0, list.RowCount).Count(r => list.Cells[r, 0].Text == "NR_plan.txt"));
+                            AdminJobsChild.ClickCell(form, "sheet_List", Enumerable.Range(0, list.RowCount).First(r => list.Cells[r, 3].Text == "0000011"), 0, false);
+                            Print("clicked {0}", ((TextBox)Field(form, "textBox_FilePath")).Text);
+                            Click(form, "button_Save");
+                        });
+                        DateTime saved = DateTime.MaxValue;
+                        steps.Enqueue(() => DateTime.Now > (saved == DateTime.MaxValue ? saved = DateTime.Now.AddSeconds(3) : saved));
+                        On("MessageFileForm", form =>
+                        {
+                            ((TextBox)Field(form, "textBox_ETC")).Text = string.Empty;
+                            Click(form, "button_Search");
+                            FarPoint.Win.Spread.SheetView list = AdminJobsChild.Sheet(form, "sheet_List");
+                            Print("listed NR_plan.txt {0}", Enumerable.Range(0, list.RowCount).Count(r => list.Cells[r, 0].Text == "NR_plan.txt"));
+                            form.Close();
+                        });
+                    }
                     break;
                 case "parameter":
                     Menu("통합매개변수 관리");

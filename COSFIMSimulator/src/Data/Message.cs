@@ -151,11 +151,13 @@ namespace COSFIMSimulator.Data
             builder.Append(Seperator);
             builder.Append(time.ToString());
             builder.Append(Seperator);
-            builder.Append(string.IsNullOrEmpty(title) ? Empty : title);
+            // '%' and the separator ';' in the title and description are written as %25 and %3B,
+            // so each stays one field.
+            builder.Append(string.IsNullOrEmpty(title) ? Empty : title.Replace("%", "%25").Replace(";", "%3B"));
             builder.Append(Seperator);
             // Line breaks are shortened to a bare \n so the field stays on one line when read back
             // as a single-line record.
-            string tempDesc = desc.Replace(Environment.NewLine, "\n");
+            string tempDesc = desc.Replace(Environment.NewLine, "\n").Replace("%", "%25").Replace(";", "%3B");
             builder.Append(string.IsNullOrEmpty(tempDesc) ? Empty : tempDesc);
             builder.Append(Seperator);
 
@@ -184,15 +186,14 @@ namespace COSFIMSimulator.Data
         /// <param name="line">한줄 문자열</param>
         public void Parse(string line)
         {
-            // A ';' inside a title or description would split it into extra tokens and misplace
-            // every later field.
+            // A ';' inside a title or description comes as %3B (and '%' as %25), as ToString writes it.
             string[] tokens = line.Split(new char[] { Seperator }, StringSplitOptions.RemoveEmptyEntries);
 
             // Enum.Parse accepts the numeric form that ToString writes as well as the member name.
             Type = (MessageType)Enum.Parse(typeof(MessageType), tokens[0].Trim());
             Time = SimpleDateTime.Parse(tokens[1].Trim());
-            Title = tokens[2].Trim();
-            Desc = tokens[3].Trim();
+            Title = tokens[2].Trim().Replace("%3B", ";").Replace("%25", "%");
+            Desc = tokens[3].Trim().Replace("%3B", ";").Replace("%25", "%");
             string[] damCodeTokens = tokens[4].Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string item in damCodeTokens)

@@ -76,6 +76,8 @@ namespace MessageMgr
         protected override void OnCellClick(FarPoint.Win.Spread.CellClickEventArgs e)
         {
             this.cellClickEventArgs = e;
+            // 목록의 이름은 올릴 파일이 아니므로, 파일 열기로 고른 파일을 잊는다.
+            this.currentFilePath = null;
             string fileName = Sheet_List.ActiveSheet.Cells[e.Row, 0].Text;
             this.TextBox_FilePath.Text = fileName;
             this.TextBox_ETC.Text = Sheet_List.ActiveSheet.Cells[e.Row, 2].Text;
@@ -190,7 +192,7 @@ namespace MessageMgr
                 {
                     try
                     {
-                        if (string.IsNullOrEmpty(TextBox_FilePath.Text.Trim()))
+                        if (string.IsNullOrEmpty(TextBox_FilePath.Text.Trim()) || string.IsNullOrEmpty(currentFilePath))
                             return;
 
                         string SEQNO = this.connector.CreateAddSenarioSeqNo();
