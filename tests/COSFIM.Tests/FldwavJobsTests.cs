@@ -85,6 +85,8 @@ namespace COSFIM.Tests
 
             // 단면 창의 초기수위, 수중보 창의 고정보 월류폭(SPL), 주요지점 창의 주의보 수위가 FWI 와 FWT 에 쓰인다.
             Assert.Equal("elm  0 21.500 60.000 0", EngineDrive.Line(lines, "elm "));
+            // 단면 이름 칸을 비우면 이름이 빈 글이 된다.
+            Assert.Equal("cleared ''", EngineDrive.Line(lines, "cleared "));
             Assert.Equal("spl           0          0        -20          0          0          0", EngineDrive.Line(lines, "spl "));
             Assert.Equal("point 5           시범교         16.8          19.7      20.5    22        1000", EngineDrive.Line(lines, "point "));
             // 경계조건 창의 콤보에서 고른 항목이 식에 들어간다 (지천 +S2O → -C2I).
@@ -280,6 +282,8 @@ namespace COSFIM.Tests
                             FLDWAV.Forms.SectionForm section = new FLDWAV.Forms.SectionForm();
                             section[0] = river;
                             Sheet(section, "sheet").ActiveSheet.Cells[0, 2].Value = 21.5;
+                            Sheet(section, "sheet").ActiveSheet.Cells[1, 0].Value = null;
+                            Console.WriteLine("cleared '{0}'", ((ISection)river.SectionSet[1]).Name);
                             FLDWAV.Forms.KRCHTForm weir = new FLDWAV.Forms.KRCHTForm();
                             weir[0] = river;
                             Sheet(weir, "sheet_KRCHT").ActiveSheet.Cells[0, 8].Value = 40;

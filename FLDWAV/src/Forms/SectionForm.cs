@@ -89,7 +89,7 @@ namespace FLDWAV.Forms
             switch (e.Column)
             {
                 case 0:
-                    ((ISection)this.river.SectionSet[e.Row]).Name = loValue.ToString();
+                    ((ISection)this.river.SectionSet[e.Row]).Name = Convert.ToString(loValue);
                     break;
                 case 1:
                     this.river.XT[e.Row] = Convert.ToDouble(loValue);
