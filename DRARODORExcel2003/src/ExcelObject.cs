@@ -44,12 +44,12 @@ namespace DRARODOR.Excel2003
 			}
 			catch(Exception ex)
 			{
-				// A failed open is only traced; the instance stays constructed with app and book
-				// released, so later calls on it fail.
+				// A failed open releases app and book and passes the error on to the caller.
 				Trace.WriteLine(ex.Message, "ExcelObject - Constructor");
 
 				// 銷毀資源。
 				this.Dispose(true);
+				throw;
 			}
 			finally
 			{

@@ -140,6 +140,8 @@ namespace COSFIM.Tests
             HSSFWorkbook written = Load(copy);
             Assert.Equal(42, written.GetSheet("충주댐").GetRow(2).GetCell(0).NumericCellValue);
             Assert.Equal(-1, Load(template).GetSheetIndex("충주댐"));
+            // 없는 파일은 열지 못했다고 알린다.
+            Assert.Throws<FileNotFoundException>(() => new ExcelObject(Path.Combine(folder, "없음.xls")));
         }
     }
 }
