@@ -120,5 +120,23 @@ namespace COSFIM.Tests
             Assert.Same(read[1], ((IConnectable)read[0]).Child);
             Assert.Null(((IConnectable)read[1]).Child);
         }
+
+        [Fact]
+        public void ANewPictureIsShownGreyWhenDisabledAndAgainWhenEnabled()
+        {
+            ReservoirDam dam = new ReservoirDam();
+            using (Bitmap picture = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(picture))
+                    g.Clear(Color.Red);
+                dam.Image = picture;
+            }
+
+            dam.Enabled = false;
+            Color grey = dam.Image.GetPixel(0, 0);
+            Assert.True(grey.R == grey.G && grey.G == grey.B && grey.R > 0, grey.ToString());
+            dam.Enabled = true;
+            Assert.Equal(Color.Red.ToArgb(), dam.Image.GetPixel(0, 0).ToArgb());
+        }
     }
 }

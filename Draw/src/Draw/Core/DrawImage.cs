@@ -680,11 +680,12 @@ namespace Draw.Core
 					tempImage.Dispose();
 				this.tempImage = value.Clone() as Bitmap; //임시 이미지에는 값에 대한 방향 복사본을 대입한다.
 
-				// The original and greyscale copies are made only on the first assignment, so
-				// later Enabled toggles reuse them instead of replacing them.
-				if (this.original == null)
+				// A new picture replaces the original and greyscale copies; the copies themselves,
+				// which Enabled assigns, keep them.
+				bool isNewPicture = value != this.original && value != this.grayScale;
+				if (this.original == null || isNewPicture)
 					this.original = value.Clone() as Bitmap; //원본 이미지에는 값에 대한 복사본을 대입한다.
-				if (grayScale == null)
+				if (grayScale == null || isNewPicture)
 				{
 					grayScale = value.Clone() as Bitmap; //gray 이미지 처리를 한다.
 					ImageProcess.GrayScale(grayScale);
