@@ -831,10 +831,15 @@ namespace COSFIMSimulator.Forms
                         RiverSet.CurrentRiver.Code.ToString().PadRight(7, '0'): current.DBCode.ToString(),
                         scaleForm.CurrentDate);
                 }
+                else
+                {
+                    throw new System.IO.IOException("결과 파일을 압축하지 못했습니다.");
+                }
             }
             catch (Exception e)
             {
                 TraceWriter(e);
+                Util.InfoMessage("의사결정 결과를 서버에 저장하지 못했습니다.\n" + e.Message);
             }
         }
 
