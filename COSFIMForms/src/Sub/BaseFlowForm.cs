@@ -347,7 +347,15 @@ namespace COSFIM.Forms.Sub
             sb.Append("where OBSYMD = ? ");
             sb.Append("and DAMCD = ? ");
 
-			string dbSource = "Data Source=cosfim;User id=cosfim;Password=<password>";
+			// The account is the Database server kind's, the second entry of DataBaseInfo.txt. Without
+			// that file the connection has no account, so the query fails and the sheet stays as it is.
+			string dbSource = "Data Source=cosfim";
+			string infoFile = @"C:\COSFIM\GUI\SYSTEMFILE\DataBaseInfo.txt";
+			if (System.IO.File.Exists(infoFile))
+			{
+				COSFIM.Provider.DataSource source = (new DRARODOR.Serialization(DRARODOR.Serialization.SerializationType.Binary).DeSerialize(infoFile) as COSFIM.Provider.DataSourceList)[1];
+				dbSource = string.Format("Data Source={0};User id={1};Password={2}", source.ServiceName, source.ServiceID, source.ServicePWD);
+			}
 
             OleDbConnection conn = new OleDbConnection("Provider=OraOLEDB.Oracle;" + dbSource);
             OleDbDataAdapter oda = new OleDbDataAdapter(sb.ToString(), conn);
