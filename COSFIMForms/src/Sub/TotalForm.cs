@@ -354,8 +354,8 @@ namespace COSFIM.Forms.Sub
             {
                 return base[index];
             }
-            // Setting a river in connection mode shows the progress dialog modally and then starts
-            // the chart thread.
+            // Setting a river in connection mode shows the progress window and starts the chart
+            // thread.
             set
             {
                 try
@@ -366,8 +366,8 @@ namespace COSFIM.Forms.Sub
                     if (river.IsConnectionMode())
                     {
                         pForm.Text = "통합모의 결과를 읽고 있습니다.";
-                        // ShowDialog blocks here until the dialog is hidden, so the thread starts
-                        // only after that.
+                        // ProgressForm's ShowDialog shows the window and returns at once, so the
+                        // thread below starts while it is shown.
                         pForm.ShowDialog();
 
                         // One worker thread is created once and reused; later sets only replace
