@@ -396,6 +396,8 @@ namespace COSFIM.Tests
                 case "attach":
                     {
                         // 첨부파일 목록: 파일을 열어 둔 뒤 목록의 0000011 행을 누르고 저장한다.
+                        Action<FarPoint.Win.Spread.SheetView> printListed = list =>
+                            Print("listed NR_plan.txt {0}", Enumerable.Range(0, list.RowCount).Count(r => list.Cells[r, 0].Text == "NR_plan.txt"));
                         string file = Path.Combine(folder, "open.txt");
                         File.WriteAllText(file, "열어 둔 파일");
                         Menu("메시지 관리");
@@ -410,7 +412,7 @@ namespace COSFIM.Tests
                         On("MessageFileForm", form =>
                         {
                             FarPoint.Win.Spread.SheetView list = AdminJobsChild.Sheet(form, "sheet_List");
-                            Print("listed NR_plan.txt {0}", Enumerable.Range(0, list.RowCount).Count(r => list.Cells[r, 0].Text == "NR_plan.txt"));
+                            printListed(list);
                             AdminJobsChild.ClickCell(form, "sheet_List", Enumerable.Range(0, list.RowCount).First(r => list.Cells[r, 3].Text == "0000011"), 0, false);
                             Print("clicked {0}", ((TextBox)Field(form, "textBox_FilePath")).Text);
                             Click(form, "button_Save");
@@ -422,7 +424,7 @@ namespace COSFIM.Tests
                             ((TextBox)Field(form, "textBox_ETC")).Text = string.Empty;
                             Click(form, "button_Search");
                             FarPoint.Win.Spread.SheetView list = AdminJobsChild.Sheet(form, "sheet_List");
-                            Print("listed NR_plan.txt {0}", Enumerable.Range(0, list.RowCount).Count(r => list.Cells[r, 0].Text == "NR_plan.txt"));
+                            printListed(list);
                             form.Close();
                         });
                     }
